@@ -1,0 +1,102 @@
+using System.Runtime.InteropServices;
+
+#pragma warning disable 1591
+
+namespace SeldaVia
+{
+    /// <summary>
+    /// Receives the control's events and forwards each one to whichever handler delegate is set, so
+    /// unset events are ignored.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.None)]
+    public sealed class _DJalsavanEBookEvents_SinkHelper : _DJalsavanEBookEvents
+    {
+        /// <summary>
+        /// Each field holds at most one handler; a null field means that event is dropped silently.
+        /// </summary>
+        public _DJalsavanEBookEvents_EventExitEventHandler m_EventExitDelegate = null;
+        public _DJalsavanEBookEvents_ClickTextEventHandler m_ClickTextDelegate = null;
+        public _DJalsavanEBookEvents_SoundEventHandler m_SoundDelegate = null;
+        public _DJalsavanEBookEvents_PopupEventHandler m_PopupDelegate = null;
+        public _DJalsavanEBookEvents_JumpEventHandler m_JumpDelegate = null;
+        public _DJalsavanEBookEvents_AfterBuildBackEventHandler m_AfterBuildBackDelegate = null;
+        public _DJalsavanEBookEvents_BeforeBuildBackEventHandler m_BeforeBuildBackDelegate = null;
+        public _DJalsavanEBookEvents_AfterBuildEventHandler m_AfterBuildDelegate = null;
+        public _DJalsavanEBookEvents_BeforeBuildEventHandler m_BeforeBuildDelegate = null;
+        
+        /// <summary>
+        /// Connection cookie kept so the event connection can later be found and removed; zero
+        /// until a connection is made.
+        /// </summary>
+        public int m_dwCookie = 0;
+
+        /// <summary>
+        /// Internal constructor, so only code in this assembly creates sinks.
+        /// </summary>
+        internal _DJalsavanEBookEvents_SinkHelper()
+        {
+        }
+    
+        public void EventExit()
+        {
+            if (m_EventExitDelegate != null)
+                m_EventExitDelegate();
+        }
+
+        public void ClickText(string text)
+        {
+            if (m_ClickTextDelegate != null)
+                m_ClickTextDelegate(text);
+        }
+
+        public void Sound(string sound)
+        {
+            if (m_SoundDelegate != null)
+                m_SoundDelegate(sound);
+        }
+
+        public void Popup(string popup)
+        {
+            if (m_PopupDelegate != null)
+                m_PopupDelegate(popup);
+        }
+
+        public void Jump(string jump)
+        {
+            if (m_JumpDelegate != null)
+                m_JumpDelegate(jump);
+        }
+
+        public void AfterBuildBack()
+        {
+            if (m_AfterBuildBackDelegate != null)
+                m_AfterBuildBackDelegate();
+        }
+
+        /// <summary>
+        /// The flag is passed by reference, so a handler that sets it passes that value back to the
+        /// control when the event returns.
+        /// </summary>
+        public void BeforeBuildBack(ref bool cancel)
+        {
+            if (m_BeforeBuildBackDelegate != null)
+                m_BeforeBuildBackDelegate(ref cancel);
+        }
+
+        public void AfterBuild()
+        {
+            if (m_AfterBuildDelegate != null)
+                m_AfterBuildDelegate();
+        }
+
+        /// <summary>
+        /// With no handler set, the flag returns exactly as the control sent it.
+        /// </summary>
+        public void BeforeBuild(ref bool cancel)
+        {
+            if (m_BeforeBuildDelegate != null)
+                m_BeforeBuildDelegate(ref cancel);
+        }
+
+    }
+}

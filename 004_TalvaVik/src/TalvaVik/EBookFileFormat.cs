@@ -1,0 +1,66 @@
+using System;
+using System.Runtime.Serialization;
+using System.Collections;
+
+namespace TalvaVik
+{
+	/// <summary>
+	/// เป็น Class ที่บรรจุ File Format ของตัว PLK
+	/// </summary>
+	
+	[Serializable]
+	public class EBookFileFormat : ISerializable
+	{
+		public EBookProperty eBookProp;							//File Information และอื่นๆ
+
+		public int iTotalPage;
+		public string szFontName;
+		public int iFontSize;
+		public System.Collections.ArrayList aryPageProp = new ArrayList();
+
+		/// <summary>
+		/// Copies the page objects into a new list. Every element must be a ClassPageProperty, or
+		/// the foreach cast throws. The other fields start empty, with iFontSize at 10.
+		/// </summary>
+		public EBookFileFormat(ArrayList aryPage)
+		{
+			eBookProp = null;
+			iTotalPage = 0;
+			szFontName = "";
+			iFontSize = 10;
+
+			foreach (ClassPageProperty pageProp in aryPage)
+			{
+				//Add To aryPageProp
+				aryPageProp.Add(pageProp);
+			}
+		}
+
+		#region ISerializable Members
+		/// <summary>
+		/// Deserialization constructor. The key names must match those written in GetObjectData, or
+		/// saved books no longer load.
+		/// </summary>
+		public EBookFileFormat(SerializationInfo info, StreamingContext ctxt)
+		{
+			eBookProp = (EBookProperty)info.GetValue("Property", typeof(EBookProperty));
+			iTotalPage = info.GetInt32("TotalPage");
+			szFontName = info.GetString("FontName");
+			iFontSize = info.GetInt32("FontSize");
+			aryPageProp = (ArrayList)info.GetValue("PageProp", typeof(ArrayList));
+		}
+
+		public void GetObjectData(SerializationInfo info, StreamingContext ctxt)
+		{
+			info.AddValue("Property", eBookProp, typeof(EBookProperty));
+			info.AddValue("TotalPage", this.iTotalPage);
+			info.AddValue("FontName", this.szFontName);
+			info.AddValue("FontSize", this.iFontSize);
+			info.AddValue("PageProp", this.aryPageProp, typeof(ArrayList));
+		}
+		#endregion
+
+
+	}
+
+}

@@ -1,0 +1,112 @@
+// Stand-in for RTBWrapper (cRTBWrapper with its rtfSyntax list): a small working replacement on
+// Windows Forms, written for this project from its caller (FormMain's tag code view, rtbCode).
+// bind(richTextBox) follows the box's TextChanged; each time every match of each pattern added to
+// rtfSyntax is coloured, the rest of the text takes the box's ForeColor, and the caret and selection
+// are put back. Text set during the colouring does not colour again.
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+
+namespace RTBWrapper
+{
+	public class cRtfSyntax
+	{
+		internal ArrayList arRules = new ArrayList();
+		internal event EventHandler Changed;
+
+		internal class cRule
+		{
+			public Regex re;
+			public Color clr;
+		}
+
+		// szPattern is a regular expression when bRegex is true, else plain text; bCaseSensitive
+		// chooses whether case counts; iArgbColour is the colour of its matches (Color.ToArgb()).
+		public void add(string szPattern, bool bRegex, bool bCaseSensitive, int iArgbColour)
+		{
+			cRule rule = new cRule();
+			rule.re = new Regex(bRegex ? szPattern : Regex.Escape(szPattern), bCaseSensitive ? RegexOptions.None : RegexOptions.IgnoreCase);
+			rule.clr = Color.FromArgb(iArgbColour);
+			arRules.Add(rule);
+			if (Changed != null) Changed(this, EventArgs.Empty);
+		}
+	}
+
+	public class cRTBWrapper
+	{
+		public cRtfSyntax rtfSyntax = new cRtfSyntax();
+		private RichTextBox m_rtb;
+		private bool m_bColouring = false;
+
+		public cRTBWrapper()
+		{
+			rtfSyntax.Changed += new EventHandler(OnTextChanged);
+		}
+
+		public void bind(RichTextBox rtb)
+		{
+			if (m_rtb != null) m_rtb.TextChanged -= new EventHandler(OnTextChanged);
+			m_rtb = rtb;
+			if (m_rtb != null) {
+				m_rtb.TextChanged += new EventHandler(OnTextChanged);
+				Colour();
+			}
+		}
+
+		private void OnTextChanged(object sender, EventArgs e)
+		{
+			Colour();
+		}
+
+		private void Colour()
+		{
+			if (m_rtb == null || m_bColouring) return;
+			m_bColouring = true;
+			try {
+				// Mono's rich text box lays the whole text out again after each colour change; its
+				// document's SuspendRecalc/ResumeRecalc (not public) hold that back until the end.
+				object objDoc = Call(m_rtb, null, "document", "SuspendRecalc", null);
+				try {
+					ColourMatches();
+				} finally {
+					Call(m_rtb, objDoc, null, "ResumeRecalc", new object[] { true });
+				}
+			} finally {
+				m_bColouring = false;
+			}
+		}
+
+		// Calls the non-public method szMethod of obj, or of the field szField of the box when obj
+		// is null; returns the object called on, or null when there is none.
+		private static object Call(RichTextBox rtb, object obj, string szField, string szMethod, object[] args)
+		{
+			const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+			if (obj == null && szField != null) {
+				FieldInfo fi = typeof(TextBoxBase).GetField(szField, flags);
+				obj = fi == null ? null : fi.GetValue(rtb);
+			}
+			MethodInfo mi = obj == null ? null : obj.GetType().GetMethod(szMethod, flags);
+			if (mi == null) return null;
+			mi.Invoke(obj, args);
+			return obj;
+		}
+
+		private void ColourMatches()
+		{
+			string szText = m_rtb.Text;
+			int iSelStart = m_rtb.SelectionStart, iSelLength = m_rtb.SelectionLength;
+			m_rtb.Select(0, szText.Length);
+			m_rtb.SelectionColor = m_rtb.ForeColor;
+			foreach (cRtfSyntax.cRule rule in rtfSyntax.arRules)
+				for (Match m = rule.re.Match(szText); m.Success; m = m.NextMatch())
+					if (m.Length > 0) {
+						m_rtb.Select(m.Index, m.Length);
+						m_rtb.SelectionColor = rule.clr;
+					}
+			m_rtb.Select(iSelStart, iSelLength);
+		}
+	}
+}

@@ -1,0 +1,30 @@
+// Stand-in for Sahil.AppleControls (Button): a small working replacement on Windows Forms,
+// written for this project from its callers (FormMergeBookFile, FormActiveSync): a flat button showing its Icon.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Sahil.AppleControls
+{
+	public class Button : System.Windows.Forms.Button
+	{
+		private Icon m_icon;
+
+		public Button()
+		{
+			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+			FlatStyle = FlatStyle.Flat;
+			FlatAppearance.BorderSize = 0;
+		}
+
+		public Icon Icon
+		{
+			get { return m_icon; }
+			set
+			{
+				m_icon = value;
+				Image = value == null ? null : new Icon(value, 48, 48).ToBitmap();
+			}
+		}
+	}
+}

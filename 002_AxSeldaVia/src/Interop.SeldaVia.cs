@@ -10,19 +10,19 @@ namespace AxSeldaVia {
     [System.Windows.Forms.AxHost.ClsidAttribute("{a2e8ae8e-94d4-4cea-9f72-370c3887c9ba}")]
     [System.ComponentModel.DefaultEventAttribute("BeforeBuild")]
     [System.ComponentModel.DesignTimeVisibleAttribute(true)]
-    public class AxJalsavanEBook : System.Windows.Forms.AxHost {
+    public class AxThsEBook : System.Windows.Forms.AxHost {
         
         /// <summary>
         /// Stays null until AttachInterfaces succeeds. Every member that calls through it checks it
         /// first and throws InvalidActiveXStateException, so the control has to be created before
         /// Source, the toggles or any build call are used.
         /// </summary>
-        private SeldaVia._DJalsavanEBook ocx;
+        private SeldaVia._DThsEBook ocx;
         
         /// <summary>
         /// Receives the control's COM events and forwards them to the RaiseOn methods below.
         /// </summary>
-        private AxJalsavanEBookEventMulticaster eventMulticaster;
+        private AxThsEBookEventMulticaster eventMulticaster;
         
         /// <summary>
         /// Holds the event connection made in CreateSink. It stays null if that connection could
@@ -30,7 +30,7 @@ namespace AxSeldaVia {
         /// </summary>
         private System.Windows.Forms.AxHost.ConnectionPointCookie cookie;
         
-        public AxJalsavanEBook() : 
+        public AxThsEBook() : 
                 base("a2e8ae8e-94d4-4cea-9f72-370c3887c9ba") {
             // Routes the designer's About command to AboutBox below. That call throws until the
             // control exists.
@@ -191,21 +191,21 @@ namespace AxSeldaVia {
         
         public event System.EventHandler EventExit;
         
-        public event _DJalsavanEBookEvents_ClickTextEventHandler ClickText;
+        public event _DThsEBookEvents_ClickTextEventHandler ClickText;
         
-        public event _DJalsavanEBookEvents_SoundEventHandler Sound;
+        public event _DThsEBookEvents_SoundEventHandler Sound;
         
-        public event _DJalsavanEBookEvents_PopupEventHandler Popup;
+        public event _DThsEBookEvents_PopupEventHandler Popup;
         
-        public event _DJalsavanEBookEvents_JumpEventHandler Jump;
+        public event _DThsEBookEvents_JumpEventHandler Jump;
         
         public event System.EventHandler AfterBuildBack;
         
-        public event _DJalsavanEBookEvents_BeforeBuildBackEventHandler BeforeBuildBack;
+        public event _DThsEBookEvents_BeforeBuildBackEventHandler BeforeBuildBack;
         
         public event System.EventHandler AfterBuild;
         
-        public event _DJalsavanEBookEvents_BeforeBuildEventHandler BeforeBuild;
+        public event _DThsEBookEvents_BeforeBuildEventHandler BeforeBuild;
         
         public virtual void ChangeFontAndSize(string bstrFont, int nSize) {
             if ((this.ocx == null)) {
@@ -383,10 +383,10 @@ namespace AxSeldaVia {
         /// </summary>
         protected override void CreateSink() {
             try {
-                this.eventMulticaster = new AxJalsavanEBookEventMulticaster(this);
+                this.eventMulticaster = new AxThsEBookEventMulticaster(this);
                 // The connection is tied to the event interface type. The multicaster must
                 // implement it, or the constructor throws and the swallow above applies.
-                this.cookie = new System.Windows.Forms.AxHost.ConnectionPointCookie(this.ocx, this.eventMulticaster, typeof(SeldaVia._DJalsavanEBookEvents));
+                this.cookie = new System.Windows.Forms.AxHost.ConnectionPointCookie(this.ocx, this.eventMulticaster, typeof(SeldaVia._DThsEBookEvents));
             }
             catch (System.Exception) {
             }
@@ -411,7 +411,7 @@ namespace AxSeldaVia {
         /// </summary>
         protected override void AttachInterfaces() {
             try {
-                this.ocx = ((SeldaVia._DJalsavanEBook)(this.GetOcx()));
+                this.ocx = ((SeldaVia._DThsEBook)(this.GetOcx()));
             }
             catch (System.Exception) {
             }
@@ -427,25 +427,25 @@ namespace AxSeldaVia {
             }
         }
         
-        internal void RaiseOnClickText(object sender, _DJalsavanEBookEvents_ClickTextEvent e) {
+        internal void RaiseOnClickText(object sender, _DThsEBookEvents_ClickTextEvent e) {
             if ((this.ClickText != null)) {
                 this.ClickText(sender, e);
             }
         }
         
-        internal void RaiseOnSound(object sender, _DJalsavanEBookEvents_SoundEvent e) {
+        internal void RaiseOnSound(object sender, _DThsEBookEvents_SoundEvent e) {
             if ((this.Sound != null)) {
                 this.Sound(sender, e);
             }
         }
         
-        internal void RaiseOnPopup(object sender, _DJalsavanEBookEvents_PopupEvent e) {
+        internal void RaiseOnPopup(object sender, _DThsEBookEvents_PopupEvent e) {
             if ((this.Popup != null)) {
                 this.Popup(sender, e);
             }
         }
         
-        internal void RaiseOnJump(object sender, _DJalsavanEBookEvents_JumpEvent e) {
+        internal void RaiseOnJump(object sender, _DThsEBookEvents_JumpEvent e) {
             if ((this.Jump != null)) {
                 this.Jump(sender, e);
             }
@@ -457,7 +457,7 @@ namespace AxSeldaVia {
             }
         }
         
-        internal void RaiseOnBeforeBuildBack(object sender, _DJalsavanEBookEvents_BeforeBuildBackEvent e) {
+        internal void RaiseOnBeforeBuildBack(object sender, _DThsEBookEvents_BeforeBuildBackEvent e) {
             if ((this.BeforeBuildBack != null)) {
                 this.BeforeBuildBack(sender, e);
             }
@@ -469,7 +469,7 @@ namespace AxSeldaVia {
             }
         }
         
-        internal void RaiseOnBeforeBuild(object sender, _DJalsavanEBookEvents_BeforeBuildEvent e) {
+        internal void RaiseOnBeforeBuild(object sender, _DThsEBookEvents_BeforeBuildEvent e) {
             if ((this.BeforeBuild != null)) {
                 this.BeforeBuild(sender, e);
             }
@@ -480,38 +480,38 @@ namespace AxSeldaVia {
     /// The event argument classes expose plain public fields, copied from the control's event
     /// parameters when the argument is constructed.
     /// </summary>
-    public class _DJalsavanEBookEvents_ClickTextEvent {
+    public class _DThsEBookEvents_ClickTextEvent {
         
         public string bstrText;
         
-        public _DJalsavanEBookEvents_ClickTextEvent(string bstrText) {
+        public _DThsEBookEvents_ClickTextEvent(string bstrText) {
             this.bstrText = bstrText;
         }
     }
     
-    public class _DJalsavanEBookEvents_SoundEvent {
+    public class _DThsEBookEvents_SoundEvent {
         
         public string bstrSound;
         
-        public _DJalsavanEBookEvents_SoundEvent(string bstrSound) {
+        public _DThsEBookEvents_SoundEvent(string bstrSound) {
             this.bstrSound = bstrSound;
         }
     }
     
-    public class _DJalsavanEBookEvents_PopupEvent {
+    public class _DThsEBookEvents_PopupEvent {
         
         public string bstrPopup;
         
-        public _DJalsavanEBookEvents_PopupEvent(string bstrPopup) {
+        public _DThsEBookEvents_PopupEvent(string bstrPopup) {
             this.bstrPopup = bstrPopup;
         }
     }
     
-    public class _DJalsavanEBookEvents_JumpEvent {
+    public class _DThsEBookEvents_JumpEvent {
         
         public string bstrJump;
         
-        public _DJalsavanEBookEvents_JumpEvent(string bstrJump) {
+        public _DThsEBookEvents_JumpEvent(string bstrJump) {
             this.bstrJump = bstrJump;
         }
     }
@@ -520,20 +520,20 @@ namespace AxSeldaVia {
     /// bWillBack is a public writable field, so a handler can assign it. bWillBuild below is the
     /// same.
     /// </summary>
-    public class _DJalsavanEBookEvents_BeforeBuildBackEvent {
+    public class _DThsEBookEvents_BeforeBuildBackEvent {
         
         public bool bWillBack;
         
-        public _DJalsavanEBookEvents_BeforeBuildBackEvent(bool bWillBack) {
+        public _DThsEBookEvents_BeforeBuildBackEvent(bool bWillBack) {
             this.bWillBack = bWillBack;
         }
     }
     
-    public class _DJalsavanEBookEvents_BeforeBuildEvent {
+    public class _DThsEBookEvents_BeforeBuildEvent {
         
         public bool bWillBuild;
         
-        public _DJalsavanEBookEvents_BeforeBuildEvent(bool bWillBuild) {
+        public _DThsEBookEvents_BeforeBuildEvent(bool bWillBuild) {
             this.bWillBuild = bWillBuild;
         }
     }
@@ -542,15 +542,15 @@ namespace AxSeldaVia {
     /// These delegates give each control event a typed argument object. Exit, AfterBuild and
     /// AfterBuildBack carry no data and use EventHandler instead.
     /// </summary>
-    public delegate void _DJalsavanEBookEvents_ClickTextEventHandler(object sender, _DJalsavanEBookEvents_ClickTextEvent e);
+    public delegate void _DThsEBookEvents_ClickTextEventHandler(object sender, _DThsEBookEvents_ClickTextEvent e);
     
-    public delegate void _DJalsavanEBookEvents_SoundEventHandler(object sender, _DJalsavanEBookEvents_SoundEvent e);
+    public delegate void _DThsEBookEvents_SoundEventHandler(object sender, _DThsEBookEvents_SoundEvent e);
     
-    public delegate void _DJalsavanEBookEvents_PopupEventHandler(object sender, _DJalsavanEBookEvents_PopupEvent e);
+    public delegate void _DThsEBookEvents_PopupEventHandler(object sender, _DThsEBookEvents_PopupEvent e);
     
-    public delegate void _DJalsavanEBookEvents_JumpEventHandler(object sender, _DJalsavanEBookEvents_JumpEvent e);
+    public delegate void _DThsEBookEvents_JumpEventHandler(object sender, _DThsEBookEvents_JumpEvent e);
     
-    public delegate void _DJalsavanEBookEvents_BeforeBuildBackEventHandler(object sender, _DJalsavanEBookEvents_BeforeBuildBackEvent e);
+    public delegate void _DThsEBookEvents_BeforeBuildBackEventHandler(object sender, _DThsEBookEvents_BeforeBuildBackEvent e);
     
-    public delegate void _DJalsavanEBookEvents_BeforeBuildEventHandler(object sender, _DJalsavanEBookEvents_BeforeBuildEvent e);
+    public delegate void _DThsEBookEvents_BeforeBuildEventHandler(object sender, _DThsEBookEvents_BeforeBuildEvent e);
 }

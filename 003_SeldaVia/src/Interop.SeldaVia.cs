@@ -1,7 +1,7 @@
 namespace SeldaVia {
     
     
-    internal sealed partial class _DPelnoRenEvents_EventProvider : _DPelnoRenEvents_Event, System.IDisposable {
+    internal sealed partial class _DThsEBookEvents_EventProvider : _DThsEBookEvents_Event, System.IDisposable {
         
         /// <summary>
         /// Hooks .NET handlers to the component's COM connection point. Each added handler gets its
@@ -59,7 +59,7 @@ namespace SeldaVia {
         /// Every call advises a new helper, even for a delegate that is already added. Adding the
         /// same handler twice makes it run twice per event and needs two removes.
         /// </summary>
-        public void add_EventExit(_DPelnoRenEvents_EventExitEventHandler eventSink) {
+        public void add_EventExit(_DThsEBookEvents_EventExitEventHandler eventSink) {
             // Locking on the instance serializes adds and removes of all events against each other
             // and against Init.
             System.Threading.Monitor.Enter(this);
@@ -67,7 +67,7 @@ namespace SeldaVia {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
-                SeldaVia._DPelnoRenEvents_SinkHelper helper = new SeldaVia._DPelnoRenEvents_SinkHelper();
+                SeldaVia._DThsEBookEvents_SinkHelper helper = new SeldaVia._DThsEBookEvents_SinkHelper();
                 int cookie = 0;
                 // If Advise throws, the helper never reaches the list, so there is nothing to
                 // undo.
@@ -87,14 +87,14 @@ namespace SeldaVia {
         /// never added is ignored. Delegate equality compares target and method, so a new delegate
         /// for the same method on the same object still matches.
         /// </summary>
-        public void remove_EventExit(_DPelnoRenEvents_EventExitEventHandler eventSink) {
+        public void remove_EventExit(_DThsEBookEvents_EventExitEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
                 // count is read before removal, so count == 1 means the list is about to become
                 // empty.
                 int count = this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
-                    SeldaVia._DPelnoRenEvents_SinkHelper helper = ((SeldaVia._DPelnoRenEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+                    SeldaVia._DThsEBookEvents_SinkHelper helper = ((SeldaVia._DThsEBookEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                     // A helper stores only the delegate of the event it was added for, so the null
                     // check skips helpers that belong to other events.
                     if (((helper.m_EventExitDelegate != null) 
@@ -125,13 +125,13 @@ namespace SeldaVia {
         /// <summary>
         /// Same pattern as add_EventExit, storing the handler in m_ClickTextDelegate.
         /// </summary>
-        public void add_ClickText(_DPelnoRenEvents_ClickTextEventHandler eventSink) {
+        public void add_ClickText(_DThsEBookEvents_ClickTextEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
-                SeldaVia._DPelnoRenEvents_SinkHelper helper = new SeldaVia._DPelnoRenEvents_SinkHelper();
+                SeldaVia._DThsEBookEvents_SinkHelper helper = new SeldaVia._DThsEBookEvents_SinkHelper();
                 int cookie = 0;
                 this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
@@ -147,12 +147,12 @@ namespace SeldaVia {
         /// Same as remove_EventExit, matching on m_ClickTextDelegate. Teardown is shared by all
         /// events and happens when the list empties.
         /// </summary>
-        public void remove_ClickText(_DPelnoRenEvents_ClickTextEventHandler eventSink) {
+        public void remove_ClickText(_DThsEBookEvents_ClickTextEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
                 int count = this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
-                    SeldaVia._DPelnoRenEvents_SinkHelper helper = ((SeldaVia._DPelnoRenEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+                    SeldaVia._DThsEBookEvents_SinkHelper helper = ((SeldaVia._DThsEBookEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                     if (((helper.m_ClickTextDelegate != null) 
                                 && (helper.m_ClickTextDelegate.Equals(eventSink) == true))) {
                         this.m_aEventSinkHelpers.RemoveAt(index);
@@ -174,13 +174,13 @@ namespace SeldaVia {
         /// <summary>
         /// Same pattern as add_EventExit, storing the handler in m_SoundDelegate.
         /// </summary>
-        public void add_Sound(_DPelnoRenEvents_SoundEventHandler eventSink) {
+        public void add_Sound(_DThsEBookEvents_SoundEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
-                SeldaVia._DPelnoRenEvents_SinkHelper helper = new SeldaVia._DPelnoRenEvents_SinkHelper();
+                SeldaVia._DThsEBookEvents_SinkHelper helper = new SeldaVia._DThsEBookEvents_SinkHelper();
                 int cookie = 0;
                 this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
@@ -195,12 +195,12 @@ namespace SeldaVia {
         /// <summary>
         /// Same as remove_EventExit, matching on m_SoundDelegate.
         /// </summary>
-        public void remove_Sound(_DPelnoRenEvents_SoundEventHandler eventSink) {
+        public void remove_Sound(_DThsEBookEvents_SoundEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
                 int count = this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
-                    SeldaVia._DPelnoRenEvents_SinkHelper helper = ((SeldaVia._DPelnoRenEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+                    SeldaVia._DThsEBookEvents_SinkHelper helper = ((SeldaVia._DThsEBookEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                     if (((helper.m_SoundDelegate != null) 
                                 && (helper.m_SoundDelegate.Equals(eventSink) == true))) {
                         this.m_aEventSinkHelpers.RemoveAt(index);
@@ -222,13 +222,13 @@ namespace SeldaVia {
         /// <summary>
         /// Same pattern as add_EventExit, storing the handler in m_PopupDelegate.
         /// </summary>
-        public void add_Popup(_DPelnoRenEvents_PopupEventHandler eventSink) {
+        public void add_Popup(_DThsEBookEvents_PopupEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
-                SeldaVia._DPelnoRenEvents_SinkHelper helper = new SeldaVia._DPelnoRenEvents_SinkHelper();
+                SeldaVia._DThsEBookEvents_SinkHelper helper = new SeldaVia._DThsEBookEvents_SinkHelper();
                 int cookie = 0;
                 this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
@@ -243,12 +243,12 @@ namespace SeldaVia {
         /// <summary>
         /// Same as remove_EventExit, matching on m_PopupDelegate.
         /// </summary>
-        public void remove_Popup(_DPelnoRenEvents_PopupEventHandler eventSink) {
+        public void remove_Popup(_DThsEBookEvents_PopupEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
                 int count = this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
-                    SeldaVia._DPelnoRenEvents_SinkHelper helper = ((SeldaVia._DPelnoRenEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+                    SeldaVia._DThsEBookEvents_SinkHelper helper = ((SeldaVia._DThsEBookEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                     if (((helper.m_PopupDelegate != null) 
                                 && (helper.m_PopupDelegate.Equals(eventSink) == true))) {
                         this.m_aEventSinkHelpers.RemoveAt(index);
@@ -270,13 +270,13 @@ namespace SeldaVia {
         /// <summary>
         /// Same pattern as add_EventExit, storing the handler in m_JumpDelegate.
         /// </summary>
-        public void add_Jump(_DPelnoRenEvents_JumpEventHandler eventSink) {
+        public void add_Jump(_DThsEBookEvents_JumpEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
-                SeldaVia._DPelnoRenEvents_SinkHelper helper = new SeldaVia._DPelnoRenEvents_SinkHelper();
+                SeldaVia._DThsEBookEvents_SinkHelper helper = new SeldaVia._DThsEBookEvents_SinkHelper();
                 int cookie = 0;
                 this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
@@ -291,12 +291,12 @@ namespace SeldaVia {
         /// <summary>
         /// Same as remove_EventExit, matching on m_JumpDelegate.
         /// </summary>
-        public void remove_Jump(_DPelnoRenEvents_JumpEventHandler eventSink) {
+        public void remove_Jump(_DThsEBookEvents_JumpEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
                 int count = this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
-                    SeldaVia._DPelnoRenEvents_SinkHelper helper = ((SeldaVia._DPelnoRenEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+                    SeldaVia._DThsEBookEvents_SinkHelper helper = ((SeldaVia._DThsEBookEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                     if (((helper.m_JumpDelegate != null) 
                                 && (helper.m_JumpDelegate.Equals(eventSink) == true))) {
                         this.m_aEventSinkHelpers.RemoveAt(index);
@@ -318,13 +318,13 @@ namespace SeldaVia {
         /// <summary>
         /// Same pattern as add_EventExit, storing the handler in m_AfterBuildBackDelegate.
         /// </summary>
-        public void add_AfterBuildBack(_DPelnoRenEvents_AfterBuildBackEventHandler eventSink) {
+        public void add_AfterBuildBack(_DThsEBookEvents_AfterBuildBackEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
-                SeldaVia._DPelnoRenEvents_SinkHelper helper = new SeldaVia._DPelnoRenEvents_SinkHelper();
+                SeldaVia._DThsEBookEvents_SinkHelper helper = new SeldaVia._DThsEBookEvents_SinkHelper();
                 int cookie = 0;
                 this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
@@ -339,12 +339,12 @@ namespace SeldaVia {
         /// <summary>
         /// Same as remove_EventExit, matching on m_AfterBuildBackDelegate.
         /// </summary>
-        public void remove_AfterBuildBack(_DPelnoRenEvents_AfterBuildBackEventHandler eventSink) {
+        public void remove_AfterBuildBack(_DThsEBookEvents_AfterBuildBackEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
                 int count = this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
-                    SeldaVia._DPelnoRenEvents_SinkHelper helper = ((SeldaVia._DPelnoRenEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+                    SeldaVia._DThsEBookEvents_SinkHelper helper = ((SeldaVia._DThsEBookEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                     if (((helper.m_AfterBuildBackDelegate != null) 
                                 && (helper.m_AfterBuildBackDelegate.Equals(eventSink) == true))) {
                         this.m_aEventSinkHelpers.RemoveAt(index);
@@ -366,13 +366,13 @@ namespace SeldaVia {
         /// <summary>
         /// Same pattern as add_EventExit, storing the handler in m_BeforeBuildBackDelegate.
         /// </summary>
-        public void add_BeforeBuildBack(_DPelnoRenEvents_BeforeBuildBackEventHandler eventSink) {
+        public void add_BeforeBuildBack(_DThsEBookEvents_BeforeBuildBackEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
-                SeldaVia._DPelnoRenEvents_SinkHelper helper = new SeldaVia._DPelnoRenEvents_SinkHelper();
+                SeldaVia._DThsEBookEvents_SinkHelper helper = new SeldaVia._DThsEBookEvents_SinkHelper();
                 int cookie = 0;
                 this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
@@ -387,12 +387,12 @@ namespace SeldaVia {
         /// <summary>
         /// Same as remove_EventExit, matching on m_BeforeBuildBackDelegate.
         /// </summary>
-        public void remove_BeforeBuildBack(_DPelnoRenEvents_BeforeBuildBackEventHandler eventSink) {
+        public void remove_BeforeBuildBack(_DThsEBookEvents_BeforeBuildBackEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
                 int count = this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
-                    SeldaVia._DPelnoRenEvents_SinkHelper helper = ((SeldaVia._DPelnoRenEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+                    SeldaVia._DThsEBookEvents_SinkHelper helper = ((SeldaVia._DThsEBookEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                     if (((helper.m_BeforeBuildBackDelegate != null) 
                                 && (helper.m_BeforeBuildBackDelegate.Equals(eventSink) == true))) {
                         this.m_aEventSinkHelpers.RemoveAt(index);
@@ -414,13 +414,13 @@ namespace SeldaVia {
         /// <summary>
         /// Same pattern as add_EventExit, storing the handler in m_AfterBuildDelegate.
         /// </summary>
-        public void add_AfterBuild(_DPelnoRenEvents_AfterBuildEventHandler eventSink) {
+        public void add_AfterBuild(_DThsEBookEvents_AfterBuildEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
-                SeldaVia._DPelnoRenEvents_SinkHelper helper = new SeldaVia._DPelnoRenEvents_SinkHelper();
+                SeldaVia._DThsEBookEvents_SinkHelper helper = new SeldaVia._DThsEBookEvents_SinkHelper();
                 int cookie = 0;
                 this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
@@ -435,12 +435,12 @@ namespace SeldaVia {
         /// <summary>
         /// Same as remove_EventExit, matching on m_AfterBuildDelegate.
         /// </summary>
-        public void remove_AfterBuild(_DPelnoRenEvents_AfterBuildEventHandler eventSink) {
+        public void remove_AfterBuild(_DThsEBookEvents_AfterBuildEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
                 int count = this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
-                    SeldaVia._DPelnoRenEvents_SinkHelper helper = ((SeldaVia._DPelnoRenEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+                    SeldaVia._DThsEBookEvents_SinkHelper helper = ((SeldaVia._DThsEBookEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                     if (((helper.m_AfterBuildDelegate != null) 
                                 && (helper.m_AfterBuildDelegate.Equals(eventSink) == true))) {
                         this.m_aEventSinkHelpers.RemoveAt(index);
@@ -462,13 +462,13 @@ namespace SeldaVia {
         /// <summary>
         /// Same pattern as add_EventExit, storing the handler in m_BeforeBuildDelegate.
         /// </summary>
-        public void add_BeforeBuild(_DPelnoRenEvents_BeforeBuildEventHandler eventSink) {
+        public void add_BeforeBuild(_DThsEBookEvents_BeforeBuildEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
                 }
-                SeldaVia._DPelnoRenEvents_SinkHelper helper = new SeldaVia._DPelnoRenEvents_SinkHelper();
+                SeldaVia._DThsEBookEvents_SinkHelper helper = new SeldaVia._DThsEBookEvents_SinkHelper();
                 int cookie = 0;
                 this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
@@ -483,12 +483,12 @@ namespace SeldaVia {
         /// <summary>
         /// Same as remove_EventExit, matching on m_BeforeBuildDelegate.
         /// </summary>
-        public void remove_BeforeBuild(_DPelnoRenEvents_BeforeBuildEventHandler eventSink) {
+        public void remove_BeforeBuild(_DThsEBookEvents_BeforeBuildEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
                 int count = this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
-                    SeldaVia._DPelnoRenEvents_SinkHelper helper = ((SeldaVia._DPelnoRenEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+                    SeldaVia._DThsEBookEvents_SinkHelper helper = ((SeldaVia._DThsEBookEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                     if (((helper.m_BeforeBuildDelegate != null) 
                                 && (helper.m_BeforeBuildDelegate.Equals(eventSink) == true))) {
                         this.m_aEventSinkHelpers.RemoveAt(index);
@@ -512,7 +512,7 @@ namespace SeldaVia {
         /// InvalidCastException if it is not supported. No connection is made until the first
         /// handler is added.
         /// </summary>
-        public _DPelnoRenEvents_EventProvider(object container) {
+        public _DThsEBookEvents_EventProvider(object container) {
             this.m_ConnectionPointContainer = ((System.Runtime.InteropServices.UCOMIConnectionPointContainer)(container));
         }
         

@@ -10,12 +10,12 @@ namespace SeldaVia
     /// Names the event interface the runtime connects to; the string is a null-separated list
     /// ending in a double null.
     /// </summary>
-    [ComSourceInterfaces("SeldaVia._DJalsavanEBookEvents\0\0")]
+    [ComSourceInterfaces("SeldaVia._DThsEBookEvents\0\0")]
     [TypeLibType(TypeLibTypeFlags.FControl | TypeLibTypeFlags.FLicensed | TypeLibTypeFlags.FCanCreate)]
     [Guid("A2E8AE8E-94D4-4CEA-9F72-370C3887C9BA")]
     [ClassInterface(ClassInterfaceType.None)]
     [ComImport]
-    public class JalsavanEBookClass : _DJalsavanEBook, JalsavanEBook, _DJalsavanEBookEvents_Event
+    public class ThsEBookClass : _DThsEBook, ThsEBook, _DThsEBookEvents_Event
     {
         /// <summary>
         /// These members are bound to the COM object at run time and have no managed body; dispatch
@@ -112,5 +112,49 @@ namespace SeldaVia
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [DispId(24)]
         public virtual extern void ChangeFontAndSize([MarshalAs(UnmanagedType.BStr)] string bstrFont, int nSize);
+
+        [DispId(1)]
+        public virtual extern string Source { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)] set; }
+
+        [DispId(14)]
+        public virtual extern bool IsPlaying { get; set; }
+
+        [DispId(18)]
+        public virtual extern bool IsCollectFile { get; set; }
+
+        [DispId(19)]
+        public virtual extern uint CollectFileCount { get; set; }
+
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [DispId(20)]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        public virtual extern string get_CollectFilePath(int nAt);
+
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
+        [DispId(20)]
+        public virtual extern void set_CollectFilePath(int nAt, [MarshalAs(UnmanagedType.BStr)] string param0);
+
+        [DispId(22)]
+        public virtual extern stdole.StdFont TextFont { get; set; }
+
+        [DispId(-501)]
+        [ComAliasName("stdole.OLE_COLOR")]
+        public virtual extern uint BackColor { get; set; }
+
+        [DispId(-512)]
+        public virtual extern stdole.StdFont Font { get; set; }
+
+        /// <summary>
+        /// The events come through the event provider named by the event interface.
+        /// </summary>
+        public virtual extern event _DThsEBookEvents_BeforeBuildEventHandler BeforeBuild;
+        public virtual extern event _DThsEBookEvents_AfterBuildEventHandler AfterBuild;
+        public virtual extern event _DThsEBookEvents_BeforeBuildBackEventHandler BeforeBuildBack;
+        public virtual extern event _DThsEBookEvents_AfterBuildBackEventHandler AfterBuildBack;
+        public virtual extern event _DThsEBookEvents_JumpEventHandler Jump;
+        public virtual extern event _DThsEBookEvents_PopupEventHandler Popup;
+        public virtual extern event _DThsEBookEvents_SoundEventHandler Sound;
+        public virtual extern event _DThsEBookEvents_ClickTextEventHandler ClickText;
+        public virtual extern event _DThsEBookEvents_EventExitEventHandler EventExit;
     }
 }

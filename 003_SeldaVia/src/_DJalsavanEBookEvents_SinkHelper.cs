@@ -9,20 +9,20 @@ namespace SeldaVia
     /// unset events are ignored.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
-    public sealed class _DJalsavanEBookEvents_SinkHelper : _DJalsavanEBookEvents
+    public sealed class _DThsEBookEvents_SinkHelper : _DThsEBookEvents
     {
         /// <summary>
         /// Each field holds at most one handler; a null field means that event is dropped silently.
         /// </summary>
-        public _DJalsavanEBookEvents_EventExitEventHandler m_EventExitDelegate = null;
-        public _DJalsavanEBookEvents_ClickTextEventHandler m_ClickTextDelegate = null;
-        public _DJalsavanEBookEvents_SoundEventHandler m_SoundDelegate = null;
-        public _DJalsavanEBookEvents_PopupEventHandler m_PopupDelegate = null;
-        public _DJalsavanEBookEvents_JumpEventHandler m_JumpDelegate = null;
-        public _DJalsavanEBookEvents_AfterBuildBackEventHandler m_AfterBuildBackDelegate = null;
-        public _DJalsavanEBookEvents_BeforeBuildBackEventHandler m_BeforeBuildBackDelegate = null;
-        public _DJalsavanEBookEvents_AfterBuildEventHandler m_AfterBuildDelegate = null;
-        public _DJalsavanEBookEvents_BeforeBuildEventHandler m_BeforeBuildDelegate = null;
+        public _DThsEBookEvents_EventExitEventHandler m_EventExitDelegate = null;
+        public _DThsEBookEvents_ClickTextEventHandler m_ClickTextDelegate = null;
+        public _DThsEBookEvents_SoundEventHandler m_SoundDelegate = null;
+        public _DThsEBookEvents_PopupEventHandler m_PopupDelegate = null;
+        public _DThsEBookEvents_JumpEventHandler m_JumpDelegate = null;
+        public _DThsEBookEvents_AfterBuildBackEventHandler m_AfterBuildBackDelegate = null;
+        public _DThsEBookEvents_BeforeBuildBackEventHandler m_BeforeBuildBackDelegate = null;
+        public _DThsEBookEvents_AfterBuildEventHandler m_AfterBuildDelegate = null;
+        public _DThsEBookEvents_BeforeBuildEventHandler m_BeforeBuildDelegate = null;
         
         /// <summary>
         /// Connection cookie kept so the event connection can later be found and removed; zero
@@ -33,7 +33,7 @@ namespace SeldaVia
         /// <summary>
         /// Internal constructor, so only code in this assembly creates sinks.
         /// </summary>
-        internal _DJalsavanEBookEvents_SinkHelper()
+        internal _DThsEBookEvents_SinkHelper()
         {
         }
     

@@ -617,12 +617,12 @@ namespace ActiveSyncModule
 			// The saved folder choice must be loaded before ActiveSync_Active, because connecting
 			// lists files from the chosen folder.
 			LoadRegistryActiveSync();
+			InitialListViewFile();
 			if(m_rapi.DevicePresent)
 				ActiveSync_Active();
 			else
 				ActiveSync_Listen();
 			picConnectStatus.Image = bmpDisconnect;
-			InitialListViewFile();
 			// A null name means there is no built e-book, so the form starts in other-file mode.
 			if(szEBookFileName==null)
 				rbOtherEBook.Checked=true;

@@ -1,0 +1,129 @@
+// Stand-in for the FMOD Ex C# wrapper and its native sound library: there is no sound device here,
+// so a "played" sound only gets a channel. Written for this project from its callers (FormMain);
+// 004_TalvaVik/src/FMOD holds the wrapper's own VERSION and REVERB_FLAGS.
+
+namespace FMOD
+{
+	public enum RESULT
+	{
+		OK,
+		ERR_FILE_NOTFOUND,
+		ERR_INITIALIZED,
+		ERR_INVALID_HANDLE,
+		ERR_INVALID_PARAM,
+		ERR_UNINITIALIZED
+	}
+
+	[global::System.Flags]
+	public enum MODE : uint
+	{
+		DEFAULT = 0x00000000,
+		_2D = 0x00000008,
+		SOFTWARE = 0x00000040
+	}
+
+	public enum INITFLAG : uint
+	{
+		NORMAL = 0x00000000
+	}
+
+	public enum CHANNELINDEX : int
+	{
+		FREE = -1
+	}
+
+	public class Error
+	{
+		public static string String(RESULT result)
+		{
+			switch (result)
+			{
+				case RESULT.OK: return "No errors.";
+				case RESULT.ERR_FILE_NOTFOUND: return "File not found.";
+				case RESULT.ERR_INITIALIZED: return "The sound system is already initialized.";
+				case RESULT.ERR_INVALID_HANDLE: return "An invalid object handle was used.";
+				case RESULT.ERR_INVALID_PARAM: return "An invalid parameter was passed to this function.";
+				case RESULT.ERR_UNINITIALIZED: return "The sound system is not initialized.";
+				default: return "Unknown error.";
+			}
+		}
+	}
+
+	public class Factory
+	{
+		public static RESULT System_Create(ref System system)
+		{
+			system = new System();
+			return RESULT.OK;
+		}
+	}
+
+	public class System
+	{
+		private bool bInitialized;
+
+		public RESULT init(int iMaxChannels, INITFLAG flags, global::System.IntPtr ptrExtraDriverData)
+		{
+			if (bInitialized)
+				return RESULT.ERR_INITIALIZED;
+			if (iMaxChannels < 1)
+				return RESULT.ERR_INVALID_PARAM;
+			bInitialized = true;
+			return RESULT.OK;
+		}
+
+		public RESULT close()
+		{
+			bInitialized = false;
+			return RESULT.OK;
+		}
+
+		public RESULT createStream(string szName, MODE mode, ref Sound sound)
+		{
+			if (!bInitialized)
+				return RESULT.ERR_UNINITIALIZED;
+			if (szName == null || !global::System.IO.File.Exists(szName))
+				return RESULT.ERR_FILE_NOTFOUND;
+			sound = new Sound();
+			return RESULT.OK;
+		}
+
+		public RESULT playSound(CHANNELINDEX channelIndex, Sound sound, bool bPaused, ref Channel channel)
+		{
+			if (!bInitialized)
+				return RESULT.ERR_UNINITIALIZED;
+			if (sound == null)
+				return RESULT.ERR_INVALID_PARAM;
+			if (sound.bReleased)
+				return RESULT.ERR_INVALID_HANDLE;
+			channel = new Channel();
+			return RESULT.OK;
+		}
+	}
+
+	public class Sound
+	{
+		internal bool bReleased;
+
+		public RESULT release()
+		{
+			if (bReleased)
+				return RESULT.ERR_INVALID_HANDLE;
+			bReleased = true;
+			return RESULT.OK;
+		}
+	}
+
+	public class Channel
+	{
+		private bool bStopped;
+
+		public RESULT stop()
+		{
+			if (bStopped)
+				return RESULT.ERR_INVALID_HANDLE;
+			bStopped = true;
+			return RESULT.OK;
+		}
+	}
+}

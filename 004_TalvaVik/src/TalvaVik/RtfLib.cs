@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Drawing;
 using System.Text;
+using System.Text.RegularExpressions;
+using System.Linq;
 
 namespace TalvaVik
 {
@@ -94,6 +96,7 @@ namespace TalvaVik
 		{
 			StringBuilder szReturnStr = new StringBuilder();
 			string	szLine = "";
+			szRtf = ConvertMonoRtfToRichEditRtf(szRtf);
 			
 			// All conversion state is kept in statics. Each call resets the counters, so list
 			// entries are consumed from the start again.
@@ -102,6 +105,7 @@ namespace TalvaVik
 			idx_Popup = 0;
 			idx_Sound = 0;
 			idx_Image = 0;
+			iAction   = -1;
 
 			// This must run before the line loop, because the link and colour steps depend on the
 			// colour indexes it sets.
@@ -163,6 +167,49 @@ namespace TalvaVik
 				idx++;
 			}
 			return szReturnStr.ToString();
+		}
+
+		/// <summary>
+		/// Brings the RTF that Mono's RichTextBox writes into the rich edit layout read here:
+		/// colour 0 black, the last run closed in place of the last "\par" (Mono reads that one as
+		/// one more line), "\r\n" line ends after "\par", "\'xx" code page 874 bytes for Thai
+		/// (Mono writes "\'E2A" for U+0E2A), no space between control words, "\ulnone", and in
+		/// each run of control words "\pard", then the words that end bold/italic/strikeout,
+		/// then "\cf", then "\ul". Mono writes only the changes, so a toggle set and reset in one
+		/// run cancels out. Other RTF, and RTF already in this layout, is returned as it is.
+		/// </summary>
+		public static string ConvertMonoRtfToRichEditRtf(string szRtf)
+		{
+			if( szRtf == null || szRtf.IndexOf(@"{\*\generator Mono RichTextBox;}") < 0 || szRtf.IndexOf(@"\ansicpg1252") < 0 ) return szRtf;
+			if( Regex.IsMatch(szRtf, @"\{\\colortbl \\red(?!0\\green0\\blue0;)") )
+				szRtf = Regex.Replace(szRtf, @"(?<!\\)\\cf(\d+)", m => @"\cf" + (int.Parse(m.Groups[1].Value) + 1))
+					.Replace(@"{\colortbl ", @"{\colortbl \red0\green0\blue0;").Replace(@"\pard", @"\pard\cf1");
+			string szEnd = "";
+			foreach( string szWord in new string[] { "cf", "ul", "b", "i", "strike" } )
+			{
+				MatchCollection mc = Regex.Matches(szRtf, @"(?<!\\)\\" + szWord + @"(none|\d*)(?![a-z])");
+				if( mc.Count > 0 && "|0|none|".IndexOf("|" + mc[mc.Count-1].Groups[1].Value + "|") < 0 )
+					szEnd += @"\" + szWord + (szWord == "ul" ? "none" : "0");
+			}
+			int iLast = szRtf.LastIndexOf(@"\par", StringComparison.Ordinal);
+			szRtf = szRtf.Substring(0, iLast) + szEnd + szRtf.Substring(iLast + 4);
+			szRtf = Regex.Replace(szRtf, @"\r?\n?\\par(?![a-z])\r?\n?", "\\par\r\n");
+			szRtf = Regex.Replace(szRtf, @"(?<!\r)\n", "\r\n").Replace(@"\ansicpg1252", @"\ansicpg874");
+			szRtf = Regex.Replace(szRtf, @"\\'E([0-5][0-9A-F])", m => @"\'" + (Convert.ToInt32(m.Groups[1].Value,16) + 0xa0).ToString("x2"));
+			szRtf = Regex.Replace(Regex.Replace(szRtf, @"(?<!\\)(\\[a-z]+-?\d*) (?=\\)", "$1"), @"\\ul0(?!\d)", @"\ulnone");
+			return Regex.Replace(szRtf, @"(?:\\[a-z]+-?\d*)+", m =>
+			{
+				System.Collections.Generic.List<Match> aryWord = new System.Collections.Generic.List<Match>();
+				foreach( Match w in Regex.Matches(m.Value, @"\\([a-z]+?)(none|-?\d*)(?=\\|$)") )
+				{
+					Match wOld = aryWord.Find(o => o.Groups[1].Value == w.Groups[1].Value);
+					aryWord.Remove(wOld);
+					if( wOld == null || "|b|i|ul|strike|".IndexOf("|" + w.Groups[1].Value + "|") < 0 || (wOld.Groups[2].Value == "") == (w.Groups[2].Value == "") )
+						aryWord.Add(w);
+				}
+				return string.Concat(aryWord.OrderBy(w => w.Value == @"\pard" ? 0 : w.Groups[1].Value == "cf" ? 2 : w.Groups[1].Value == "ul" ? 3
+					: w.Groups[2].Value == "0" && "|b|i|strike|".IndexOf("|" + w.Groups[1].Value + "|") >= 0 ? 1 : 4).Select(w => w.Value));
+			});
 		}
 
 		public static bool CreateColorTable(string szRtf)
@@ -568,7 +615,7 @@ namespace TalvaVik
 					bIsTags = true;
 				}
 
-				if( szData.StartsWith(c_RtfEndRtf)) 
+				if( szData.StartsWith(c_RtfEndRtf, StringComparison.Ordinal)) 
 				{
 					szData = szData.Remove(0,c_RtfEndRtf.Length);
 					bIsTags = true;
@@ -1104,16 +1151,18 @@ namespace TalvaVik
 
 		public static string ChangeRtfFontName(string szRtfSource, string szFontName )
 		{
-			StringReader sr = new StringReader(szRtfSource);
+			StringReader sr = new StringReader(ConvertMonoRtfToRichEditRtf(szRtfSource));
 			string szLine = "";
 			StringBuilder szReturnStr = new StringBuilder();
-			// Lines are joined with no line breaks between them.
+			// Each line keeps its line break, so a "\par" at a line end stays apart from the text
+			// of the next line.
 			while((szLine=sr.ReadLine()) != null)
 			{
 				if( szLine.IndexOf(c_RtfCharSet) >= 0)
 					szReturnStr.Append(ChangeFontName(szLine, szFontName ));
 				else
 					szReturnStr.Append(szLine);
+				szReturnStr.Append("\r\n");
 			}
 			return szReturnStr.ToString();
 		}
@@ -1151,7 +1200,7 @@ namespace TalvaVik
 
 		public static string ChangeRtfFontSize(string szRtfSource, int iFontSize)
 		{
-			StringReader sr = new StringReader(szRtfSource);
+			StringReader sr = new StringReader(ConvertMonoRtfToRichEditRtf(szRtfSource));
 			string szLine = "";
 			StringBuilder szReturnStr = new StringBuilder();
 			while((szLine=sr.ReadLine()) != null)
@@ -1223,6 +1272,7 @@ namespace TalvaVik
 		#region UnDo/ReDo관련 코드
 		public static string DeleteAllImageFromRTF(string szText)
 		{
+			szText = ConvertMonoRtfToRichEditRtf(szText);
 			// Image가 아닌부분을 찾는다.
 			// 못찾으면 전체문장을 return 하면된다.
 			int idx;
@@ -1242,6 +1292,7 @@ namespace TalvaVik
 		}
 		public static string DeleteImageFromRTF(string szText, int iOrder)
 		{
+			szText = ConvertMonoRtfToRichEditRtf(szText);
 			// Image를 지우는 루틴
 			int idx;
 			StringBuilder	szReturnImage = new StringBuilder();
@@ -1272,7 +1323,7 @@ namespace TalvaVik
 		#region TagChange
 		public static string ChangeRtf_DelAllJumpPage(string szText)
 		{
-			string szTmp = szText;
+			string szTmp = ConvertMonoRtfToRichEditRtf(szText);
 			string szDelLine1 = string.Format(c_Rtf_DelLine,idx_Color_JumpPage,0);
 			string szDelLine2 = string.Format(c_Rtf_DelLine,idx_Color_JumpPage,1);
 			string szDelLine3 = string.Format(c_Rtf_DelLine,idx_Color_JumpPage,2);

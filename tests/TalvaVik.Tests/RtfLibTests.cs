@@ -1,0 +1,105 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using TalvaVik;
+using Xunit;
+
+namespace TalvaVik.Tests
+{
+	/// <summary>
+	/// RtfLib on the RTF that Mono's RichTextBox writes, with the editor filled the way FormMain
+	/// fills rtbWord (Designer font, SelectionFont/SelectionColor on a selection).
+	/// RtfLib and ClassLib keep their state in statics, so these run in one collection.
+	/// </summary>
+	[Collection("RtfLib")]
+	public class RtfLibTests : IDisposable
+	{
+		Form frmHost = new Form();
+		RichTextBox rtbWord = new RichTextBox();
+
+		public RtfLibTests()
+		{
+			rtbWord.Font = new Font("Tahoma", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(222)));
+			frmHost.Controls.Add(rtbWord);
+			frmHost.Show();
+			rtbWord.Text = "Plain Bold Ital Und Strike Red\nGo Jump, Pop and Snd end\nสวัสดี ครับ ทดสอบ";
+			Style("Bold", FontStyle.Bold);
+			Style("Ital", FontStyle.Italic);
+			Style("Und", FontStyle.Underline);
+			Style("Strike", FontStyle.Strikeout);
+			Select("Red"); rtbWord.SelectionColor = Color.Red;
+			Style("ครับ", FontStyle.Bold);
+			Link("Jump", RtfLib.color_JumpPage);
+			Link("Pop", RtfLib.color_PopupWnd);
+			Link("Snd", RtfLib.color_SoundText);
+			Link("ทดสอบ", RtfLib.color_PopupWnd);
+			ClassLib.szAryJumpPage.Add(new ClassJumpPage("Jump", "Page 2"));
+			ClassLib.szAryPopupText.Add(new ClassPopupWnd("Pop", "Hello"));
+			ClassLib.szAryPopupText.Add(new ClassPopupWnd("ทดสอบ", "Thai"));
+			ClassLib.szArySoundFile.Add(new ClassSoundText("Snd", "bell.wav"));
+		}
+
+		public void Dispose()
+		{
+			ClassLib.szAryJumpPage.Clear();
+			ClassLib.szAryPopupText.Clear();
+			ClassLib.szArySoundFile.Clear();
+			frmHost.Dispose();
+		}
+
+		void Select(string szText) { rtbWord.Select(rtbWord.Text.IndexOf(szText), szText.Length); }
+		// FormMain's style buttons and link commands (FormMain.2.cs, FormMain.4.cs).
+		void Style(string szText, FontStyle fs) { Select(szText); rtbWord.SelectionFont = new Font(rtbWord.SelectionFont, rtbWord.SelectionFont.Style ^ fs); }
+		void Link(string szText, Color cl)
+		{
+			Select(szText);
+			rtbWord.SelectionColor = cl;
+			Font cur_font = rtbWord.SelectionFont;
+			rtbWord.SelectionFont = new Font(cur_font.FontFamily, cur_font.Size, FontStyle.Underline);
+		}
+
+		[Fact]
+		public void EditorRtfGivesTagText()
+		{
+			Assert.Contains(@"\generator Mono", rtbWord.Rtf);
+			string szTags = RtfLib.RtfFormatToTagEBookFormatString(rtbWord.Rtf);
+			Assert.Equal(
+				"Plain <b>Bold</b> <i>Ital</i> <u>Und</u> <s>Strike</s> </c><c\"255,0,0\">Red</c><c\"0,0,0\">\r\n" +
+				"Go <u><c\"1,211,1\"><j\"Page 2\">Jump</j></c></u>, <u><c\"1,1,211\"><p\"Hello\">Pop</p></c></u> and " +
+				"<u><c\"211,31,211\"><m\"bell.wav\">Snd</m></c></u> end\r\n" +
+				"สวัสดี <b>ครับ</b>  <u><c\"1,1,211\"><p\"Thai\">ทดสอบ</p></c></u>\r\n\r\n", szTags);
+			// A link that starts the page (Mono then puts the link colour first in its table).
+			rtbWord.Text = "Jump x";
+			Link("Jump", RtfLib.color_JumpPage);
+			Assert.Equal("<u><c\"1,211,1\"><j\"Page 2\">Jump</j></c></u> x\r\n\r\n", RtfLib.RtfFormatToTagEBookFormatString(rtbWord.Rtf));
+		}
+
+		[Fact]
+		public void ChangedRtfLoadsBackWithTheChange()
+		{
+			string szText = rtbWord.Text;
+			rtbWord.Rtf = RtfLib.ChangeRtfFontName(rtbWord.Rtf, "DejaVu Serif");
+			rtbWord.Rtf = RtfLib.ChangeRtfFontSize(rtbWord.Rtf, 16);
+			rtbWord.Rtf = RtfLib.DeleteAllImageFromRTF(RtfLib.DeleteImageFromRTF(rtbWord.Rtf, 0));
+			Assert.Equal(szText, rtbWord.Text);
+			Select("Jump");
+			Assert.Equal("DejaVu Serif", rtbWord.SelectionFont.Name);
+			Assert.Equal(16f, rtbWord.SelectionFont.Size);
+			Assert.Equal(RtfLib.color_JumpPage.ToArgb(), rtbWord.SelectionColor.ToArgb());
+			Assert.True(rtbWord.SelectionFont.Underline);
+			Select("ครับ");
+			Assert.True(rtbWord.SelectionFont.Bold);
+
+			// Deleting the jump link the way FormMain does: plain black text, no jump tag.
+			Select("Jump");
+			rtbWord.SelectionColor = Color.Black;
+			rtbWord.SelectionFont = new Font(rtbWord.SelectionFont.FontFamily, rtbWord.SelectionFont.Size, FontStyle.Regular);
+			ClassLib.szAryJumpPage.Clear();
+			rtbWord.Rtf = RtfLib.ChangeRtf_DelAllJumpPage(rtbWord.Rtf);
+			string szTags = RtfLib.RtfFormatToTagEBookFormatString(rtbWord.Rtf);
+			Assert.Contains("<u><c\"1,1,211\"><p\"Hello\">Pop</p></c></u> and <u><c\"211,31,211\"><m\"bell.wav\">Snd</m></c></u>", szTags);
+			Assert.DoesNotContain("<j", szTags);
+			Assert.Equal(szText, rtbWord.Text);
+		}
+	}
+}

@@ -7,11 +7,9 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using PageSetup;
 using RTBWrapper;
 using ThsKernelDbDictLib;
 using FMOD;
-using Sahil.Controls;
 using Cursor = System.Windows.Forms.Cursor;
 
 namespace TalvaVik

@@ -15,10 +15,8 @@ using TD.SandDock;
 using TD.SandBar;
 
 using Microsoft.Win32;
-using ActiveSync;     // ActiveSync Assembly
 
 using ExtendedDotNET.Controls.Progress;
-using Norvoro_eBook_UserTransporter.Properties;
 
 namespace TalvaVik
 {

@@ -2,22 +2,6 @@ namespace TalvaVik
 {
 	public partial class FormMain : System.Windows.Forms.Form
 	{
-		/// <summary>
-		/// Designer variable used to keep track of non-visual components.
-		/// </summary>
-		private System.ComponentModel.IContainer components;
-		
-		/// <summary>
-		/// Disposes resources used by the form.
-		/// </summary>
-		/// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
-		protected override void Dispose(bool disposing) {
-			if (disposing) {
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-		
 		private void InitializeComponent() {
 			this.components = new System.ComponentModel.Container();
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(FormMain));

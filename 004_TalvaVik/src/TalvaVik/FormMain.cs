@@ -5,14 +5,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using TD.SandBar;
 using TD.Eyefinder;
-using TD.SandBar.ToolbarManager;
 using TD.SandDock;
 
-using ThsDictLib;
 using ThsKernelDbDictLib;
 using RTBWrapper;
-using ThaiEditor;
-using SeldaViarary;
 using PinkieControls;
 using ExtendedDotNET.Controls.Progress;
 using FMOD;

@@ -1,0 +1,179 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+namespace TalvaVik.Tests
+{
+	/// <summary>
+	/// Drives the program's windows as a user does: starts FormMain the way Main does, clicks its
+	/// menu items, toolbar buttons and controls, and answers the dialogs and message boxes they open.
+	/// </summary>
+	public static class Ui
+	{
+		const BindingFlags Members = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+		/// <summary>
+		/// Runs start, which may open modal windows. Each time another form comes on top (a dialog,
+		/// then a message box it opens, then the dialog again) the next step gets it, posted to the
+		/// form so that the timer keeps ticking while a step waits on a window of its own. A failing
+		/// step, a window still open after 15 s or a step left over fails the test.
+		/// </summary>
+		public static void Run(Action start, params Action<Form>[] aSteps)
+		{
+			int iStep = 0;
+			Form fLast = null;
+			Exception exErr = null;
+			DateTime dtEnd = DateTime.Now.AddSeconds(15);
+			HashSet<Form> setBefore = new HashSet<Form>(Forms());
+			Timer tm = new Timer();
+			Action<Exception> fail = ex =>
+			{
+				tm.Stop();
+				exErr = exErr ?? ex;
+				foreach (Form f in Forms())
+					if (!setBefore.Contains(f)) f.DialogResult = DialogResult.Abort;
+			};
+			tm.Interval = 50;
+			tm.Tick += delegate
+			{
+				if (DateTime.Now > dtEnd) fail(new TimeoutException("Window still open at step " + iStep));
+				Form fTop = null;
+				foreach (Form f in Forms())
+					if (f.Visible && !setBefore.Contains(f)) fTop = f;
+				if (fTop == null || fTop == fLast || iStep == aSteps.Length) return;
+				fLast = fTop;
+				Action<Form> step = aSteps[iStep++];
+				fTop.BeginInvoke((MethodInvoker)delegate
+				{
+					try { step(fTop); }
+					catch (Exception ex) { fail(ex); }
+				});
+			};
+			tm.Start();
+			try
+			{
+				start();
+				Application.DoEvents();
+			}
+			finally
+			{
+				tm.Dispose();
+			}
+			if (exErr != null) throw new Exception("Window step failed", exErr);
+			Assert.Equal(aSteps.Length, iStep);
+		}
+
+		static Form[] Forms()
+		{
+			Form[] af = new Form[Application.OpenForms.Count];
+			((ICollection)Application.OpenForms).CopyTo(af, 0);
+			return af;
+		}
+
+		/// <summary>A step that answers a message box (checking its caption when one is given).</summary>
+		public static Action<Form> Reply(DialogResult dr, string szCaption = null)
+		{
+			return f =>
+			{
+				if (szCaption != null) Assert.Equal(szCaption, f.Text);
+				f.DialogResult = dr;
+			};
+		}
+
+		/// <summary>A private field of the form, such as a control or a menu item.</summary>
+		public static T Field<T>(object o, string szName)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo fi = t.GetField(szName, Members);
+				if (fi != null) return (T)fi.GetValue(o);
+			}
+			throw new MissingFieldException(o.GetType().Name, szName);
+		}
+
+		public static object Field(object o, string szName)
+		{
+			return Field<object>(o, szName);
+		}
+
+		/// <summary>Calls a private method of the form, as one of its event handlers does.</summary>
+		public static object Call(object o, string szMethod, params object[] args)
+		{
+			try
+			{
+				return o.GetType().GetMethod(szMethod, Members).Invoke(o, args);
+			}
+			catch (TargetInvocationException ex)
+			{
+				throw new Exception(szMethod + " failed", ex.InnerException);
+			}
+		}
+
+		/// <summary>Clicks a toolbar button, a menu item (bar or context menu) or a button.</summary>
+		public static void Click(object oItem)
+		{
+			PropertyInfo piStrip = oItem.GetType().GetProperty("StripItem", Members);
+			if (piStrip != null) oItem = piStrip.GetValue(oItem);
+			if (oItem is ToolStripItem) ((ToolStripItem)oItem).PerformClick();
+			else if (oItem is MenuItem) ((MenuItem)oItem).PerformClick();
+			else if (oItem is Button) ((Button)oItem).PerformClick();
+			else typeof(Control).GetMethod("OnClick", Members).Invoke(oItem, new object[] { EventArgs.Empty });
+		}
+
+		/// <summary>Clicks the form's item or control of that name.</summary>
+		public static void Click(Form frm, string szName)
+		{
+			Click(Field(frm, szName));
+		}
+
+		static readonly string[] aszProgramKeys = { @"SOFTWARE\PlakateBook\TalvaVik", @"SOFTWARE\PlakateBook" };
+		static readonly string[] aszClassKeys = { ".ped", "PlakateBook.Editor" };
+
+		/// <summary>
+		/// Starts the main window as Main does (its Load reads the preferences and shows the splash
+		/// when they ask for it; the steps answer what it opens). Close removes the registry keys that
+		/// the program made and that were not there before.
+		/// </summary>
+		public static FormMain Start(params Action<Form>[] aSteps)
+		{
+			FormMain frm = null;
+			lstNewKeys = new List<string>();
+			foreach (string szKey in aszProgramKeys)
+				if (!Exists(Registry.LocalMachine, szKey)) lstNewKeys.Add("HKLM:" + szKey);
+			foreach (string szKey in aszClassKeys)
+				if (!Exists(Registry.ClassesRoot, szKey)) lstNewKeys.Add("HKCR:" + szKey);
+			Run(() => { frm = new FormMain(); frm.Show(); }, aSteps);
+			return frm;
+		}
+
+		static List<string> lstNewKeys = new List<string>();
+
+		/// <summary>Closes the main window (the steps answer the save prompt) and removes the keys.</summary>
+		public static void Close(FormMain frm, params Action<Form>[] aSteps)
+		{
+			try
+			{
+				Run(() => frm.Close(), aSteps);
+			}
+			finally
+			{
+				frm.Dispose();
+				foreach (string szKey in lstNewKeys)
+				{
+					RegistryKey root = szKey.StartsWith("HKLM:") ? Registry.LocalMachine : Registry.ClassesRoot;
+					root.DeleteSubKeyTree(szKey.Substring(5), false);
+				}
+			}
+		}
+
+		static bool Exists(RegistryKey root, string szKey)
+		{
+			using (RegistryKey key = root.OpenSubKey(szKey))
+				return key != null;
+		}
+	}
+}

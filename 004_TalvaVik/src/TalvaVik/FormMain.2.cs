@@ -102,12 +102,12 @@ namespace TalvaVik
 
                 // Arguments from index 1 on are joined with single spaces so that a book path
                 // containing spaces, split by the shell into several arguments, is rebuilt into
-                // one path. The result always ends with one trailing space.
+                // one path. The trailing space is trimmed before the book is opened.
                 for (int i = 1; i < sCommandLine.Length; i++)
                 {
                     szFilename += sCommandLine[i] + " ";
                 }
-                this.FileOpenEBook_Action(szFilename);
+                this.FileOpenEBook_Action(szFilename.Trim());
             }
             else if (ClassLib.bShowSplash)
             {

@@ -70,8 +70,8 @@ namespace SeldaVia
     [ComVisible(false)]
     public delegate void _DThsEBookEvents_EventExitEventHandler();
     /// <summary>
-    /// Dispatch-only control interface, where calls bind by DispId. The numbering has gaps (14, 18
-    /// to 20 and 22 are absent), so a new member must not take a number by counting.
+    /// Dispatch-only control interface, where calls bind by DispId. The properties take 1, 14, 18
+    /// to 20 and 22 among the methods' numbers, so a new member must not take a number by counting.
     /// </summary>
     [ComImport, Guid("7D463939-C5F6-45B5-994F-207441AEE7E6"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(4096)]
     public interface _DThsEBook

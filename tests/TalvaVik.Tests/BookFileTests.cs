@@ -72,5 +72,26 @@ namespace TalvaVik.Tests
 			Assert.Equal("no markers", ClassLib.ConvertPageDataToRelativePath("no markers", "x"));
 			Assert.Throws<System.ArgumentOutOfRangeException>(() => ClassLib.ConvertPageDataToRelativePath(@"<m""open", "x"));
 		}
+
+		[Fact]
+		public void RtfOfTheRichEditLayoutGivesBoldJumpAndLineTags()
+		{
+			string szRtf = "{\\rtf1\\ansi\\ansicpg874\\deff0\\deflang1054{\\fonttbl{\\f0\\fswiss\\fcharset0 Microsoft Sans Serif;}}\r\n" +
+				"{\\colortbl ;\\red1\\green211\\blue1;}\r\n" +
+				"\\viewkind4\\uc1\\pard\\f0\\fs17 Hello \\b bold\\b0\\par\r\n" +
+				"\\cf1\\ul jump\\cf0\\ulnone  text\\par\r\n" +
+				"last\\par\r\n}\r\n";
+			ClassLib.szAryJumpPage.Clear();
+			ClassLib.szAryJumpPage.Add(new ClassJumpPage("jump", "Page 2"));
+			try
+			{
+				Assert.Equal("Hello <b>bold</b>\r\n<u><c\"1,211,1\"><j\"Page 2\">jump</j></c></u> text\r\nlast\r\n\r\n",
+					RtfLib.RtfFormatToTagEBookFormatString(szRtf));
+			}
+			finally
+			{
+				ClassLib.szAryJumpPage.Clear();
+			}
+		}
 	}
 }

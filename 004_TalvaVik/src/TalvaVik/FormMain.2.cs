@@ -456,6 +456,7 @@ namespace TalvaVik
 			this.bChange = true;
 			// Regular clears every style at once, unlike the toggles below.
 			rtbWord.SelectionFont = new Font(rtbWord.SelectionFont, FontStyle.Regular);
+			this.rtbWord_TextChanged(this.rtbWord, EventArgs.Empty);
 			this.ThsEBookEditor.Update();
 			this.ThsEBookEditor.Refresh();
 		}
@@ -464,6 +465,7 @@ namespace TalvaVik
 		{
 			this.bChange = true;
 			rtbWord.SelectionFont = new Font(rtbWord.SelectionFont, FontStyle.Regular);
+			this.rtbWord_TextChanged(this.rtbWord, EventArgs.Empty);
 			this.ThsEBookEditor.Update();
 			this.ThsEBookEditor.Refresh();
 		}
@@ -473,6 +475,7 @@ namespace TalvaVik
 			this.bChange = true;
 			// XOR flips only the bold bit and keeps the selection's other styles.
 			rtbWord.SelectionFont = new Font(rtbWord.SelectionFont, rtbWord.SelectionFont.Style ^ FontStyle.Bold);
+			this.rtbWord_TextChanged(this.rtbWord, EventArgs.Empty);
 			this.ThsEBookEditor.Update();
 			this.ThsEBookEditor.Refresh();
 		}
@@ -481,6 +484,7 @@ namespace TalvaVik
 		{
 			this.bChange = true;
 			rtbWord.SelectionFont = new Font(rtbWord.SelectionFont, rtbWord.SelectionFont.Style ^ FontStyle.Bold);
+			this.rtbWord_TextChanged(this.rtbWord, EventArgs.Empty);
 			this.ThsEBookEditor.Update();
 			this.ThsEBookEditor.Refresh();
 		}
@@ -489,6 +493,7 @@ namespace TalvaVik
 		{
 			this.bChange = true;
 			rtbWord.SelectionFont = new Font(rtbWord.SelectionFont, rtbWord.SelectionFont.Style ^ FontStyle.Italic);
+			this.rtbWord_TextChanged(this.rtbWord, EventArgs.Empty);
 			this.ThsEBookEditor.Update();
 			this.ThsEBookEditor.Refresh();
 		}
@@ -497,6 +502,7 @@ namespace TalvaVik
 		{
 			this.bChange = true;
 			rtbWord.SelectionFont = new Font(rtbWord.SelectionFont, rtbWord.SelectionFont.Style ^ FontStyle.Italic);
+			this.rtbWord_TextChanged(this.rtbWord, EventArgs.Empty);
 			this.ThsEBookEditor.Update();
 			this.ThsEBookEditor.Refresh();
 		}
@@ -505,6 +511,7 @@ namespace TalvaVik
 		{
 			this.bChange = true;
 			rtbWord.SelectionFont = new Font(rtbWord.SelectionFont, rtbWord.SelectionFont.Style ^ FontStyle.Underline);
+			this.rtbWord_TextChanged(this.rtbWord, EventArgs.Empty);
 			this.ThsEBookEditor.Update();
 			this.ThsEBookEditor.Refresh();
 		}
@@ -513,6 +520,7 @@ namespace TalvaVik
 		{
 			this.bChange = true;
 			rtbWord.SelectionFont = new Font(rtbWord.SelectionFont, rtbWord.SelectionFont.Style ^ FontStyle.Underline);
+			this.rtbWord_TextChanged(this.rtbWord, EventArgs.Empty);
 			this.ThsEBookEditor.Update();
 			this.ThsEBookEditor.Refresh();
 		}
@@ -521,6 +529,7 @@ namespace TalvaVik
 		{
 			this.bChange = true;
 			rtbWord.SelectionFont = new Font(rtbWord.SelectionFont, rtbWord.SelectionFont.Style ^ FontStyle.Strikeout);
+			this.rtbWord_TextChanged(this.rtbWord, EventArgs.Empty);
 			this.ThsEBookEditor.Update();
 			this.ThsEBookEditor.Refresh();
 		}
@@ -529,6 +538,7 @@ namespace TalvaVik
 		{
 			this.bChange = true;
 			rtbWord.SelectionFont = new Font(rtbWord.SelectionFont, rtbWord.SelectionFont.Style ^ FontStyle.Strikeout);
+			this.rtbWord_TextChanged(this.rtbWord, EventArgs.Empty);
 			this.ThsEBookEditor.Update();
 			this.ThsEBookEditor.Refresh();
 		}
@@ -592,6 +602,7 @@ namespace TalvaVik
 			// The combo's SelectedIndex indexes aryColor, which relies on the list filled from
 			// aryColorName in the same order. The chosen colour also becomes clNormal.
 			this.rtbWord.SelectionColor = this.aryColor[this.cbxFontColor.ComboBox.SelectedIndex];
+			this.rtbWord_TextChanged(this.rtbWord, EventArgs.Empty);
 			clNormal = this.aryColor[this.cbxFontColor.ComboBox.SelectedIndex];
 			this.ThsEBookEditor.Update();
 			this.ThsEBookEditor.Refresh();
@@ -603,6 +614,7 @@ namespace TalvaVik
 			string strRtfData = RtfLib.ChangeRtfFontName(rtbWord.Rtf, cbx.Text);
 
 			this.rtbWord.Rtf = strRtfData;
+			this.rtbWord_TextChanged(this.rtbWord, EventArgs.Empty);
 			this.rtbWord.Update();
 
 			// The preview receives twice the book font size, for example 12 becomes 24.
@@ -615,6 +627,7 @@ namespace TalvaVik
 			TD.SandBar.FlatComboBox cbx = (TD.SandBar.FlatComboBox) sender;
 			string strRtfData = RtfLib.ChangeRtfFontSize(rtbWord.Rtf, int.Parse(cbx.Text));
 			this.rtbWord.Rtf = strRtfData;
+			this.rtbWord_TextChanged(this.rtbWord, EventArgs.Empty);
 			this.rtbWord.Update();
 		}
 		private void rtbWord_TextChanged(object sender, System.EventArgs e)

@@ -743,6 +743,7 @@ namespace TalvaVik
 			// the selection.
 			string szRtf=RtfLib.ChangeRtfFontSize(rtbWord.Rtf,iFontSize);
 			rtbWord.Rtf=szRtf;
+			rtbWord_TextChanged(rtbWord, EventArgs.Empty);
 			rtbWord.Update();
 		}
 

@@ -184,6 +184,7 @@ namespace TalvaVik
             bChange = true;
 
             rtbWord.SelectionColor = Color.Black;
+            rtbWord_TextChanged(rtbWord, EventArgs.Empty);
             // clNormal is the colour rtbWord_KeyDown restores on Enter, so every colour command
             // sets it along with the selection colour.
             clNormal = Color.Black;
@@ -196,6 +197,7 @@ namespace TalvaVik
         {
             bChange = true;
             rtbWord.SelectionColor = Color.Blue;
+            rtbWord_TextChanged(rtbWord, EventArgs.Empty);
             clNormal = Color.Blue;
 
             ThsEBookEditor.Update();
@@ -206,6 +208,7 @@ namespace TalvaVik
         {
             bChange = true;
             rtbWord.SelectionColor = Color.Red;
+            rtbWord_TextChanged(rtbWord, EventArgs.Empty);
             clNormal = Color.Red;
 
             ThsEBookEditor.Update();
@@ -216,6 +219,7 @@ namespace TalvaVik
         {
             bChange = true;
             rtbWord.SelectionColor = Color.Green;
+            rtbWord_TextChanged(rtbWord, EventArgs.Empty);
             clNormal = Color.Green;
 
             ThsEBookEditor.Update();
@@ -226,6 +230,7 @@ namespace TalvaVik
         {
             bChange = true;
             rtbWord.SelectionColor = Color.Yellow;
+            rtbWord_TextChanged(rtbWord, EventArgs.Empty);
             clNormal = Color.Yellow;
 
             ThsEBookEditor.Update();
@@ -236,6 +241,7 @@ namespace TalvaVik
         {
             bChange = true;
             rtbWord.SelectionColor = Color.Gray;
+            rtbWord_TextChanged(rtbWord, EventArgs.Empty);
             clNormal = Color.Gray;
 
             ThsEBookEditor.Update();
@@ -246,6 +252,7 @@ namespace TalvaVik
         {
             bChange = true;
             rtbWord.SelectionColor = Color.Orange;
+            rtbWord_TextChanged(rtbWord, EventArgs.Empty);
             clNormal = Color.Orange;
 
             ThsEBookEditor.Update();
@@ -256,6 +263,7 @@ namespace TalvaVik
         {
             bChange = true;
             rtbWord.SelectionColor = Color.Violet;
+            rtbWord_TextChanged(rtbWord, EventArgs.Empty);
             clNormal = Color.Violet;
 
             ThsEBookEditor.Update();
@@ -267,6 +275,7 @@ namespace TalvaVik
         {
             bChange = true;
             rtbWord.SelectionColor = Color.Pink;
+            rtbWord_TextChanged(rtbWord, EventArgs.Empty);
             clNormal = Color.Pink;
 
             ThsEBookEditor.Update();
@@ -277,6 +286,7 @@ namespace TalvaVik
         {
             bChange = true;
             rtbWord.SelectionColor = Color.SkyBlue;
+            rtbWord_TextChanged(rtbWord, EventArgs.Empty);
             clNormal = Color.SkyBlue;
 
             ThsEBookEditor.Update();
@@ -287,6 +297,7 @@ namespace TalvaVik
         {
             bChange = true;
             rtbWord.SelectionColor = Color.GreenYellow;
+            rtbWord_TextChanged(rtbWord, EventArgs.Empty);
             clNormal = Color.GreenYellow;
 
             ThsEBookEditor.Update();
@@ -297,6 +308,7 @@ namespace TalvaVik
         {
             bChange = true;
             rtbWord.SelectionColor = Color.Lime;
+            rtbWord_TextChanged(rtbWord, EventArgs.Empty);
             clNormal = Color.Lime;
 
             ThsEBookEditor.Update();
@@ -306,6 +318,7 @@ namespace TalvaVik
         {
             bChange = true;
             rtbWord.SelectionColor = Color.Magenta;
+            rtbWord_TextChanged(rtbWord, EventArgs.Empty);
             clNormal = Color.Magenta;
 
             ThsEBookEditor.Update();
@@ -316,6 +329,7 @@ namespace TalvaVik
         {
             bChange = true;
             rtbWord.SelectionColor = Color.YellowGreen;
+            rtbWord_TextChanged(rtbWord, EventArgs.Empty);
             clNormal = Color.YellowGreen;
 
             ThsEBookEditor.Update();
@@ -341,6 +355,7 @@ namespace TalvaVik
                 bChange = true;
                 Color c = colorPalette.Color;
                 rtbWord.SelectionColor = c;
+                rtbWord_TextChanged(rtbWord, EventArgs.Empty);
                 clNormal = c;
 
                 ThsEBookEditor.Update();
@@ -370,6 +385,7 @@ namespace TalvaVik
                 bChange = true;
                 Color c = colorPalette.Color;
                 rtbWord.SelectionColor = c;
+                rtbWord_TextChanged(rtbWord, EventArgs.Empty);
                 clNormal = c;
 
                 ThsEBookEditor.Update();
@@ -538,7 +554,7 @@ namespace TalvaVik
                 if (index == -1)
                     MessageBox.Show("'" + szFindText + "' Text not found.", "Find text", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 else
-                    index = rtbWord.SelectionStart;
+                    rtbWord.Select(index, szFindText.Length); // Mono's Find does not select the match
             }
         }
 
@@ -559,7 +575,7 @@ namespace TalvaVik
             if (index == -1)
                 MessageBox.Show("'" + szFindText + "' Text not found.", "Find text", MessageBoxButtons.OK, MessageBoxIcon.Information);
             else
-                index = rtbWord.SelectionStart;
+                rtbWord.Select(index, szFindText.Length);
         }
         private void rtbWord_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {

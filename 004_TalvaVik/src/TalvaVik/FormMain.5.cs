@@ -230,7 +230,7 @@ namespace TalvaVik
 						// Each linked text is found in the editor and set back to plain black,
 						// taking away the link styling before the list is cleared.
 						int iFindPos=rtbWord.Find(szTmp);
-						rtbWord.SelectionStart=iFindPos;
+						rtbWord.Select(iFindPos,szTmp.Length);
 						rtbWord.SelectionColor=Color.Black;
 						Font currentFont=rtbWord.SelectionFont;
 						rtbWord.SelectionFont=new System.Drawing.Font(currentFont.FontFamily,currentFont.Size,FontStyle.Regular);
@@ -341,7 +341,7 @@ namespace TalvaVik
 						if (pos>=0) szTmp=szTmp.Substring(0,pos);
 
 						int iFindPos=rtbWord.Find(szTmp);
-						rtbWord.SelectionStart=iFindPos;
+						rtbWord.Select(iFindPos,szTmp.Length);
 
 						rtbWord.SelectionColor=Color.Black;
 						Font currentFont=rtbWord.SelectionFont;
@@ -441,7 +441,7 @@ namespace TalvaVik
 						if (pos>=0) szTmp=szTmp.Substring(0,pos);
 
 						int iFindPos=rtbWord.Find(szTmp);
-						rtbWord.SelectionStart=iFindPos;
+						rtbWord.Select(iFindPos,szTmp.Length);
 
 						rtbWord.SelectionColor=Color.Black;
 						Font currentFont=rtbWord.SelectionFont;
@@ -564,7 +564,7 @@ namespace TalvaVik
 				// If the text is not found, Find returns -1. Setting SelectionStart to -1 throws,
 				// and the catch then shows the error box.
 				pos=rtbWord.Find(szTmp);
-				rtbWord.SelectionStart=pos;
+				rtbWord.Select(pos,szTmp.Length);
 			}
 			catch (Exception)
 			{

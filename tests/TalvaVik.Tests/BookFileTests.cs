@@ -93,5 +93,13 @@ namespace TalvaVik.Tests
 				ClassLib.szAryJumpPage.Clear();
 			}
 		}
+
+		[Fact]
+		public void RtfUnderlineInDefaultColourIsNoLinkWhenNoLinkColourIsInTheTable()
+		{
+			string szRtf = "{\\rtf1\\ansi{\\fonttbl{\\f0\\fswiss\\fcharset0 Tahoma;}}\r\n{\\colortbl ;\\red255\\green0\\blue0;}\r\n" +
+				"\\viewkind4\\uc1\\pard\\f0\\fs17 \\cf1 red\\cf0\\ul under\\ulnone  text\\par\r\n}\r\n";
+			Assert.Equal(" </c><c\"255,0,0\">red</c><c\"0,0,0\"><u>under</u> text\r\n\r\n", RtfLib.RtfFormatToTagEBookFormatString(szRtf));
+		}
 	}
 }

@@ -219,7 +219,7 @@ namespace TalvaVik
 			{
 				// These are reset first, so a table from an earlier document cannot leave stale
 				// link colours behind.
-				idx_Color_JumpPage =idx_Color_PopupWnd = idx_Color_SoundText = 0;
+				idx_Color_JumpPage =idx_Color_PopupWnd = idx_Color_SoundText = -1;
 
 				char[] spliterLine = { '\r' };
 				string[] szLineData = szRtf.Split(spliterLine);
@@ -245,8 +245,8 @@ namespace TalvaVik
 										 + @"\blue" + color_JumpPage.B.ToString()
 										 ;
 							// The stored index is the RTF colour number (jj+1), the same number
-							// that appears after "\cf" in the text. It stays 0 when the special
-							// colour is not in the table.
+							// that appears after "\cf" in the text. It stays -1 when the special
+							// colour is not in the table, so no "\cf" in the text matches it.
 							if( szLineWordData[jj+1] == szCompString )
 								idx_Color_JumpPage = jj+1;
 							#endregion JumpPage

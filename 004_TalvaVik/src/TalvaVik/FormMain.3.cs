@@ -54,7 +54,7 @@ namespace TalvaVik
 					ClassLib.szArySoundFile= pageProperty.szArySoundFile;
 					ClassLib.szAryImageFile = pageProperty.szAryImageFile;
 					rtbCode.Text = pageProperty.szPageData;
-					rtbWord.Rtf = pageProperty.szPageRtf;
+					rtbWord.Rtf = RtfLib.ConvertMonoRtfToRichEditRtf(pageProperty.szPageRtf);
 				
 					tvPage.SelectedNode = tvPage.Nodes[0].Nodes[iCurPage - 1];
 
@@ -172,7 +172,7 @@ namespace TalvaVik
 						ClassLib.szAryImageFile = pageProperty.szAryImageFile;
 
 						rtbCode.Text = pageProperty.szPageData;
-						rtbWord.Rtf = pageProperty.szPageRtf;
+						rtbWord.Rtf = RtfLib.ConvertMonoRtfToRichEditRtf(pageProperty.szPageRtf);
 
 						szTitle = pageProperty.szTitle;
 

@@ -183,7 +183,7 @@ namespace TalvaVik
 			ClassLib.szAryImageFile = firstPage.szAryImageFile;
 			
 			this.rtbCode.Text = firstPage.szPageData;
-			this.rtbWord.Rtf = firstPage.szPageRtf;
+			this.rtbWord.Rtf = RtfLib.ConvertMonoRtfToRichEditRtf(firstPage.szPageRtf);
 			
 			statusBar.Panels[1].Text =  "Page " + txtPage.Text + " : " + firstPage.szTitle;
 		}

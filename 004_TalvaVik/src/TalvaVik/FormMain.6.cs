@@ -489,7 +489,7 @@ namespace TalvaVik
                     ClassLib.szAryImageFile = arMovePage.szAryImageFile;
 
                     rtbCode.Text = arMovePage.szPageData;
-                    rtbWord.Rtf = arMovePage.szPageRtf;
+                    rtbWord.Rtf = RtfLib.ConvertMonoRtfToRichEditRtf(arMovePage.szPageRtf);
 
                     tvPage.SelectedNode = tvPage.Nodes[0].Nodes[dropTargetNode.Index];
                 }

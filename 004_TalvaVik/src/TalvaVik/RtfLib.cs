@@ -191,6 +191,7 @@ namespace TalvaVik
 				if( mc.Count > 0 && "|0|none|".IndexOf("|" + mc[mc.Count-1].Groups[1].Value + "|") < 0 )
 					szEnd += @"\" + szWord + (szWord == "ul" ? "none" : "0");
 			}
+			szRtf = Regex.Replace(szRtf, @"(?<!\\par\s*)\}\s*$", "\\par\n}\n");
 			int iLast = szRtf.LastIndexOf(@"\par", StringComparison.Ordinal);
 			szRtf = szRtf.Substring(0, iLast) + szEnd + szRtf.Substring(iLast + 4);
 			szRtf = Regex.Replace(szRtf, @"\r?\n?\\par(?![a-z])\r?\n?", "\\par\r\n");

@@ -185,6 +185,8 @@ namespace SeldaVia
 				piece.chLink = chLink;
 				piece.szLink = szLink;
 				Size sizeWord = TextRenderer.MeasureText(piece.szText, Font, new Size(int.MaxValue, int.MaxValue), flags);
+				// Mono's MeasureText leaves out a trailing space; its width is added so that words stay apart.
+				if (piece.szText.EndsWith(" ")) sizeWord.Width += TextRenderer.MeasureText(" ", Font, new Size(int.MaxValue, int.MaxValue), flags).Width;
 				if (ptPlace.X > c_iMargin && ptPlace.X + sizeWord.Width > ClientSize.Width - c_iMargin)
 					ptPlace = new Point(c_iMargin, ptPlace.Y + iLineHeight);
 				piece.rcPlace = new Rectangle(ptPlace, new Size(sizeWord.Width, iLineHeight));

@@ -82,7 +82,8 @@ namespace FMOD
 		{
 			if (!bInitialized)
 				return RESULT.ERR_UNINITIALIZED;
-			if (szName == null || !global::System.IO.File.Exists(szName))
+			// A relative name is opened from the current folder; Mono finds "book\a.wav" only as a full path.
+			if (szName == null || !global::System.IO.File.Exists(global::System.IO.Path.GetFullPath(szName)))
 				return RESULT.ERR_FILE_NOTFOUND;
 			sound = new Sound();
 			return RESULT.OK;

@@ -206,17 +206,6 @@ namespace TalvaVik.Tests
 			}
 		}
 
-		// Answers the open file dialog with the file's full path.
-		static Action<Form> OpenFile(string szFile)
-		{
-			return f =>
-			{
-				foreach (Control c in f.Controls)
-					if (c.GetType() == typeof(ComboBox) && c.Text == "") c.Text = szFile;
-				foreach (Control c in f.Controls)
-					if (c is Button && c.Text == "Open") ((Button)c).PerformClick();
-			};
-		}
 
 		static string Bitmap(string szDir, string szName, int iWidth, PixelFormat pf)
 		{
@@ -236,12 +225,12 @@ namespace TalvaVik.Tests
 				string szOk = Bitmap(szDir, "ok.bmp", 220, PixelFormat.Format24bppRgb);
 				string szWide = Bitmap(szDir, "wide.bmp", 221, PixelFormat.Format24bppRgb);
 				string szDeep = Bitmap(szDir, "deep.bmp", 20, PixelFormat.Format32bppArgb);
-				Ui.Run(() => Ui.Click(frm, "btnWordInsPicture"), OpenFile(szWide), Ui.Reply(DialogResult.OK, "< Error >"));
-				Ui.Run(() => Ui.Click(frm, "mnuWordInsImage"), OpenFile(szDeep), Ui.Reply(DialogResult.OK, "< Error >"));
+				Ui.Run(() => Ui.Click(frm, "btnWordInsPicture"), Ui.FileDialog(szWide), Ui.Reply(DialogResult.OK, "< Error >"));
+				Ui.Run(() => Ui.Click(frm, "mnuWordInsImage"), Ui.FileDialog(szDeep), Ui.Reply(DialogResult.OK, "< Error >"));
 				Assert.Empty(ClassLib.szAryImageFile);
 				Assert.Null(Item(frm, "Image"));
 
-				Ui.Run(() => Ui.Click(frm, "btnWordInsPicture"), OpenFile(szOk));
+				Ui.Run(() => Ui.Click(frm, "btnWordInsPicture"), Ui.FileDialog(szOk));
 				Assert.Same(PageProp(frm, 0).szAryImageFile, ClassLib.szAryImageFile);
 				Assert.Equal(szOk, ((ClassImage)Assert.Single(ClassLib.szAryImageFile)).szImageFileName);
 				Assert.Equal("Image : ok.bmp", Item(frm, "Image (1)").Nodes[0].Text);
@@ -249,7 +238,7 @@ namespace TalvaVik.Tests
 				Assert.Empty(ClassLib.szAryImageFile);
 				Assert.Null(Item(frm, "Image"));
 
-				Ui.Run(() => Ui.Click(frm, "mnuWordInsImage"), OpenFile(szOk));
+				Ui.Run(() => Ui.Click(frm, "mnuWordInsImage"), Ui.FileDialog(szOk));
 				TreeMenu(frm, Item(frm, "Image"), "mnuPageDelAllImagePage", Ui.Reply(DialogResult.Yes, "< Warning delete all images >"));
 				Assert.Empty(PageProp(frm, 0).szAryImageFile);
 				Assert.Null(Item(frm, "Image"));

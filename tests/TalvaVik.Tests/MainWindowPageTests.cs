@@ -61,14 +61,6 @@ namespace TalvaVik.Tests
 			Ui.Call(frm, "tvPage_DragDrop", tv, e);
 		}
 
-		/// <summary>Types a name into the file dialog's file name box and presses Open.</summary>
-		static void OpenFile(Form f, string szName)
-		{
-			foreach (Control c in f.Controls)
-				if (c.GetType() == typeof(ComboBox) && !c.Text.Contains("(")) c.Text = szName;
-			foreach (Control c in f.Controls)
-				if (c is Button && c.Text == "Open") ((Button)c).PerformClick();
-		}
 
 		[Fact]
 		public void PagesAreAddedSplitNamedAndDeletedFromTheWindow()
@@ -97,11 +89,7 @@ namespace TalvaVik.Tests
 						Ui.Click(f, "btnBrowse");
 						Ui.Click(f, "btnOk");
 					},
-					f =>
-					{
-						OpenFile(f, Path.GetDirectoryName(szSound));
-						OpenFile(f, Path.GetFileName(szSound));
-					});
+					Ui.FileDialog(szSound));
 				Assert.Equal("Intro", Page(frm, 1).Text);
 				Assert.Equal("Sound page (pages_bell.wav)", Page(frm, 1).Nodes[0].Text);
 

@@ -69,23 +69,6 @@ namespace TalvaVik.Tests
 
 		// Answers Mono's file dialog: its file view goes to the file's folder (the dialog may start in
 		// a folder that is gone), the name box gets the file name and its Save/Open button is pressed.
-		static Action<Form> FileDialog(string szPath)
-		{
-			return f =>
-			{
-				ComboBox cbxName = null;
-				Button btnAccept = null;
-				foreach (Control c in f.Controls)
-				{
-					if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown) cbxName = (ComboBox)c;
-					if (c is Button && c.Visible && c.Text != "Cancel") btnAccept = (Button)c;
-					if (c.GetType().Name == "MWFFileView")
-						c.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(c, new object[] { null, Path.GetDirectoryName(szPath) });
-				}
-				cbxName.Text = Path.GetFileName(szPath);
-				btnAccept.PerformClick();
-			};
-		}
 
 		[Fact]
 		public void PreviewShowsThePageAndAnswersClicksOnJumpPopupAndSoundText()
@@ -199,9 +182,9 @@ namespace TalvaVik.Tests
 
 			Directory.CreateDirectory(Path.Combine(szDir, "saved"));
 			string szBook = Path.Combine(szDir, "saved", "bk.ped");
-			Ui.Run(() => Ui.Click(frm, "btnFileSaveAsBook"), FileDialog(szBook));
+			Ui.Run(() => Ui.Click(frm, "btnFileSaveAsBook"), Ui.FileDialog(szBook));
 			Ui.Click(frm, "btnStopSound");
-			Ui.Run(() => Ui.Click(frm, "btnFileOpenBook"), FileDialog(szBook));
+			Ui.Run(() => Ui.Click(frm, "btnFileOpenBook"), Ui.FileDialog(szBook));
 			Get<TreeView>("tvPage").SelectedNode = Page(1);
 			Ui.Run(() => Get<TreeView>("tvPage").SelectedNode = Page(2));
 			Assert.Equal("Playing sound : page.wav", Get<Control>("txtSoundText").Text);
@@ -285,8 +268,8 @@ namespace TalvaVik.Tests
 			try
 			{
 				Get<RichTextBox>("rtbWord").Text = "Hello";
-				Ui.Run(() => Ui.Click(frm, "mnuBuildEBook"), FileDialog(Path.Combine(szDir, "book.ped")),
-					FileDialog(Path.Combine(szDir, "book.teb")), Ui.Reply(DialogResult.Yes, "Success"), f =>
+				Ui.Run(() => Ui.Click(frm, "mnuBuildEBook"), Ui.FileDialog(Path.Combine(szDir, "book.ped")),
+					Ui.FileDialog(Path.Combine(szDir, "book.teb")), Ui.Reply(DialogResult.Yes, "Success"), f =>
 					{
 						Assert.IsType<ActiveSyncModule.FormActiveSync>(f);
 						Assert.Equal("book.teb", Ui.Field<Label>(f, "txtEBookFileName").Text);
@@ -313,8 +296,8 @@ namespace TalvaVik.Tests
 		public void BuildRefusesAFolderOtherThanTheSources()
 		{
 			Directory.CreateDirectory(Path.Combine(szDir, "other"));
-			Ui.Run(() => Ui.Click(frm, "btnMnuBuildEBook"), FileDialog(Path.Combine(szDir, "book.ped")),
-				FileDialog(Path.Combine(szDir, "other", "book.teb")), f =>
+			Ui.Run(() => Ui.Click(frm, "btnMnuBuildEBook"), Ui.FileDialog(Path.Combine(szDir, "book.ped")),
+				Ui.FileDialog(Path.Combine(szDir, "other", "book.teb")), f =>
 				{
 					Assert.Equal("Error build eBook", f.Text);
 					Assert.Contains(szDir, BoxText(f));

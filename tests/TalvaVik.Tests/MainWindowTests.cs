@@ -26,18 +26,6 @@ namespace TalvaVik.Tests
 			f.Close();
 		}
 
-		/// <summary>
-		/// In a file dialog (Mono's own form) goes to the Personal folder, then types the full file
-		/// name and presses Open/Save. Mono refuses any name while the folder it shows is missing,
-		/// and it remembers the Desktop, which this host does not have.
-		/// </summary>
-		static void Accept(FileDialog dlg, string szFile)
-		{
-			foreach (Control c in Ui.Field<Control>(dlg, "popupButtonPanel").Controls)
-				if (c.Text == "Personal") Ui.Click(c);
-			Ui.Field<ComboBox>(dlg, "fileNameComboBox").Text = szFile;
-			Ui.Click(Ui.Field(dlg, "openSaveButton"));
-		}
 
 		/// <summary>A temp folder for the test's books; the current folder (the program moves it) comes back.</summary>
 		static void InTempDir(Action<string> test)
@@ -60,7 +48,7 @@ namespace TalvaVik.Tests
 		{
 			Ui.Run(() => Ui.Click(frm, "mnuFileNewBook"), f => { Ui.Field<TextBox>(f, "edtTitle").Text = szTitle; Ui.Click(f, "btnOk"); });
 			Ui.Field<RichTextBox>(frm, "rtbWord").Text = "Text of " + szTitle;
-			Ui.Run(() => Ui.Click(frm, "mnuFileSaveAsBook"), f => Accept(Ui.Field<FileDialog>(frm, "saveEBookFileDlg"), szFile));
+			Ui.Run(() => Ui.Click(frm, "mnuFileSaveAsBook"), Ui.FileDialog(szFile));
 		}
 
 		static EBookFileFormat ReadBook(string szFile)
@@ -182,7 +170,7 @@ namespace TalvaVik.Tests
 					Ui.Run(() => Ui.Click(frm, "btnFileNewBook"), NewBook);
 					Ui.Run(() => Ui.Click(frm, "btnPageProperty"), f => { Ui.Field<TextBox>(f, "edtSoundFile").Text = szWav; Ui.Click(f, "btnOk"); });
 					Ui.Field<RichTextBox>(frm, "rtbWord").Text = "Once upon a time";
-					Ui.Run(() => Ui.Click(frm, "btnFileSaveAsBook"), f => Accept(Ui.Field<FileDialog>(frm, "saveEBookFileDlg"), szBook));
+					Ui.Run(() => Ui.Click(frm, "btnFileSaveAsBook"), Ui.FileDialog(szBook));
 					Assert.Equal("Norvoro eBook Editor - " + szBook, frm.Text);
 					Assert.True(File.Exists(Path.Combine(szDir, "Story", "bell.wav")));
 					ClassPageProperty page = (ClassPageProperty)ReadBook(szBook).aryPageProp[0];
@@ -191,7 +179,7 @@ namespace TalvaVik.Tests
 					// A change, then Open: the save prompt (No), the open dialog, the saved book.
 					Ui.Click(frm, "btnPageNewPage");
 					Ui.Run(() => Ui.Click(frm, "btnFileOpenBook"), Ui.Reply(DialogResult.No, "Warning change data"),
-						f => Accept(Ui.Field<FileDialog>(frm, "openEBookFileDlg"), szBook));
+						Ui.FileDialog(szBook));
 					TreeNode tnRoot = Ui.Field<TreeView>(frm, "tvPage").Nodes[0];
 					Assert.Single(tnRoot.Nodes);
 					Assert.Equal("Sound page (bell.wav)", tnRoot.Nodes[0].Nodes[0].Text);
@@ -226,14 +214,13 @@ namespace TalvaVik.Tests
 					SaveNewBook(frm, "Book A", szA);
 					SaveNewBook(frm, "Book B", szB);
 					Form fMerge = null;
-					Func<string, FileDialog> dlg = sz => Ui.Field<FileDialog>(fMerge, sz);
 					Ui.Run(() => Ui.Click(frm, "btnMergeBook"),
 						f => { fMerge = f; Ui.Click(f, "btnAddFile"); },
-						f => Accept(dlg("openFileDlg"), szA),
+						Ui.FileDialog(szA),
 						f => Ui.Click(f, "btnAddFile"),
-						f => Accept(dlg("openFileDlg"), szB),
+						Ui.FileDialog(szB),
 						f => { Assert.Equal(2, Ui.Field<ListView>(f, "lvBook").Items.Count); Ui.Click(f, "btnMergeFile"); },
-						f => Accept(dlg("saveFileDlg"), szAll),
+						Ui.FileDialog(szAll),
 						Ui.Reply(DialogResult.Yes, "Success merge file"));
 					Assert.Equal("Norvoro eBook Editor - " + szAll, frm.Text);
 					TreeNode tnRoot = Ui.Field<TreeView>(frm, "tvPage").Nodes[0];

@@ -15,9 +15,14 @@ namespace TalvaVik.Tests
 		public static int Main()
 		{
 			string szDir = Path.GetDirectoryName(typeof(TestRunner).Assembly.Location);
+			// Mono keeps HKLM and HKCR in a folder; the tests get a new one of their own, so that no
+			// key of this machine, or of an earlier run, changes what the program does.
+			string szRegistry = Path.Combine(Path.GetTempPath(), "TalvaVikTestRegistry" + Guid.NewGuid().ToString("N"));
+			Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", szRegistry);
 			Assembly console = Assembly.LoadFrom(Path.Combine(szDir, "xunit.console.exe"));
 			MethodInfo main = console.EntryPoint;
 			int iResult = (int)main.Invoke(null, new object[] { new[] { typeof(TestRunner).Assembly.Location, "-noshadow", "-appdomains", "denied" } });
+			if (Directory.Exists(szRegistry)) Directory.Delete(szRegistry, true);
 			// Mono's finalizer of a form that was shown with an owner fails at shutdown; the results are in.
 			Environment.Exit(iResult);
 			return iResult;

@@ -20,7 +20,8 @@ namespace TalvaVik.Tests
 		/// Runs start, which may open modal windows. Each time another form comes on top (a dialog,
 		/// then a message box it opens, then the dialog again) the next step gets it, posted to the
 		/// form so that the timer keeps ticking while a step waits on a window of its own. A failing
-		/// step, a window still open after 15 s or a step left over fails the test.
+		/// step, a window still open after 15 s or a step left over fails the test; after a failure every
+		/// window that opens is closed.
 		/// </summary>
 		public static void Run(Action start, params Action<Form>[] aSteps)
 		{
@@ -32,7 +33,6 @@ namespace TalvaVik.Tests
 			Timer tm = new Timer();
 			Action<Exception> fail = ex =>
 			{
-				tm.Stop();
 				exErr = exErr ?? ex;
 				foreach (Form f in Forms())
 					if (!setBefore.Contains(f)) f.DialogResult = DialogResult.Abort;
@@ -40,7 +40,8 @@ namespace TalvaVik.Tests
 			tm.Interval = 50;
 			tm.Tick += delegate
 			{
-				if (DateTime.Now > dtEnd) fail(new TimeoutException("Window still open at step " + iStep));
+				if (exErr != null || DateTime.Now > dtEnd) fail(exErr ?? new TimeoutException("Window still open at step " + iStep));
+				if (exErr != null) return;
 				Form fTop = null;
 				foreach (Form f in Forms())
 					if (f.Visible && !setBefore.Contains(f)) fTop = f;
@@ -81,6 +82,29 @@ namespace TalvaVik.Tests
 			{
 				if (szCaption != null) Assert.Equal(szCaption, f.Text);
 				f.DialogResult = dr;
+			};
+		}
+
+		/// <summary>
+		/// A step that answers Mono's open or save file dialog with that file: the dialog first shows
+		/// the file's folder (it refuses a name while the folder it shows, which it remembers from
+		/// earlier runs, is missing), then the name is typed and the dialog accepted.
+		/// </summary>
+		public static Action<Form> FileDialog(string szPath)
+		{
+			return f =>
+			{
+				ComboBox cbxName = null;
+				Button btnAccept = null;
+				foreach (Control c in f.Controls)
+				{
+					if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown) cbxName = (ComboBox)c;
+					if (c is Button && c.Visible && c.Text != "Cancel") btnAccept = (Button)c;
+					if (c.GetType().Name == "MWFFileView")
+						c.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(c, new object[] { null, System.IO.Path.GetDirectoryName(szPath) });
+				}
+				cbxName.Text = System.IO.Path.GetFileName(szPath);
+				btnAccept.PerformClick();
 			};
 		}
 

@@ -11,44 +11,11 @@ namespace TalvaVik.Tests
 	// arguments their callers in FormMain pass and answered from the test.
 	public class DialogTests1
 	{
-		// Shows frm modally. Each time another form comes on top (the dialog, then a message box
-		// it opens, then the dialog again) the next step gets it, posted to the form so that the
-		// timer keeps ticking while a step waits on a message box. A failing step or a dialog
-		// still open after 10 s closes every open form and fails the test.
+		// Shows frm modally; the steps answer it and the windows it opens in turn (Ui.Run).
 		static DialogResult Run(Form frm, params Action<Form>[] aSteps)
 		{
-			int iStep = 0;
-			Form fLast = null;
-			Exception exErr = null;
-			DateTime dtEnd = DateTime.Now.AddSeconds(10);
-			Timer tm = new Timer();
-			Action<Exception> fail = ex =>
-			{
-				tm.Stop();
-				exErr = exErr ?? ex;
-				Form[] af = new Form[Application.OpenForms.Count];
-				((ICollection)Application.OpenForms).CopyTo(af, 0);
-				foreach (Form f in af) f.DialogResult = DialogResult.Abort;
-			};
-			tm.Interval = 50;
-			tm.Tick += delegate
-			{
-				if (DateTime.Now > dtEnd) fail(new TimeoutException("Dialog still open at step " + iStep));
-				Form fTop = Application.OpenForms.Count > 0 ? Application.OpenForms[Application.OpenForms.Count - 1] : null;
-				if (fTop == null || !fTop.Visible || fTop == fLast || iStep == aSteps.Length) return;
-				fLast = fTop;
-				Action<Form> step = aSteps[iStep++];
-				fTop.BeginInvoke((MethodInvoker)delegate
-				{
-					try { step(fTop); }
-					catch (Exception ex) { fail(ex); }
-				});
-			};
-			tm.Start();
-			DialogResult dr = frm.ShowDialog();
-			tm.Dispose();
-			if (exErr != null) throw new Exception("Dialog step failed", exErr);
-			Assert.Equal(aSteps.Length, iStep);
+			DialogResult dr = DialogResult.None;
+			Ui.Run(() => dr = frm.ShowDialog(), aSteps);
 			return dr;
 		}
 

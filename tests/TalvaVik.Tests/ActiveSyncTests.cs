@@ -1,8 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using ActiveSyncModule;
@@ -17,8 +15,6 @@ namespace TalvaVik.Tests
 		const string szKey = "SOFTWARE\\PlakateBook\\TalvaVik\\ActiveSync";
 		readonly string szDevice = Path.Combine(Path.GetTempPath(), "tv-device-" + Guid.NewGuid().ToString("N"));
 		readonly string szLocal = Path.Combine(Path.GetTempPath(), "tv-local-" + Guid.NewGuid().ToString("N"));
-		readonly Queue<DialogResult> qReplies = new Queue<DialogResult>();
-		readonly List<string> lstCaptions = new List<string>();
 
 		public ActiveSyncTests()
 		{
@@ -46,40 +42,16 @@ namespace TalvaVik.Tests
 						Registry.LocalMachine.DeleteSubKey(szParent, false);
 		}
 
-		// Opens the dialog as FormMain does, runs the job once it shows, then closes it. Message boxes get the queued replies.
-		void Open(string szBook, Action<FormActiveSync> job)
+		// Opens the dialog as FormMain does; the job runs once it shows, then closes it. The replies answer the job's message boxes in turn.
+		void Open(string szBook, Action<Form> job, params Action<Form>[] aReplies)
 		{
 			FormActiveSync frm = null;
-			Exception error = null;
-			Timer tmrJob = new Timer { Interval = 50 }, tmrAnswer = new Timer { Interval = 50 };
-			tmrJob.Tick += (s, e) =>
-			{
-				FormActiveSync dlg = Application.OpenForms.OfType<FormActiveSync>().FirstOrDefault(f => f.Visible);
-				if (dlg == null) return;
-				tmrJob.Stop();
-				try { job(dlg); } catch (Exception ex) { error = ex; }
-				dlg.Close();
-			};
-			tmrAnswer.Tick += (s, e) =>
-			{
-				foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !(f is FormActiveSync)).ToArray())
-				{
-					lstCaptions.Add(box.Text);
-					box.DialogResult = qReplies.Count > 0 ? qReplies.Dequeue() : DialogResult.OK;
-				}
-			};
-			tmrJob.Start();
-			tmrAnswer.Start();
-			new ActiveSyncModule.ActiveSyncModule(szBook).RunDlgActiveSyncModule(null, ref frm);
-			tmrJob.Dispose();
-			tmrAnswer.Dispose();
-			frm.Dispose();
-			if (error != null) throw new Exception("Job failed", error);
+			Action<Form>[] aSteps = new Action<Form>[] { f => { job(f); f.Close(); } }.Concat(aReplies).ToArray();
+			try { Ui.Run(() => new ActiveSyncModule.ActiveSyncModule(szBook).RunDlgActiveSyncModule(null, ref frm), aSteps); }
+			finally { frm?.Dispose(); }
 		}
 
-		static T Get<T>(Form frm, string szName) => (T)typeof(FormActiveSync).GetField(szName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
-		static void Click(Form frm, string szName) => Get<Button>(frm, szName).PerformClick();
-		static string[] Listed(Form frm) => Get<ListView>(frm, "lvFile").Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text).OrderBy(s => s).ToArray();
+		static string[] Listed(Form frm) => Ui.Field<ListView>(frm, "lvFile").Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text).OrderBy(s => s).ToArray();
 
 		string Make(string szFolder, string szName, string szText)
 		{
@@ -95,15 +67,15 @@ namespace TalvaVik.Tests
 		{
 			Open(Make(szLocal, "book.teb", new string('x', 512)), f =>
 			{
-				Assert.True(Get<RadioButton>(f, "rbBuildEBook").Checked);
-				Assert.Equal("book.teb", Get<Label>(f, "txtEBookFileName").Text);
-				Assert.Equal("0,512 bytes", Get<Label>(f, "txtEBookFileSize").Text);
-				Assert.False(Get<TextBox>(f, "edtOtherFileName").Enabled);
+				Assert.True(Ui.Field<RadioButton>(f, "rbBuildEBook").Checked);
+				Assert.Equal("book.teb", Ui.Field<Label>(f, "txtEBookFileName").Text);
+				Assert.Equal("0,512 bytes", Ui.Field<Label>(f, "txtEBookFileSize").Text);
+				Assert.False(Ui.Field<TextBox>(f, "edtOtherFileName").Enabled);
 			});
 			Open(null, f =>
 			{
-				Assert.True(Get<RadioButton>(f, "rbOtherEBook").Checked);
-				Assert.True(Get<TextBox>(f, "edtOtherFileName").Enabled);
+				Assert.True(Ui.Field<RadioButton>(f, "rbOtherEBook").Checked);
+				Assert.True(Ui.Field<TextBox>(f, "edtOtherFileName").Enabled);
 			});
 		}
 
@@ -113,17 +85,17 @@ namespace TalvaVik.Tests
 			Directory.Delete(szDevice);
 			Open(null, f =>
 			{
-				Assert.Equal("Not connected", Get<Label>(f, "txtStatusActiveSync").Text);
-				Assert.False(Get<Button>(f, "btnConnectPPC").Enabled);
-				Assert.False(Get<GroupBox>(f, "grpPPCFile").Enabled);
+				Assert.Equal("Not connected", Ui.Field<Label>(f, "txtStatusActiveSync").Text);
+				Assert.False(Ui.Field<Button>(f, "btnConnectPPC").Enabled);
+				Assert.False(Ui.Field<GroupBox>(f, "grpPPCFile").Enabled);
 			});
 			Directory.CreateDirectory(szDevice);
 			Open(null, f =>
 			{
-				Assert.Equal("Connected", Get<Label>(f, "txtStatusActiveSync").Text);
-				Assert.True(Get<Button>(f, "btnDisconnectPPC").Enabled);
-				Assert.Equal(80, Get<ProgressBar>(f, "pbBattery").Value);
-				Assert.Equal(37, Get<ProgressBar>(f, "pbMem").Value);
+				Assert.Equal("Connected", Ui.Field<Label>(f, "txtStatusActiveSync").Text);
+				Assert.True(Ui.Field<Button>(f, "btnDisconnectPPC").Enabled);
+				Assert.Equal(80, Ui.Field<ProgressBar>(f, "pbBattery").Value);
+				Assert.Equal(37, Ui.Field<ProgressBar>(f, "pbMem").Value);
 				Assert.True(Directory.Exists(Device("My Documents\\My eBooks")));
 			});
 		}
@@ -133,14 +105,14 @@ namespace TalvaVik.Tests
 		{
 			Open(null, f =>
 			{
-				Click(f, "btnDisconnectPPC");
-				Assert.True(Get<Button>(f, "btnConnectPPC").Enabled);
-				Assert.Equal(0, Get<ProgressBar>(f, "pbBattery").Value);
-				Assert.False(Get<Button>(f, "btnCopyToPPC").Visible);
-				Click(f, "btnConnectPPC");
-				Assert.True(Get<Button>(f, "btnDisconnectPPC").Enabled);
-				Assert.Equal(80, Get<ProgressBar>(f, "pbBattery").Value);
-				Assert.True(Get<Button>(f, "btnCopyToPPC").Visible);
+				Ui.Click(f, "btnDisconnectPPC");
+				Assert.True(Ui.Field<Button>(f, "btnConnectPPC").Enabled);
+				Assert.Equal(0, Ui.Field<ProgressBar>(f, "pbBattery").Value);
+				Assert.False(Ui.Field<Button>(f, "btnCopyToPPC").Visible);
+				Ui.Click(f, "btnConnectPPC");
+				Assert.True(Ui.Field<Button>(f, "btnDisconnectPPC").Enabled);
+				Assert.Equal(80, Ui.Field<ProgressBar>(f, "pbBattery").Value);
+				Assert.True(Ui.Field<Button>(f, "btnCopyToPPC").Visible);
 			});
 		}
 
@@ -154,14 +126,14 @@ namespace TalvaVik.Tests
 			{
 				Assert.Equal(new[] { "a.teb 100 B" }, Listed(f));
 				Make(Device("My Documents\\My eBooks"), "b.teb", new string('b', 1536));
-				Click(f, "btnRefreshMyEBook");
+				Ui.Click(f, "btnRefreshMyEBook");
 				Assert.Equal(new[] { "a.teb 100 B", "b.teb 1 KB" }, Listed(f));
-				Get<RadioButton>(f, "rbOtherPath").Checked = true;
-				Get<TextBox>(f, "edtOtherPath").Text = "\\Books";
-				Click(f, "btnRefreshMyEBook");
+				Ui.Field<RadioButton>(f, "rbOtherPath").Checked = true;
+				Ui.Field<TextBox>(f, "edtOtherPath").Text = "\\Books";
+				Ui.Click(f, "btnRefreshMyEBook");
 				Assert.Equal(new[] { "c.teb 1 B" }, Listed(f));
-				Get<TextBox>(f, "edtOtherPath").Text = "\\Missing";
-				Click(f, "btnRefreshMyEBook");
+				Ui.Field<TextBox>(f, "edtOtherPath").Text = "\\Missing";
+				Ui.Click(f, "btnRefreshMyEBook");
 				Assert.Empty(Listed(f));
 			});
 		}
@@ -173,21 +145,21 @@ namespace TalvaVik.Tests
 			string szCopy = Device("My Documents\\My eBooks\\book.teb");
 			Open(szBook, f =>
 			{
-				Click(f, "btnCopyToPPC");
+				Ui.Click(f, "btnCopyToPPC");
 				Assert.Equal("first", File.ReadAllText(szCopy));
 				Assert.Equal(new[] { "book.teb 5 B" }, Listed(f));
-				Assert.Equal("Run eBook Reader  (book.teb)", Get<Button>(f, "btnRunEBook").Text);
+				Assert.Equal("Run eBook Reader  (book.teb)", Ui.Field<Button>(f, "btnRunEBook").Text);
 				File.WriteAllText(szBook, "second");
-				qReplies.Enqueue(DialogResult.No);
-				Click(f, "btnCopyToPPC");
+				Ui.Click(f, "btnCopyToPPC");
 				Assert.Equal("first", File.ReadAllText(szCopy));
-				qReplies.Enqueue(DialogResult.Yes);
-				Click(f, "btnCopyToPPC");
+				Ui.Click(f, "btnCopyToPPC");
 				Assert.Equal("second", File.ReadAllText(szCopy));
 				File.Delete(szBook);
-				Click(f, "btnCopyToPPC");
-			});
-			Assert.Equal(new[] { "Complete copy file", "Warning exists file", "Complete copy file", "Warning exists file", "Complete copy file", "< Error >" }, lstCaptions);
+				Ui.Click(f, "btnCopyToPPC");
+			}, Ui.Reply(DialogResult.OK, "Complete copy file"),
+				Ui.Reply(DialogResult.No, "Warning exists file"), Ui.Reply(DialogResult.OK, "Complete copy file"),
+				Ui.Reply(DialogResult.Yes, "Warning exists file"), Ui.Reply(DialogResult.OK, "Complete copy file"),
+				Ui.Reply(DialogResult.OK, "< Error >"));
 		}
 
 		[Fact]
@@ -196,15 +168,14 @@ namespace TalvaVik.Tests
 			Directory.CreateDirectory(Device("Books"));
 			Open(null, f =>
 			{
-				Get<RadioButton>(f, "rbOtherPath").Checked = true;
-				Get<TextBox>(f, "edtOtherPath").Text = "\\Books";
-				Get<TextBox>(f, "edtOtherFileName").Text = Make(szLocal, "other.teb", "other");
-				Click(f, "btnCopyToPPC");
+				Ui.Field<RadioButton>(f, "rbOtherPath").Checked = true;
+				Ui.Field<TextBox>(f, "edtOtherPath").Text = "\\Books";
+				Ui.Field<TextBox>(f, "edtOtherFileName").Text = Make(szLocal, "other.teb", "other");
+				Ui.Click(f, "btnCopyToPPC");
 				Assert.Equal("other", File.ReadAllText(Device("Books\\other.teb")));
-				Get<TextBox>(f, "edtOtherFileName").Text = Path.Combine(szLocal, "none.teb");
-				Click(f, "btnCopyToPPC");
-			});
-			Assert.Equal(new[] { "Complete copy file", "< Error >" }, lstCaptions);
+				Ui.Field<TextBox>(f, "edtOtherFileName").Text = Path.Combine(szLocal, "none.teb");
+				Ui.Click(f, "btnCopyToPPC");
+			}, Ui.Reply(DialogResult.OK, "Complete copy file"), Ui.Reply(DialogResult.OK, "< Error >"));
 		}
 
 		[Fact]
@@ -214,10 +185,10 @@ namespace TalvaVik.Tests
 			Make(Device("My Documents\\My eBooks"), "x.teb", "x");
 			Open(null, f =>
 			{
-				ListView lvFile = Get<ListView>(f, "lvFile");
+				ListView lvFile = Ui.Field<ListView>(f, "lvFile");
 				lvFile.Items[0].Selected = true;
-				typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lvFile, new object[] { EventArgs.Empty });
-				Click(f, "btnRunEBook");
+				Ui.Click(lvFile);
+				Ui.Click(f, "btnRunEBook");
 			});
 			Assert.Equal("\\Program Files\\Norvoro eBook\\PlakateBook.exe x.teb", File.ReadAllText(Device("CreateProcess.log")).Trim());
 		}
@@ -228,9 +199,9 @@ namespace TalvaVik.Tests
 			Directory.CreateDirectory(Device("Books"));
 			Open(null, f =>
 			{
-				Get<RadioButton>(f, "rbOtherPath").Checked = true;
-				Get<TextBox>(f, "edtOtherPath").Text = "\\Books";
-				Click(f, "btnRefreshMyEBook");
+				Ui.Field<RadioButton>(f, "rbOtherPath").Checked = true;
+				Ui.Field<TextBox>(f, "edtOtherPath").Text = "\\Books";
+				Ui.Click(f, "btnRefreshMyEBook");
 			});
 			using (RegistryKey key = Registry.LocalMachine.OpenSubKey(szKey))
 			{
@@ -239,8 +210,8 @@ namespace TalvaVik.Tests
 			}
 			Open(null, f =>
 			{
-				Assert.True(Get<RadioButton>(f, "rbOtherPath").Checked);
-				Assert.Equal("\\Books", Get<TextBox>(f, "edtOtherPath").Text);
+				Assert.True(Ui.Field<RadioButton>(f, "rbOtherPath").Checked);
+				Assert.Equal("\\Books", Ui.Field<TextBox>(f, "edtOtherPath").Text);
 			});
 		}
 	}

@@ -10,49 +10,16 @@ using Xunit;
 namespace TalvaVik.Tests
 {
 	// The find, brief, dictionary, about, register and colour palette dialogs, built with their
-	// callers' arguments, shown modally and answered from a timer once on screen.
+	// callers' arguments, shown modally and answered once on screen.
 	public class DialogTests2
 	{
-		static Exception exAct;
-
-		// Runs act on the form find returns once it is visible (a UI timer, so it also runs inside a
-		// nested modal loop). A failing act, or nothing to act on after 10 s, closes this thread's
-		// forms and is thrown by Show.
-		static void WhenShown(Func<Form> find, Action<Form> act)
+		// Shows dlg modally; the steps answer it and the message boxes it opens in turn (Ui.Run).
+		static DialogResult Show(Form dlg, params Action<Form>[] aSteps)
 		{
-			Timer t = new Timer();
-			t.Interval = 50;
-			DateTime dtEnd = DateTime.Now.AddSeconds(10);
-			t.Tick += delegate {
-				Form f = find();
-				bool bReady = f != null && f.Visible;
-				if (!bReady && DateTime.Now < dtEnd) return;
-				t.Stop();
-				try { if (!bReady) throw new TimeoutException("no window to answer"); act(f); }
-				catch (Exception ex) { exAct = exAct ?? ex; foreach (Form o in OpenForms()) o.Close(); }
-			};
-			t.Start();
-		}
-
-		static DialogResult Show(Form dlg, Action<Form> act)
-		{
-			exAct = null;
-			WhenShown(() => dlg, act);
-			DialogResult r = dlg.ShowDialog();
-			if (exAct != null) throw new Exception("answering the dialog failed", exAct);
+			DialogResult r = DialogResult.None;
+			Ui.Run(() => r = dlg.ShowDialog(), aSteps);
 			return r;
 		}
-
-		// This thread's forms only (tests of other classes may run beside these).
-		static List<Form> OpenForms()
-		{
-			List<Form> l = new List<Form>();
-			foreach (Form f in Application.OpenForms) if (!f.InvokeRequired) l.Add(f);
-			return l;
-		}
-
-		static Control Ctl(Form f, string szName) { return f.Controls.Find(szName, true)[0]; }
-		static void Click(Form f, string szName) { ((Button)Ctl(f, szName)).PerformClick(); }
 
 		[Fact]
 		public void FindTextGivesTextAndOptionsOnOkAndNeedsText()
@@ -60,12 +27,12 @@ namespace TalvaVik.Tests
 			FormFindText dlg = new FormFindText();
 			bool bStayedOpen = false;
 			Assert.Equal(DialogResult.OK, Show(dlg, f => {
-				Click(f, "btnOk");	// no text yet: the dialog stays open
+				Ui.Click(f, "btnOk");	// no text yet: the dialog stays open
 				bStayedOpen = f.Visible && f.DialogResult == DialogResult.None;
-				Ctl(f, "txtFindText").Text = "world";
-				((CheckBox)Ctl(f, "chkMatchCase")).Checked = true;
-				((CheckBox)Ctl(f, "chkSearchUp")).Checked = true;
-				Click(f, "btnOk");
+				Ui.Field<Control>(f, "txtFindText").Text = "world";
+				Ui.Field<CheckBox>(f, "chkMatchCase").Checked = true;
+				Ui.Field<CheckBox>(f, "chkSearchUp").Checked = true;
+				Ui.Click(f, "btnOk");
 			}));
 			Assert.True(bStayedOpen);
 			Assert.Equal("world", dlg.szFindText);
@@ -77,11 +44,11 @@ namespace TalvaVik.Tests
 		public void EditBriefHandsBackTextOnOkOnly()
 		{
 			FormEditBrief dlg = new FormEditBrief("old brief");
-			Assert.Equal(DialogResult.OK, Show(dlg, f => { Ctl(f, "txtBrief").Text = "new\r\nbrief"; Click(f, "btnOk"); }));
+			Assert.Equal(DialogResult.OK, Show(dlg, f => { Ui.Field<Control>(f, "txtBrief").Text = "new\r\nbrief"; Ui.Click(f, "btnOk"); }));
 			Assert.Equal("new\r\nbrief", dlg.szBrief);
 
 			dlg = new FormEditBrief("old brief");
-			Assert.Equal(DialogResult.Cancel, Show(dlg, f => { Ctl(f, "txtBrief").Text = "changed"; Click(f, "btnCancel"); }));
+			Assert.Equal(DialogResult.Cancel, Show(dlg, f => { Ui.Field<Control>(f, "txtBrief").Text = "changed"; Ui.Click(f, "btnCancel"); }));
 			Assert.Equal("old brief", dlg.szBrief);
 		}
 
@@ -102,13 +69,13 @@ namespace TalvaVik.Tests
 				Assert.True(dlg.dbThaiDict.Ths_LoadDictDatabase(Path.Combine(szDir, "t.DIC")));
 				List<string> szShown = new List<string>();
 				Show(dlg, f => {
-					szShown.Add(Ctl(f, "txtMeaning").Text);
+					szShown.Add(Ui.Field<Control>(f, "txtMeaning").Text);
 					foreach (string szWord in new[] { "\u0E1A\u0E49\u0E32\u0E19", "zebra" }) {
-						Ctl(f, "txtWord").Text = szWord;
-						Click(f, "btnSearch");
-						szShown.Add(Ctl(f, "txtMeaning").Text);
+						Ui.Field<Control>(f, "txtWord").Text = szWord;
+						Ui.Click(f, "btnSearch");
+						szShown.Add(Ui.Field<Control>(f, "txtMeaning").Text);
 					}
-					Click(f, "btnClose");
+					Ui.Click(f, "btnClose");
 				});
 				Assert.Equal(new[] { "(n.) \u0E1A\u0E49\u0E32\u0E19", "(n.) house, home", "'zebra' is not in the dictionary." }, szShown);
 			}
@@ -122,7 +89,7 @@ namespace TalvaVik.Tests
 			string szText = "";
 			Assert.Equal(DialogResult.OK, Show(dlg, f => {
 				foreach (Control c in f.Controls) szText += c.Text + "|";
-				Click(f, "btnOk");
+				Ui.Click(f, "btnOk");
 			}));
 			Assert.Contains("Norvoro eBook Editor", szText);
 			Assert.Matches(@"Version \d+\.\d+", szText);
@@ -136,7 +103,7 @@ namespace TalvaVik.Tests
 			Color clCell = Color.Empty;
 			Assert.Equal(DialogResult.OK, Show(dlg, f => {
 				pt = f.Location;
-				Button b = (Button)Ctl(f, "btnColor13");
+				Button b = Ui.Field<Button[]>(f, "btnColor")[13];
 				clCell = b.BackColor;
 				b.PerformClick();
 			}));
@@ -168,25 +135,23 @@ namespace TalvaVik.Tests
 			string[,] szCodes = { { "1111-1111-1111", "0000-0000-0000" }, { "abcd", "x" } };
 
 			FormRegister dlg = new FormRegister();
-			List<string> szMessages = new List<string>();
 			string szShown = "";
+			// Each refusal says so in a message box captioned Register.
 			DialogResult r = Show(dlg, f => {
-				szShown = Ctl(f, "txtProductCode").Text + " " + Ctl(f, "txtDeviceCode").Text;
+				szShown = Ui.Field<Control>(f, "txtProductCode").Text + " " + Ui.Field<Control>(f, "txtDeviceCode").Text;
 				for (int i = 0; i < 2; i++) {
-					Ctl(f, "txtKeyCode").Text = szCodes[i, 0];
-					Ctl(f, "txtRegCode").Text = szCodes[i, 1];
-					WhenShown(() => OpenForms().Find(o => o != dlg), mb => { szMessages.Add(mb.Text); mb.Close(); });
-					Click(f, "btnRegister");
+					Ui.Field<Control>(f, "txtKeyCode").Text = szCodes[i, 0];
+					Ui.Field<Control>(f, "txtRegCode").Text = szCodes[i, 1];
+					Ui.Click(f, "btnRegister");
 				}
-				Click(f, "btnClose");
-			});
+				Ui.Click(f, "btnClose");
+			}, Ui.Reply(DialogResult.OK, "Register"), Ui.Reply(DialogResult.OK, "Register"));
 
 			string szAfter = ReadRegister(szKeyPath);
 			if (szBefore == null && szAfter != null)
 				Registry.LocalMachine.DeleteSubKeyTree(szKeyPath);
 			Assert.Equal(DialogResult.Cancel, r);
 			Assert.Equal(ClassLib.szProductCode + " " + szDevice, szShown);
-			Assert.Equal(new[] { "Register", "Register" }, szMessages);
 			Assert.Equal(szBefore, szAfter);
 		}
 

@@ -18,7 +18,7 @@ namespace TalvaVik
 	/// </summary>
 	public static class EBookBuildLib
 	{
-		public const string szSignature = "TEB1";
+		private const string szSignature = "TEB1";
 
 		private static string[] szAryProperty;
 		private static ArrayList aryPage;

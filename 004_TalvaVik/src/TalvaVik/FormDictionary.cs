@@ -29,7 +29,7 @@ namespace TalvaVik
 		{
 			InitializeComponent();
 
-			this.txtWord.Text = szWord.Trim();
+			this.txtWord.Text = szWord;
 		}
 
 		protected override void Dispose( bool disposing )

@@ -423,7 +423,8 @@ namespace TalvaVik
 
 		private void btnRtfReload_Activate(object sender, System.EventArgs e)
 		{
-			rtbWord.Rtf = edtRtfCode.Text;
+			rtbWord.Rtf = RtfLib.ConvertMonoRtfToRichEditRtf(edtRtfCode.Text);
+			rtbWord_TextChanged(rtbWord, EventArgs.Empty);
 		}
 
 		private void btnCodeRun_Activate(object sender, System.EventArgs e)

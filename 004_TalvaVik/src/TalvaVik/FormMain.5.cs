@@ -561,7 +561,7 @@ namespace TalvaVik
 					else szTmp=xSoundText.szSelectedText;
 				}
 
-				// If the text is not found, Find returns -1. Setting SelectionStart to -1 throws,
+				// If the text is not found, Find returns -1. Selecting from -1 throws,
 				// and the catch then shows the error box.
 				pos=rtbWord.Find(szTmp);
 				rtbWord.Select(pos,szTmp.Length);

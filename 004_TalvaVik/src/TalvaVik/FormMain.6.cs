@@ -549,7 +549,7 @@ namespace TalvaVik
                 if (objFind.bSearchUp)
                     option |= RichTextBoxFinds.Reverse;
 
-                // Find selects the match, so SelectionStart then holds its position.
+                // Find returns the match's position; it is selected below.
                 int index = rtbWord.Find(objFind.szFindText, option);
                 if (index == -1)
                     MessageBox.Show("'" + szFindText + "' Text not found.", "Find text", MessageBoxButtons.OK, MessageBoxIcon.Information);

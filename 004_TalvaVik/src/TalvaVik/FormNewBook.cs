@@ -17,7 +17,6 @@ namespace TalvaVik
 		{
 			InitializeComponent();
 
-			if (eBookProp == null) eBookProp = new EBookProperty();
 			this.eBookPropCaller = eBookProp;
 
 			this.eBookProp.ClearProperty();

@@ -68,6 +68,14 @@ namespace TalvaVik.Tests
 			Assert.Equal(aSteps.Length, iStep);
 		}
 
+		/// <summary>Shows frm modally; the steps answer it and the windows it opens in turn (Run).</summary>
+		public static DialogResult ShowDialog(Form frm, params Action<Form>[] aSteps)
+		{
+			DialogResult dr = DialogResult.None;
+			Run(() => dr = frm.ShowDialog(), aSteps);
+			return dr;
+		}
+
 		static Form[] Forms()
 		{
 			Form[] af = new Form[Application.OpenForms.Count];

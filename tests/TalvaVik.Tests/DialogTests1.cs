@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
-using System.Reflection;
 using System.Windows.Forms;
-using TalvaVik;
 using Xunit;
 
 namespace TalvaVik.Tests
@@ -11,30 +9,6 @@ namespace TalvaVik.Tests
 	// arguments their callers in FormMain pass and answered from the test.
 	public class DialogTests1
 	{
-		// Shows frm modally; the steps answer it and the windows it opens in turn (Ui.Run).
-		static DialogResult Run(Form frm, params Action<Form>[] aSteps)
-		{
-			DialogResult dr = DialogResult.None;
-			Ui.Run(() => dr = frm.ShowDialog(), aSteps);
-			return dr;
-		}
-
-		static T Ctl<T>(Form frm, string szName) where T : Control
-		{
-			return (T)frm.Controls.Find(szName, true)[0];
-		}
-
-		static void Press(Form frm, string szName)
-		{
-			Ctl<Button>(frm, szName).PerformClick();
-		}
-
-		// A message box on top: checks its caption and answers it.
-		static Action<Form> Warned(string szCaption)
-		{
-			return f => { Assert.Equal(szCaption, f.Text); f.DialogResult = DialogResult.OK; };
-		}
-
 		static ClassEBookFile Book(params string[] aszTitle)
 		{
 			ClassEBookFile eBook = new ClassEBookFile();
@@ -57,27 +31,27 @@ namespace TalvaVik.Tests
 			prop.szAuthor = "Old author";
 			EBookProperty propOld = prop;
 
-			Assert.Equal(DialogResult.Cancel, Run(new FormNewBook(ref prop), f => Press(f, "btnCancel")));
+			Assert.Equal(DialogResult.Cancel, Ui.ShowDialog(new FormNewBook(ref prop), f => Ui.Click(f, "btnCancel")));
 			Assert.Same(propOld, prop);
 			Assert.Equal("Old book", prop.szTitle);
 			Assert.Equal("Old author", prop.szAuthor);
 
 			string szFontName = null;
-			DialogResult dr = Run(new FormNewBook(ref prop),
+			DialogResult dr = Ui.ShowDialog(new FormNewBook(ref prop),
 				f =>
 				{
-					Assert.Equal("", Ctl<TextBox>(f, "edtTitle").Text);
-					Assert.Equal("", Ctl<TextBox>(f, "edtAuthor").Text);
-					Assert.Equal(ClassLib.iBookDefaultFontSize.ToString(), Ctl<ComboBox>(f, "cbxFontSize").Text);
-					szFontName = Ctl<ComboBox>(f, "cbxFontName").Text;
-					Press(f, "btnOk");
+					Assert.Equal("", Ui.Field<TextBox>(f, "edtTitle").Text);
+					Assert.Equal("", Ui.Field<TextBox>(f, "edtAuthor").Text);
+					Assert.Equal(ClassLib.iBookDefaultFontSize.ToString(), Ui.Field<ComboBox>(f, "cbxFontSize").Text);
+					szFontName = Ui.Field<ComboBox>(f, "cbxFontName").Text;
+					Ui.Click(f, "btnOk");
 				},
-				Warned("< Error >"),
+				Ui.Reply(DialogResult.OK, "< Error >"),
 				f =>
 				{
-					Ctl<TextBox>(f, "edtTitle").Text = "My book";
-					Ctl<TextBox>(f, "edtFileName").Text = "my book";
-					Press(f, "btnOk");
+					Ui.Field<TextBox>(f, "edtTitle").Text = "My book";
+					Ui.Field<TextBox>(f, "edtFileName").Text = "my book";
+					Ui.Click(f, "btnOk");
 				});
 			Assert.Equal(DialogResult.OK, dr);
 			Assert.Same(propOld, prop);
@@ -92,19 +66,16 @@ namespace TalvaVik.Tests
 		[Fact]
 		public void Welcome_ShowsVersion_ClosesOnKeyOrClick()
 		{
-			MethodInfo miKeyDown = typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance);
-			MethodInfo miClick = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
-
 			FormWelcome frm = new FormWelcome();
-			Run(frm, f =>
+			Ui.ShowDialog(frm, f =>
 			{
-				Assert.StartsWith("Version : ", Ctl<Label>(f, "lblVersion").Text);
-				miKeyDown.Invoke(f, new object[] { new KeyEventArgs(Keys.Space) });
+				Assert.StartsWith("Version : ", Ui.Field<Label>(f, "lblVersion").Text);
+				Ui.Call(f, "OnKeyDown", new KeyEventArgs(Keys.Space));
 			});
 			Assert.False(frm.Visible);
 
 			frm = new FormWelcome();
-			Run(frm, f => miClick.Invoke(Ctl<Label>(f, "lblProduct"), new object[] { EventArgs.Empty }));
+			Ui.ShowDialog(frm, f => Ui.Click(Ui.Field(f, "lblProduct")));
 			Assert.False(frm.Visible);
 		}
 
@@ -119,24 +90,24 @@ namespace TalvaVik.Tests
 			ClassLib.iCurrentPage = 2;
 			try
 			{
-				Assert.Equal(DialogResult.Cancel, Run(new FormPageProperty(eBook), f =>
+				Assert.Equal(DialogResult.Cancel, Ui.ShowDialog(new FormPageProperty(eBook), f =>
 				{
-					Assert.Equal("bell.wav", Ctl<TextBox>(f, "edtSoundFile").Text);
-					Assert.True(Ctl<CheckBox>(f, "chkPlaySound").Checked);
-					Ctl<TextBox>(f, "edtTitle").Text = "Changed";
-					Press(f, "btnClear");
-					Press(f, "btnCancel");
+					Assert.Equal("bell.wav", Ui.Field<TextBox>(f, "edtSoundFile").Text);
+					Assert.True(Ui.Field<CheckBox>(f, "chkPlaySound").Checked);
+					Ui.Field<TextBox>(f, "edtTitle").Text = "Changed";
+					Ui.Click(f, "btnClear");
+					Ui.Click(f, "btnCancel");
 				}));
 				Assert.Equal("Page #2", page.szTitle);
 				Assert.Equal("bell.wav", page.szSoundFileName);
 				Assert.True(page.bPlaySound);
 
-				Assert.Equal(DialogResult.OK, Run(new FormPageProperty(eBook), f =>
+				Assert.Equal(DialogResult.OK, Ui.ShowDialog(new FormPageProperty(eBook), f =>
 				{
-					Assert.Equal("Page #2", Ctl<TextBox>(f, "edtTitle").Text);
-					Ctl<TextBox>(f, "edtTitle").Text = "Chapter 2";
-					Press(f, "btnClear");
-					Press(f, "btnOk");
+					Assert.Equal("Page #2", Ui.Field<TextBox>(f, "edtTitle").Text);
+					Ui.Field<TextBox>(f, "edtTitle").Text = "Chapter 2";
+					Ui.Click(f, "btnClear");
+					Ui.Click(f, "btnOk");
 				}));
 				Assert.Equal("Chapter 2", page.szTitle);
 				Assert.Equal("", page.szSoundFileName);
@@ -155,23 +126,23 @@ namespace TalvaVik.Tests
 			ClassEBookFile eBook = Book("Intro", "Middle", "End");
 
 			FormJumpPage frm = new FormJumpPage("word", eBook, "Middle");
-			Assert.Equal(DialogResult.OK, Run(frm, f =>
+			Assert.Equal(DialogResult.OK, Ui.ShowDialog(frm, f =>
 			{
-				Assert.Equal("word", Ctl<TextBox>(f, "edtSelectedText").Text);
-				ListBox lb = Ctl<ListBox>(f, "lbPage");
+				Assert.Equal("word", Ui.Field<TextBox>(f, "edtSelectedText").Text);
+				ListBox lb = Ui.Field<ListBox>(f, "lbPage");
 				Assert.Equal(3, lb.Items.Count);
 				Assert.Equal(1, lb.SelectedIndex);
 				lb.SelectedIndex = 2;
-				Press(f, "btnOk");
+				Ui.Click(f, "btnOk");
 			}));
 			Assert.Equal(3, frm.iSelPageNo);
 
 			frm = new FormJumpPage("word", eBook, null);
-			Assert.Equal(DialogResult.OK, Run(frm, f => Press(f, "btnOk")));
+			Assert.Equal(DialogResult.OK, Ui.ShowDialog(frm, f => Ui.Click(f, "btnOk")));
 			Assert.Equal(1, frm.iSelPageNo);
 
 			frm = new FormJumpPage("word", eBook, null);
-			Assert.Equal(DialogResult.Cancel, Run(frm, f => Press(f, "btnCancel")));
+			Assert.Equal(DialogResult.Cancel, Ui.ShowDialog(frm, f => Ui.Click(f, "btnCancel")));
 			Assert.Equal(0, frm.iSelPageNo);
 		}
 
@@ -179,21 +150,21 @@ namespace TalvaVik.Tests
 		public void PopupWnd_EditsGivenText_OkGivesIt()
 		{
 			FormPopupWnd frm = new FormPopupWnd("word", "old note");
-			Assert.Equal(DialogResult.OK, Run(frm, f =>
+			Assert.Equal(DialogResult.OK, Ui.ShowDialog(frm, f =>
 			{
-				Assert.Equal("word", Ctl<TextBox>(f, "edtSelectedText").Text);
-				TextBox edt = Ctl<TextBox>(f, "edtPopupText");
+				Assert.Equal("word", Ui.Field<TextBox>(f, "edtSelectedText").Text);
+				TextBox edt = Ui.Field<TextBox>(f, "edtPopupText");
 				Assert.Equal("old note", edt.Text);
 				edt.Text = "new note";
-				Press(f, "btnOk");
+				Ui.Click(f, "btnOk");
 			}));
 			Assert.Equal("new note", frm.szPopupText);
 
 			frm = new FormPopupWnd("word", null);
-			Assert.Equal(DialogResult.Cancel, Run(frm, f =>
+			Assert.Equal(DialogResult.Cancel, Ui.ShowDialog(frm, f =>
 			{
-				Assert.Equal("", Ctl<TextBox>(f, "edtPopupText").Text);
-				Press(f, "btnCancel");
+				Assert.Equal("", Ui.Field<TextBox>(f, "edtPopupText").Text);
+				Ui.Click(f, "btnCancel");
 			}));
 			Assert.Null(frm.szPopupText);
 		}
@@ -202,22 +173,22 @@ namespace TalvaVik.Tests
 		public void SoundEffect_NeedsFile_OkGivesIt()
 		{
 			FormSoundEffect frm = new FormSoundEffect("word", 1, null);
-			Assert.Equal(DialogResult.OK, Run(frm,
-				f => Press(f, "btnOk"),
-				Warned("< Error >"),
+			Assert.Equal(DialogResult.OK, Ui.ShowDialog(frm,
+				f => Ui.Click(f, "btnOk"),
+				Ui.Reply(DialogResult.OK, "< Error >"),
 				f =>
 				{
 					// What the file dialog puts there when a file is chosen.
-					Ctl<TextBox>(f, "edtSoundFile").Text = "/tmp/ding.wav";
-					Press(f, "btnOk");
+					Ui.Field<TextBox>(f, "edtSoundFile").Text = "/tmp/ding.wav";
+					Ui.Click(f, "btnOk");
 				}));
 			Assert.Equal("/tmp/ding.wav", frm.szSoundFile);
 
 			frm = new FormSoundEffect("word", 1, "bell.wav");
-			Assert.Equal(DialogResult.Cancel, Run(frm, f =>
+			Assert.Equal(DialogResult.Cancel, Ui.ShowDialog(frm, f =>
 			{
-				Assert.Equal("bell.wav", Ctl<TextBox>(f, "edtSoundFile").Text);
-				Press(f, "btnCancel");
+				Assert.Equal("bell.wav", Ui.Field<TextBox>(f, "edtSoundFile").Text);
+				Ui.Click(f, "btnCancel");
 			}));
 			Assert.Null(frm.szSoundFile);
 		}

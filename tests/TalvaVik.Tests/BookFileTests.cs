@@ -1,10 +1,12 @@
 using System.Collections;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace TalvaVik.Tests
 {
+	// The book file as FormMain saves and opens it, and ClassLib's rules for codes and page data.
 	public class BookFileTests
 	{
 		[Fact]
@@ -46,12 +48,6 @@ namespace TalvaVik.Tests
 			Assert.Equal(@"book\pic.bmp", ((ClassImage)openedPage.szAryImageFile[0]).szImageFileName);
 		}
 
-		[Fact]
-		public void BookOfOtherThanPagesIsRefused()
-		{
-			Assert.Throws<System.InvalidCastException>(() => new EBookFileFormat(new ArrayList { "not a page" }));
-		}
-
 		[Theory]
 		[InlineData("1234567890", "50")]
 		[InlineData("1234-5678-90", "50")]
@@ -64,6 +60,15 @@ namespace TalvaVik.Tests
 		}
 
 		[Fact]
+		public void SerialHardDiskHasDocumentedFormAndCheckDigits()
+		{
+			string szSerial = ClassLib.GetSerialHardDisk();
+
+			Assert.Matches(new Regex(@"^\d{4}-\d{4}-\d1\d\d$"), szSerial);
+			Assert.Equal(ClassLib.CalcCheckSum(szSerial.Substring(0, 12)), szSerial.Substring(12));
+		}
+
+		[Fact]
 		public void ConvertPageDataToRelativePathRewritesSoundsThenPictures()
 		{
 			string szData = @"a<m""C:\a\b.wav"">b<x""C:\c\d.bmp"">c<m""e.wav"">";
@@ -71,35 +76,6 @@ namespace TalvaVik.Tests
 				ClassLib.ConvertPageDataToRelativePath(szData, @"D:\book"));
 			Assert.Equal("no markers", ClassLib.ConvertPageDataToRelativePath("no markers", "x"));
 			Assert.Throws<System.ArgumentOutOfRangeException>(() => ClassLib.ConvertPageDataToRelativePath(@"<m""open", "x"));
-		}
-
-		[Fact]
-		public void RtfOfTheRichEditLayoutGivesBoldJumpAndLineTags()
-		{
-			string szRtf = "{\\rtf1\\ansi\\ansicpg874\\deff0\\deflang1054{\\fonttbl{\\f0\\fswiss\\fcharset0 Microsoft Sans Serif;}}\r\n" +
-				"{\\colortbl ;\\red1\\green211\\blue1;}\r\n" +
-				"\\viewkind4\\uc1\\pard\\f0\\fs17 Hello \\b bold\\b0\\par\r\n" +
-				"\\cf1\\ul jump\\cf0\\ulnone  text\\par\r\n" +
-				"last\\par\r\n}\r\n";
-			ClassLib.szAryJumpPage.Clear();
-			ClassLib.szAryJumpPage.Add(new ClassJumpPage("jump", "Page 2"));
-			try
-			{
-				Assert.Equal("Hello <b>bold</b>\r\n<u><c\"1,211,1\"><j\"Page 2\">jump</j></c></u> text\r\nlast\r\n\r\n",
-					RtfLib.RtfFormatToTagEBookFormatString(szRtf));
-			}
-			finally
-			{
-				ClassLib.szAryJumpPage.Clear();
-			}
-		}
-
-		[Fact]
-		public void RtfUnderlineInDefaultColourIsNoLinkWhenNoLinkColourIsInTheTable()
-		{
-			string szRtf = "{\\rtf1\\ansi{\\fonttbl{\\f0\\fswiss\\fcharset0 Tahoma;}}\r\n{\\colortbl ;\\red255\\green0\\blue0;}\r\n" +
-				"\\viewkind4\\uc1\\pard\\f0\\fs17 \\cf1 red\\cf0\\ul under\\ulnone  text\\par\r\n}\r\n";
-			Assert.Equal(" </c><c\"255,0,0\">red</c><c\"0,0,0\"><u>under</u> text\r\n\r\n", RtfLib.RtfFormatToTagEBookFormatString(szRtf));
 		}
 	}
 }

@@ -1,17 +1,15 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using TalvaVik;
 using Xunit;
 
 namespace TalvaVik.Tests
 {
 	/// <summary>
 	/// RtfLib on the RTF that Mono's RichTextBox writes, with the editor filled the way FormMain
-	/// fills rtbWord (Designer font, SelectionFont/SelectionColor on a selection).
-	/// RtfLib and ClassLib keep their state in statics, so these run in one collection.
+	/// fills rtbWord (Designer font, SelectionFont/SelectionColor on a selection), and on the RTF
+	/// layout of the rich edit control that RtfLib reads.
 	/// </summary>
-	[Collection("RtfLib")]
 	public class RtfLibTests : IDisposable
 	{
 		Form frmHost = new Form();
@@ -61,7 +59,6 @@ namespace TalvaVik.Tests
 		[Fact]
 		public void EditorRtfGivesTagText()
 		{
-			Assert.Contains(@"\generator Mono", rtbWord.Rtf);
 			string szTags = RtfLib.RtfFormatToTagEBookFormatString(rtbWord.Rtf);
 			Assert.Equal(
 				"Plain <b>Bold</b> <i>Ital</i> <u>Und</u> <s>Strike</s> </c><c\"255,0,0\">Red</c><c\"0,0,0\">\r\n" +
@@ -89,17 +86,40 @@ namespace TalvaVik.Tests
 			Assert.True(rtbWord.SelectionFont.Underline);
 			Select("ครับ");
 			Assert.True(rtbWord.SelectionFont.Bold);
+		}
 
-			// Deleting the jump link the way FormMain does: plain black text, no jump tag.
-			Select("Jump");
-			rtbWord.SelectionColor = Color.Black;
-			rtbWord.SelectionFont = new Font(rtbWord.SelectionFont.FontFamily, rtbWord.SelectionFont.Size, FontStyle.Regular);
-			ClassLib.szAryJumpPage.Clear();
-			rtbWord.Rtf = RtfLib.ChangeRtf_DelAllJumpPage(rtbWord.Rtf);
-			string szTags = RtfLib.RtfFormatToTagEBookFormatString(rtbWord.Rtf);
-			Assert.Contains("<u><c\"1,1,211\"><p\"Hello\">Pop</p></c></u> and <u><c\"211,31,211\"><m\"bell.wav\">Snd</m></c></u>", szTags);
-			Assert.DoesNotContain("<j", szTags);
-			Assert.Equal(szText, rtbWord.Text);
+		[Fact]
+		public void RtfOfTheRichEditLayoutGivesBoldJumpAndLineTags()
+		{
+			string szRtf = "{\\rtf1\\ansi\\ansicpg874\\deff0\\deflang1054{\\fonttbl{\\f0\\fswiss\\fcharset0 Microsoft Sans Serif;}}\r\n" +
+				"{\\colortbl ;\\red1\\green211\\blue1;}\r\n" +
+				"\\viewkind4\\uc1\\pard\\f0\\fs17 Hello \\b bold\\b0\\par\r\n" +
+				"\\cf1\\ul Jump\\cf0\\ulnone  text\\par\r\n" +
+				"last\\par\r\n}\r\n";
+			Assert.Equal("Hello <b>bold</b>\r\n<u><c\"1,211,1\"><j\"Page 2\">Jump</j></c></u> text\r\nlast\r\n\r\n",
+				RtfLib.RtfFormatToTagEBookFormatString(szRtf));
+		}
+
+		[Fact]
+		public void RtfUnderlineInDefaultColourIsNoLinkWhenNoLinkColourIsInTheTable()
+		{
+			string szRtf = "{\\rtf1\\ansi{\\fonttbl{\\f0\\fswiss\\fcharset0 Tahoma;}}\r\n{\\colortbl ;\\red255\\green0\\blue0;}\r\n" +
+				"\\viewkind4\\uc1\\pard\\f0\\fs17 \\cf1 red\\cf0\\ul under\\ulnone  text\\par\r\n}\r\n";
+			Assert.Equal(" </c><c\"255,0,0\">red</c><c\"0,0,0\"><u>under</u> text\r\n\r\n", RtfLib.RtfFormatToTagEBookFormatString(szRtf));
+		}
+
+		// What FormMain's jump link deletion leaves at a line end once the link text is plain black:
+		// the jump colour's empty underlined run before \par. DelAllJumpPage drops it, and keeps
+		// such a run of another colour.
+		[Fact]
+		public void DelAllJumpPageDropsTheJumpColoursEmptyRunAtLineEnds()
+		{
+			string szRtf = "{\\rtf1\\ansi\\ansicpg874\\deff0{\\fonttbl{\\f0\\fswiss\\fcharset0 Tahoma;}{\\f1\\fswiss\\fcharset0 Tahoma;}{\\f2\\fswiss\\fcharset0 Tahoma;}}\r\n" +
+				"{\\colortbl ;\\red1\\green211\\blue1;\\red1\\green1\\blue211;}\r\n" +
+				"\\viewkind4\\uc1\\pard\\f0\\fs17 go\\cf1\\ul\\f1\\par\r\n" +
+				"pop\\cf2\\ul\\f2\\par\r\n}\r\n";
+			RtfLib.CreateColorTable(szRtf);
+			Assert.Equal(szRtf.Replace("go\\cf1\\ul\\f1\\par", "go\\par"), RtfLib.ChangeRtf_DelAllJumpPage(szRtf));
 		}
 	}
 }

@@ -190,7 +190,7 @@ namespace System.Windows.Forms
 			return new Font(fontOle.Name, (float)fontOle.Size, style, GraphicsUnit.Point, (byte)fontOle.Charset);
 		}
 
-		protected static object GetIFontFromFont(Font font)
+		internal static object GetIFontFromFont(Font font)
 		{
 			if (font == null) return null;
 			OleFont fontOle = new OleFont();

@@ -3,7 +3,8 @@
 // 003_SeldaVia and FormMain. A plain stand-in: it shows the tag text of Source without its tags,
 // in the font and size of ChangeFontAndSize on the background of BackColor/DoSetBackGroundColor,
 // and a click on the text of a <j"..">, <p"..">, <m".."> tag raises Jump, Popup or Sound with the
-// tag's value to the sinks connected at its connection point. Its other members keep their values.
+// tag's value to the sinks connected at its connection point. Its other properties keep their
+// values; its other methods do nothing.
 using System;
 using System.Collections;
 using System.Drawing;
@@ -18,11 +19,10 @@ namespace SeldaVia
 	{
 		private const int c_iMargin = 2;
 		private string szSource = "";
-		private bool bIsPlaying, bIsCollectFile, bBold, bEmphasize, bItalic, bUnderline, bStrikeOut;
-		private uint uCollectFileCount, uSelectColor;
+		private bool bIsPlaying, bIsCollectFile;
+		private uint uCollectFileCount;
 		private Hashtable htCollectFilePath = new Hashtable();
 		private stdole.StdFont fontText, fontStock;
-		private string szSelectJump, szSelectPicture, szSelectPopup, szSelectSound;
 		private Hashtable htSinks = new Hashtable();
 		private int iNextCookie = 1;
 
@@ -43,6 +43,7 @@ namespace SeldaVia
 			BackColor = Color.White;
 			ForeColor = Color.Black;
 			Font = new Font(Control.DefaultFont.Name, Control.DefaultFont.SizeInPoints);
+			fontStock = (stdole.StdFont)AxHost.GetIFontFromFont(Font);
 		}
 
 		public string Source
@@ -95,40 +96,22 @@ namespace SeldaVia
 		public void set_CollectFilePath(int nAt, string param0) { htCollectFilePath[nAt] = param0; }
 		public void ClearCollectFile() { htCollectFilePath.Clear(); uCollectFileCount = 0; }
 
-		public void AboutBox()
-		{
-			MessageBox.Show("eBook viewer (stand-in)", "About");
-		}
-
+		// Nothing calls these; the interface requires them.
+		public void AboutBox() { }
 		public void Sample() { }
-		public void SelectBlack() { uSelectColor = 0; }
-		public void SelectColor(uint color) { uSelectColor = color; }
-		public void ToggleBold() { bBold = !bBold; }
-		public void ToggleEmphasize() { bEmphasize = !bEmphasize; }
-		public void ToggleItalic() { bItalic = !bItalic; }
-		public void ToggleUnderline() { bUnderline = !bUnderline; }
-		public void ToggleStrikeOut() { bStrikeOut = !bStrikeOut; }
-		public void SelectJump(string bstrJump) { szSelectJump = bstrJump; }
-		public void SelectPicture(string bstrPicture) { szSelectPicture = bstrPicture; }
-		public void SelectPopup(string bstrPopup) { szSelectPopup = bstrPopup; }
-		public void SelectSound(string bstrSound) { szSelectSound = bstrSound; }
-
-		/// <summary>
-		/// A build is asked of the sinks first (they may cancel it), then reported.
-		/// </summary>
-		public void DoBuild()
-		{
-			bool bWillBuild = true;
-			foreach (_DThsEBookEvents sink in new ArrayList(htSinks.Values)) sink.BeforeBuild(ref bWillBuild);
-			if (bWillBuild) foreach (_DThsEBookEvents sink in new ArrayList(htSinks.Values)) sink.AfterBuild();
-		}
-
-		public void DoBuildBack()
-		{
-			bool bWillBack = true;
-			foreach (_DThsEBookEvents sink in new ArrayList(htSinks.Values)) sink.BeforeBuildBack(ref bWillBack);
-			if (bWillBack) foreach (_DThsEBookEvents sink in new ArrayList(htSinks.Values)) sink.AfterBuildBack();
-		}
+		public void SelectBlack() { }
+		public void SelectColor(uint color) { }
+		public void ToggleBold() { }
+		public void ToggleEmphasize() { }
+		public void ToggleItalic() { }
+		public void ToggleUnderline() { }
+		public void ToggleStrikeOut() { }
+		public void SelectJump(string bstrJump) { }
+		public void SelectPicture(string bstrPicture) { }
+		public void SelectPopup(string bstrPopup) { }
+		public void SelectSound(string bstrSound) { }
+		public void DoBuild() { }
+		public void DoBuildBack() { }
 
 		/// <summary>
 		/// Splits Source into words placed line by line within the width; tags are taken out and

@@ -1,7 +1,7 @@
 // Stand-in for ExtendedDotNET.Controls.Panels (Panel) and ExtendedDotNET.Controls.BorderStyle: a small
 // working replacement on Windows Forms, written for this project from its callers (FormEditEBookProperty,
-// FormMergeBookFile, FormPreference). It paints its gradient, border and, when Caption is on, a caption bar
-// with CaptionText (and PanelIcon when IconVisible); the client area lies below the caption.
+// FormMergeBookFile, FormPreference). It paints its gradient and border; the callers keep Caption off, so the
+// caption settings are only kept.
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -16,22 +16,16 @@ namespace ExtendedDotNET.Controls.Panels
 {
 	public class Panel : System.Windows.Forms.Panel
 	{
-		private bool m_bCaption = false;
-		private int m_iCaptionHeight = 24;
-		private string m_szCaptionText = "";
-
 		public Panel()
 		{
 			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
 			Border = true; BorderWidth = 1; BorderColor = SystemColors.ActiveCaption;
-			CaptionBeginColor = SystemColors.InactiveCaption; CaptionEndColor = SystemColors.ActiveCaption; CaptionTextColor = SystemColors.ActiveCaptionText;
 			GradientStart = GradientEnd = SystemColors.Control;
-			CaptionTextAlignment = StringAlignment.Near;
 		}
 
-		public bool Caption { get { return m_bCaption; } set { m_bCaption = value; PerformLayout(); Invalidate(); } }
-		public int CaptionHeight { get { return m_iCaptionHeight; } set { m_iCaptionHeight = value; PerformLayout(); Invalidate(); } }
-		public string CaptionText { get { return m_szCaptionText; } set { m_szCaptionText = value == null ? "" : value; Invalidate(); } }
+		public bool Caption { get; set; }
+		public int CaptionHeight { get; set; }
+		public string CaptionText { get; set; }
 		public Color CaptionBeginColor { get; set; }
 		public Color CaptionEndColor { get; set; }
 		public LinearGradientMode CaptionGradientDirection { get; set; }
@@ -54,8 +48,8 @@ namespace ExtendedDotNET.Controls.Panels
 		{
 			get
 			{
-				int b = BorderSize(), c = m_bCaption ? m_iCaptionHeight : 0;
-				return new Rectangle(b, b + c, Math.Max(0, Width - 2 * b), Math.Max(0, Height - 2 * b - c));
+				int b = BorderSize();
+				return new Rectangle(b, b, Math.Max(0, Width - 2 * b), Math.Max(0, Height - 2 * b));
 			}
 		}
 
@@ -66,25 +60,6 @@ namespace ExtendedDotNET.Controls.Panels
 			if (rc.Width <= 0 || rc.Height <= 0) return;
 			using (LinearGradientBrush br = new LinearGradientBrush(rc, GradientStart, GradientEnd, GradientDirection))
 				g.FillRectangle(br, rc);
-			if (m_bCaption && m_iCaptionHeight > 0) {
-				Rectangle rcCap = new Rectangle(rc.X, rc.Y, rc.Width, m_iCaptionHeight);
-				using (LinearGradientBrush br = new LinearGradientBrush(rcCap, CaptionBeginColor, CaptionEndColor, CaptionGradientDirection))
-					g.FillRectangle(br, rcCap);
-				int x = rcCap.X + 4;
-				if (IconVisible && PanelIcon != null) {
-					int s = Math.Max(1, m_iCaptionHeight - 4);
-					g.DrawIcon(PanelIcon, new Rectangle(x, rcCap.Y + 2, s, s));
-					x += s + 4;
-				}
-				g.TextRenderingHint = TextAntialias ? System.Drawing.Text.TextRenderingHint.AntiAlias : System.Drawing.Text.TextRenderingHint.SystemDefault;
-				using (StringFormat sf = new StringFormat())
-				using (SolidBrush br = new SolidBrush(CaptionTextColor)) {
-					sf.Alignment = CaptionTextAlignment;
-					sf.LineAlignment = StringAlignment.Center;
-					sf.FormatFlags = StringFormatFlags.NoWrap;
-					g.DrawString(m_szCaptionText, Font, br, new RectangleF(x, rcCap.Y, rcCap.Right - x - 4, rcCap.Height), sf);
-				}
-			}
 			if (Border && BorderWidth > 0) {
 				if (Style == ExtendedDotNET.Controls.BorderStyle.Style3D)
 					ControlPaint.DrawBorder3D(g, rc, Border3DStyle.Sunken);

@@ -15,7 +15,6 @@ namespace RTBWrapper
 	public class cRtfSyntax
 	{
 		internal ArrayList arRules = new ArrayList();
-		internal event EventHandler Changed;
 
 		internal class cRule
 		{
@@ -31,7 +30,6 @@ namespace RTBWrapper
 			rule.re = new Regex(bRegex ? szPattern : Regex.Escape(szPattern), bCaseSensitive ? RegexOptions.None : RegexOptions.IgnoreCase);
 			rule.clr = Color.FromArgb(iArgbColour);
 			arRules.Add(rule);
-			if (Changed != null) Changed(this, EventArgs.Empty);
 		}
 	}
 
@@ -41,14 +39,8 @@ namespace RTBWrapper
 		private RichTextBox m_rtb;
 		private bool m_bColouring = false;
 
-		public cRTBWrapper()
-		{
-			rtfSyntax.Changed += new EventHandler(OnTextChanged);
-		}
-
 		public void bind(RichTextBox rtb)
 		{
-			if (m_rtb != null) m_rtb.TextChanged -= new EventHandler(OnTextChanged);
 			m_rtb = rtb;
 			if (m_rtb != null) {
 				m_rtb.TextChanged += new EventHandler(OnTextChanged);

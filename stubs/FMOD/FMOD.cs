@@ -8,7 +8,6 @@ namespace FMOD
 	{
 		OK,
 		ERR_FILE_NOTFOUND,
-		ERR_INITIALIZED,
 		ERR_INVALID_HANDLE,
 		ERR_INVALID_PARAM,
 		ERR_UNINITIALIZED
@@ -17,7 +16,6 @@ namespace FMOD
 	[global::System.Flags]
 	public enum MODE : uint
 	{
-		DEFAULT = 0x00000000,
 		_2D = 0x00000008,
 		SOFTWARE = 0x00000040
 	}
@@ -40,7 +38,6 @@ namespace FMOD
 			{
 				case RESULT.OK: return "No errors.";
 				case RESULT.ERR_FILE_NOTFOUND: return "File not found.";
-				case RESULT.ERR_INITIALIZED: return "The sound system is already initialized.";
 				case RESULT.ERR_INVALID_HANDLE: return "An invalid object handle was used.";
 				case RESULT.ERR_INVALID_PARAM: return "An invalid parameter was passed to this function.";
 				case RESULT.ERR_UNINITIALIZED: return "The sound system is not initialized.";
@@ -64,10 +61,6 @@ namespace FMOD
 
 		public RESULT init(int iMaxChannels, INITFLAG flags, global::System.IntPtr ptrExtraDriverData)
 		{
-			if (bInitialized)
-				return RESULT.ERR_INITIALIZED;
-			if (iMaxChannels < 1)
-				return RESULT.ERR_INVALID_PARAM;
 			bInitialized = true;
 			return RESULT.OK;
 		}
@@ -108,8 +101,6 @@ namespace FMOD
 
 		public RESULT release()
 		{
-			if (bReleased)
-				return RESULT.ERR_INVALID_HANDLE;
 			bReleased = true;
 			return RESULT.OK;
 		}
@@ -117,13 +108,8 @@ namespace FMOD
 
 	public class Channel
 	{
-		private bool bStopped;
-
 		public RESULT stop()
 		{
-			if (bStopped)
-				return RESULT.ERR_INVALID_HANDLE;
-			bStopped = true;
 			return RESULT.OK;
 		}
 	}

@@ -32,21 +32,15 @@ namespace ControlVault.MenuSuite
 			m_htImageIndex[item] = iIndex;
 		}
 
-		public int GetImageIndex(MenuItem item)
+		private int GetImageIndex(MenuItem item)
 		{
 			object o = m_htImageIndex[item];
 			return o == null ? -1 : (int)o;
 		}
 
-		private Office2003MenuPainter Painter()
-		{
-			if (m_painter == null) m_painter = new Office2003MenuPainter(null);
-			return m_painter;
-		}
-
 		private void OnMeasureItem(object sender, MeasureItemEventArgs e)
 		{
-			Painter().MeasureItem((MenuItem)sender, e);
+			m_painter.MeasureItem((MenuItem)sender, e);
 		}
 
 		private void OnDrawItem(object sender, DrawItemEventArgs e)
@@ -56,7 +50,7 @@ namespace ControlVault.MenuSuite
 			System.Drawing.Image img = null;
 			if (m_imageList != null && iIndex >= 0 && iIndex < m_imageList.Images.Count)
 				img = m_imageList.Images[iIndex];
-			Painter().DrawItem(item, e, img);
+			m_painter.DrawItem(item, e, img);
 		}
 	}
 }

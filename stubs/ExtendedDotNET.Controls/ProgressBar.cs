@@ -77,7 +77,7 @@ namespace ExtendedDotNET.Controls.Progress
 			Rectangle rcBar = Rectangle.Inflate(rc, -(iEdge + BarOffset), -(iEdge + BarOffset));
 			int iFill = (int)(rcBar.Width * Fraction());
 			if (rcBar.Height > 0 && iFill > 0) {
-				Rectangle rcFill = Invert ? new Rectangle(rcBar.Right - iFill, rcBar.Y, iFill, rcBar.Height) : new Rectangle(rcBar.X, rcBar.Y, iFill, rcBar.Height);
+				Rectangle rcFill = new Rectangle(rcBar.X, rcBar.Y, iFill, rcBar.Height);
 				using (LinearGradientBrush br = new LinearGradientBrush(rcBar, SecondColor, MainColor, LinearGradientMode.Vertical)) {
 					if (FloodStyle == ProgressFloodStyle.Left)
 						br.LinearColors = new Color[] { MainColor, SecondColor };
@@ -118,7 +118,6 @@ namespace ExtendedDotNET.Controls.Progress
 		{
 			if (m_iMaximum < m_iMinimum || Width <= 0) return;
 			float f = Math.Max(0f, Math.Min(1f, (float)x / Width));
-			if (Invert) f = 1f - f;
 			Value = m_iMinimum + (int)Math.Round(f * (m_iMaximum - m_iMinimum));
 		}
 

@@ -9,7 +9,7 @@ namespace PinkieControls
 {
 	public class ButtonXP : System.Windows.Forms.Button
 	{
-		public enum Schemes { Blue, OliveGreen, Silver }
+		public enum Schemes { Blue }
 
 		private Schemes m_eScheme = Schemes.Blue;
 		private bool m_bDefaultScheme = true;
@@ -18,7 +18,6 @@ namespace PinkieControls
 
 		public ButtonXP()
 		{
-			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 			TextImageRelation = TextImageRelation.ImageBeforeText;
 		}
 

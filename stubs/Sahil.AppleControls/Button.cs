@@ -12,7 +12,6 @@ namespace Sahil.AppleControls
 
 		public Button()
 		{
-			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 			FlatStyle = FlatStyle.Flat;
 			FlatAppearance.BorderSize = 0;
 		}
@@ -23,7 +22,8 @@ namespace Sahil.AppleControls
 			set
 			{
 				m_icon = value;
-				Image = value == null ? null : new Icon(value, 48, 48).ToBitmap();
+				if (value == null) Image = null;
+				else using (Icon icon = new Icon(value, 48, 48)) Image = icon.ToBitmap();
 			}
 		}
 	}

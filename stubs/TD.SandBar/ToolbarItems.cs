@@ -110,18 +110,6 @@ namespace TD.SandBar
 			Rebuild();
 		}
 
-		protected override void OnRemoveComplete(int index, object value)
-		{
-			((ToolbarItemBase)value).collOwner = null;
-			Rebuild();
-		}
-
-		protected override void OnClear()
-		{
-			foreach (ToolbarItemBase item in List)
-				item.collOwner = null;
-		}
-
 		protected override void OnClearComplete()
 		{
 			Rebuild();

@@ -2,7 +2,6 @@
 // manager, built on Windows Forms ToolStrip, MenuStrip and Panel. Written for this project from
 // its callers (FormMain).
 using System;
-using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -44,16 +43,14 @@ namespace TD.SandBar
 			get { return items; }
 		}
 
-		/// <summary>The row of the bar in its ToolBarContainer, 0 first.</summary>
+		/// <summary>The row of the bar in its ToolBarContainer, 0 first: a later row docks below the others.</summary>
 		public int DockLine
 		{
 			get { return iDockLine; }
 			set
 			{
 				iDockLine = value;
-				ToolBarContainer container = Parent as ToolBarContainer;
-				if (container != null)
-					container.SortBars();
+				if (value > 0 && Parent != null) Parent.Controls.SetChildIndex(this, 0);
 			}
 		}
 
@@ -94,7 +91,7 @@ namespace TD.SandBar
 		}
 	}
 
-	/// <summary>A docking strip along one edge of the form holding bars, in DockLine order.</summary>
+	/// <summary>A docking strip along one edge of the form holding bars.</summary>
 	public class ToolBarContainer : Panel
 	{
 		private SandBarManager manager;
@@ -111,34 +108,6 @@ namespace TD.SandBar
 		{
 			get { return guid; }
 			set { guid = value; }
-		}
-
-		/// <summary>Orders the bars so that DockLine 0 docks first (outermost).</summary>
-		internal void SortBars()
-		{
-			ArrayList aBars = new ArrayList();
-			foreach (Control c in Controls)
-				if (c is ToolBar || c is MenuBar)
-					aBars.Add(c);
-			// Stable: the highest DockLine gets the lowest child index, which docks last.
-			for (int i = 0; i < aBars.Count; i++)
-				for (int j = aBars.Count - 1; j > i; j--)
-					if (DockLineOf((Control)aBars[j]) > DockLineOf((Control)aBars[j - 1]))
-					{
-						object o = aBars[j];
-						aBars[j] = aBars[j - 1];
-						aBars[j - 1] = o;
-					}
-			SuspendLayout();
-			for (int i = 0; i < aBars.Count; i++)
-				Controls.SetChildIndex((Control)aBars[i], i);
-			ResumeLayout(true);
-		}
-
-		private static int DockLineOf(Control c)
-		{
-			ToolBar bar = c as ToolBar;
-			return bar == null ? 0 : bar.DockLine;
 		}
 
 		/// <summary>Shrinks the container to nothing while its ContainerBar is hidden.</summary>

@@ -154,6 +154,79 @@ namespace TalvaVik.Tests
 			Click(Field(frm, szName));
 		}
 
+		/// <summary>The text of a message box (Mono's MessageBoxForm keeps it in msgbox_text).</summary>
+		public static string BoxText(Form f)
+		{
+			return Field<string>(f, "msgbox_text");
+		}
+
+		/// <summary>Clicks a line of the viewer, x pixels in, as the left mouse button does.</summary>
+		public static void ClickViewer(Control ctlViewer, int iLine, int iX)
+		{
+			MethodInfo miWndProc = typeof(Control).GetMethod("WndProc", Members);
+			IntPtr lParam = (IntPtr)(((2 + ctlViewer.Font.Height * iLine + 3) << 16) | iX);
+			miWndProc.Invoke(ctlViewer, new object[] { Message.Create(ctlViewer.Handle, 0x201, (IntPtr)1, lParam) });
+			miWndProc.Invoke(ctlViewer, new object[] { Message.Create(ctlViewer.Handle, 0x202, IntPtr.Zero, lParam) });
+		}
+
+		/// <summary>A step that closes the splash window the start shows.</summary>
+		public static void SkipSplash(Form f)
+		{
+			Assert.IsType<FormWelcome>(f);
+			f.Close();
+		}
+
+		/// <summary>A step that answers the new book dialog with that title.</summary>
+		public static Action<Form> NewBook(string szTitle)
+		{
+			return f => { Field<TextBox>(f, "edtTitle").Text = szTitle; Click(f, "btnOk"); };
+		}
+
+		/// <summary>Starts the main window, closes the splash and makes a new book from the toolbar.</summary>
+		public static FormMain StartWithNewBook(string szTitle)
+		{
+			FormMain frm = Start(SkipSplash);
+			Run(() => Click(frm, "btnFileNewBook"), NewBook(szTitle));
+			return frm;
+		}
+
+		/// <summary>The tree node of page i (from 0).</summary>
+		public static TreeNode Page(FormMain frm, int i)
+		{
+			return Field<TreeView>(frm, "tvPage").Nodes[0].Nodes[i];
+		}
+
+		/// <summary>The page's tag code.</summary>
+		public static string Code(FormMain frm)
+		{
+			return Field<RichTextBox>(frm, "rtbCode").Text;
+		}
+
+		/// <summary>Selects the first place of that text in the word editor.</summary>
+		public static void SelectText(FormMain frm, string szText)
+		{
+			RichTextBox rtbWord = Field<RichTextBox>(frm, "rtbWord");
+			rtbWord.Select(rtbWord.Text.IndexOf(szText), szText.Length);
+		}
+
+		/// <summary>Selects that text and clicks the link item; the steps answer its dialog and what follows.</summary>
+		public static void Link(FormMain frm, string szText, string szItem, params Action<Form>[] aSteps)
+		{
+			SelectText(frm, szText);
+			Run(() => Click(frm, szItem), aSteps);
+		}
+
+		/// <summary>Steps that answer the jump page, popup text and sound file dialogs.</summary>
+		public static Action<Form> JumpTo(int iPage) { return f => { Field<ListBox>(f, "lbPage").SelectedIndex = iPage - 1; Click(f, "btnOk"); }; }
+		public static Action<Form> PopupText(string sz) { return f => { Field<TextBox>(f, "edtPopupText").Text = sz; Click(f, "btnOk"); }; }
+		public static Action<Form> SoundFile(string sz) { return f => { Field<TextBox>(f, "edtSoundFile").Text = sz; Click(f, "btnOk"); }; }
+
+		/// <summary>A step that picks a colour cell of the palette dialog as a user clicks it.</summary>
+		public static Action<Form> Palette(int iCell)
+		{
+			return f => Click(Field<Button[]>(f, "btnColor")[iCell]);
+		}
+
 		static readonly string[] aszProgramKeys = { @"SOFTWARE\PlakateBook\TalvaVik", @"SOFTWARE\PlakateBook" };
 		static readonly string[] aszClassKeys = { ".ped", "PlakateBook.Editor" };
 

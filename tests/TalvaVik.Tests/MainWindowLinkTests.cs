@@ -13,27 +13,19 @@ namespace TalvaVik.Tests
 		// A new book from the toolbar, then the text typed into page 1.
 		static FormMain StartWithText(string szText)
 		{
-			FormMain frm = Ui.Start(f => f.Close());
-			Ui.Run(() => Ui.Click(frm, "btnFileNewBook"), f => { Ui.Field<TextBox>(f, "edtTitle").Text = "Links"; Ui.Click(f, "btnOk"); });
+			FormMain frm = Ui.StartWithNewBook("Links");
 			Word(frm).Focus();
 			Word(frm).SelectedText = szText;
 			return frm;
 		}
 
 		static RichTextBox Word(FormMain frm) { return Ui.Field<RichTextBox>(frm, "rtbWord"); }
-		static string Code(FormMain frm) { return Ui.Field<RichTextBox>(frm, "rtbCode").Text; }
-		static TreeNode Page(FormMain frm, int i) { return Ui.Field<TreeView>(frm, "tvPage").Nodes[0].Nodes[i]; }
 		static ClassPageProperty PageProp(FormMain frm, int i) { return (ClassPageProperty)Ui.Field<ClassEBookFile>(frm, "eBook").arPageProp[i]; }
-
-		static void Select(FormMain frm, string szText)
-		{
-			Word(frm).Select(Word(frm).Text.IndexOf(szText), szText.Length);
-		}
 
 		// The page's item node (jump, popup, sound text, image) whose text starts so.
 		static TreeNode Item(FormMain frm, string szStart)
 		{
-			foreach (TreeNode n in Page(frm, ClassLib.iCurrentPage - 1).Nodes)
+			foreach (TreeNode n in Ui.Page(frm, ClassLib.iCurrentPage - 1).Nodes)
 				if (n.Text.StartsWith(szStart)) return n;
 			return null;
 		}
@@ -45,22 +37,9 @@ namespace TalvaVik.Tests
 			Ui.Run(() => Ui.Click(frm, szItem), aSteps);
 		}
 
-		static void Link(FormMain frm, string szText, string szButton, Action<Form> dialog, params Action<Form>[] aMore)
-		{
-			Select(frm, szText);
-			Action<Form>[] aSteps = new Action<Form>[aMore.Length + 1];
-			aSteps[0] = dialog;
-			aMore.CopyTo(aSteps, 1);
-			Ui.Run(() => Ui.Click(frm, szButton), aSteps);
-		}
-
-		static Action<Form> JumpTo(int iPage) { return f => { Ui.Field<ListBox>(f, "lbPage").SelectedIndex = iPage - 1; Ui.Click(f, "btnOk"); }; }
-		static Action<Form> PopupText(string sz) { return f => { Ui.Field<TextBox>(f, "edtPopupText").Text = sz; Ui.Click(f, "btnOk"); }; }
-		static Action<Form> SoundFile(string sz) { return f => { Ui.Field<TextBox>(f, "edtSoundFile").Text = sz; Ui.Click(f, "btnOk"); }; }
-
 		static void AssertLinked(FormMain frm, string szText, Color cl)
 		{
-			Select(frm, szText);
+			Ui.SelectText(frm, szText);
 			Assert.Equal(cl.ToArgb(), Word(frm).SelectionColor.ToArgb());
 			Assert.Equal(cl != Color.Black, Word(frm).SelectionFont.Underline);
 		}
@@ -71,14 +50,14 @@ namespace TalvaVik.Tests
 			FormMain frm = StartWithText("Hello world and more");
 			try
 			{
-				Link(frm, "world", "btnWordJumpPage", JumpTo(1));
-				Link(frm, "and", "mnuWordInsPopup", PopupText("a word"));
-				Link(frm, "more", "btnWordInsMusic", SoundFile("/tmp/a.wav"));
+				Ui.Link(frm, "world", "btnWordJumpPage", Ui.JumpTo(1));
+				Ui.Link(frm, "and", "mnuWordInsPopup", Ui.PopupText("a word"));
+				Ui.Link(frm, "more", "btnWordInsMusic", Ui.SoundFile("/tmp/a.wav"));
 				AssertLinked(frm, "world", RtfLib.color_JumpPage);
 				AssertLinked(frm, "and", RtfLib.color_PopupWnd);
 				AssertLinked(frm, "more", RtfLib.color_SoundText);
 				Assert.Equal("Hello <u><c\"1,211,1\"><j\"Page #1\">world</j></c></u> <u><c\"1,1,211\"><p\"a word\">and</p></c></u> "
-					+ "<u><c\"211,31,211\"><m\"/tmp/a.wav\">more</m></c></u>", Code(frm).Trim());
+					+ "<u><c\"211,31,211\"><m\"/tmp/a.wav\">more</m></c></u>", Ui.Code(frm).Trim());
 				Assert.Equal("Text: world (Jump to: Page #1)", Item(frm, "Jump page (1)").Nodes[0].Text);
 				Assert.Equal("Text: and (Popup: a word)", Item(frm, "Popup (1)").Nodes[0].Text);
 				Assert.Equal("Text: more (Sound file: a.wav)", Item(frm, "Sound Text (1)").Nodes[0].Text);
@@ -86,10 +65,10 @@ namespace TalvaVik.Tests
 				TreeMenu(frm, Item(frm, "Popup").Nodes[0], "mnuPageEditPopup", f =>
 				{
 					Assert.Equal("a word", Ui.Field<TextBox>(f, "edtPopupText").Text);
-					PopupText("new words")(f);
+					Ui.PopupText("new words")(f);
 				});
-				TreeMenu(frm, Item(frm, "Sound Text").Nodes[0], "mnuPageEditSoundText", SoundFile("/tmp/b.wav"));
-				TreeMenu(frm, Item(frm, "Jump").Nodes[0], "mnuPageEditJumpPage", JumpTo(1));
+				TreeMenu(frm, Item(frm, "Sound Text").Nodes[0], "mnuPageEditSoundText", Ui.SoundFile("/tmp/b.wav"));
+				TreeMenu(frm, Item(frm, "Jump").Nodes[0], "mnuPageEditJumpPage", Ui.JumpTo(1));
 				Assert.Equal("Text: and (Popup: new words)", Item(frm, "Popup").Nodes[0].Text);
 				Assert.Equal("Text: more (Sound file: b.wav)", Item(frm, "Sound Text").Nodes[0].Text);
 
@@ -104,8 +83,8 @@ namespace TalvaVik.Tests
 				AssertLinked(frm, "and", Color.Black);
 				AssertLinked(frm, "more", Color.Black);
 				Assert.Equal(0, ClassLib.szAryJumpPage.Count + ClassLib.szAryPopupText.Count + ClassLib.szArySoundFile.Count);
-				Assert.Single(Page(frm, 0).Nodes); // only "Sound page (None)"
-				Assert.Equal("Hello world and more", Code(frm).Trim());
+				Assert.Single(Ui.Page(frm, 0).Nodes); // only "Sound page (None)"
+				Assert.Equal("Hello world and more", Ui.Code(frm).Trim());
 			}
 			finally
 			{
@@ -125,7 +104,7 @@ namespace TalvaVik.Tests
 					Ui.Run(() => Ui.Click(frm, szItem), Ui.Reply(DialogResult.OK, "< Warning >"));
 				}
 				Assert.Equal(0, ClassLib.szAryJumpPage.Count + ClassLib.szAryPopupText.Count + ClassLib.szArySoundFile.Count);
-				Assert.Equal("Hello world", Code(frm).Trim());
+				Assert.Equal("Hello world", Ui.Code(frm).Trim());
 			}
 			finally
 			{
@@ -136,22 +115,21 @@ namespace TalvaVik.Tests
 		[Fact]
 		public void LinkingTextTwiceAsksAndReplacesItsEntryInPlace()
 		{
-			FormMain frm = Ui.Start(f => f.Close());
+			FormMain frm = Ui.StartWithNewBook("Links");
 			try
 			{
-				Ui.Run(() => Ui.Click(frm, "btnFileNewBook"), f => { Ui.Field<TextBox>(f, "edtTitle").Text = "Links"; Ui.Click(f, "btnOk"); });
 				Ui.Run(() => Ui.Click(frm, "mnuPageAddNewAfterPage"));
-				Page(frm, 0).TreeView.SelectedNode = Page(frm, 0);
+				Ui.Page(frm, 0).TreeView.SelectedNode = Ui.Page(frm, 0);
 				Word(frm).SelectedText = "one two three four";
-				Link(frm, "one", "btnWordJumpPage", JumpTo(1));
-				Link(frm, "two", "btnWordJumpPage", JumpTo(1));
+				Ui.Link(frm, "one", "btnWordJumpPage", Ui.JumpTo(1));
+				Ui.Link(frm, "two", "btnWordJumpPage", Ui.JumpTo(1));
 				// No keeps the link as it was; Yes puts the new target in the same place of the list.
-				Link(frm, "one", "btnWordJumpPage", JumpTo(2), Ui.Reply(DialogResult.No, "Warning Jump"));
+				Ui.Link(frm, "one", "btnWordJumpPage", Ui.JumpTo(2), Ui.Reply(DialogResult.No, "Warning Jump"));
 				Assert.Equal("Page #1", ((ClassJumpPage)ClassLib.szAryJumpPage[0]).szJumpPage);
-				Link(frm, "one", "btnWordJumpPage", JumpTo(2), Ui.Reply(DialogResult.Yes, "Warning Jump"));
-				Link(frm, "three", "mnuWordInsPopup", PopupText("first"));
-				Link(frm, "three", "mnuWordInsPopup", PopupText("second"), Ui.Reply(DialogResult.Yes, "Warning Popup"));
-				Link(frm, "four", "btnWordInsMusic", SoundFile("/tmp/c.wav"));
+				Ui.Link(frm, "one", "btnWordJumpPage", Ui.JumpTo(2), Ui.Reply(DialogResult.Yes, "Warning Jump"));
+				Ui.Link(frm, "three", "mnuWordInsPopup", Ui.PopupText("first"));
+				Ui.Link(frm, "three", "mnuWordInsPopup", Ui.PopupText("second"), Ui.Reply(DialogResult.Yes, "Warning Popup"));
+				Ui.Link(frm, "four", "btnWordInsMusic", Ui.SoundFile("/tmp/c.wav"));
 
 				ClassPageProperty page = PageProp(frm, 0);
 				Assert.Same(page.szAryJumpPage, ClassLib.szAryJumpPage);
@@ -161,11 +139,11 @@ namespace TalvaVik.Tests
 				Assert.Equal("second", ((ClassPopupWnd)page.szAryPopupText[0]).szPopupText);
 				Assert.Single(page.szArySoundFile);
 				Assert.Equal("Jump page (2)", Item(frm, "Jump").Text);
-				Assert.Contains("<j\"Page #2\">one</j>", Code(frm));
-				Assert.Contains("<j\"Page #1\">two</j>", Code(frm));
+				Assert.Contains("<j\"Page #2\">one</j>", Ui.Code(frm));
+				Assert.Contains("<j\"Page #1\">two</j>", Ui.Code(frm));
 
 				// Leaving the page keeps its tag text, links and all, in the page data.
-				Page(frm, 1).TreeView.SelectedNode = Page(frm, 1);
+				Ui.Page(frm, 1).TreeView.SelectedNode = Ui.Page(frm, 1);
 				Assert.Equal(2, ClassLib.iCurrentPage);
 				Assert.Empty(ClassLib.szAryJumpPage);
 				Assert.Contains("<j\"Page #2\">one</j>", page.szPageData);
@@ -183,29 +161,28 @@ namespace TalvaVik.Tests
 			FormMain frm = StartWithText("one, two, three, four");
 			try
 			{
-				Link(frm, "one", "btnWordJumpPage", JumpTo(1));
-				Link(frm, "three", "btnWordJumpPage", JumpTo(1));
-				Link(frm, "two", "btnWordInsPopupWnd", PopupText("x"));
-				Link(frm, "four", "btnWordInsPopupWnd", PopupText("y"));
+				Ui.Link(frm, "one", "btnWordJumpPage", Ui.JumpTo(1));
+				Ui.Link(frm, "three", "btnWordJumpPage", Ui.JumpTo(1));
+				Ui.Link(frm, "two", "btnWordInsPopupWnd", Ui.PopupText("x"));
+				Ui.Link(frm, "four", "btnWordInsPopupWnd", Ui.PopupText("y"));
 				TreeMenu(frm, Item(frm, "Jump page (2)"), "mnuPageDelAllJumpPage", Ui.Reply(DialogResult.Yes, "< Warning delete jump page >"));
 				Assert.Empty(ClassLib.szAryJumpPage);
 				Assert.Empty(PageProp(frm, 0).szAryJumpPage);
 				AssertLinked(frm, "one", Color.Black);
 				AssertLinked(frm, "three", Color.Black);
-				Assert.DoesNotContain("<j\"", Code(frm));
+				Assert.DoesNotContain("<j\"", Ui.Code(frm));
 				TreeMenu(frm, Item(frm, "Popup (2)"), "mnuPageDelAllPopup", Ui.Reply(DialogResult.Yes, "< Warning delete Popup text >"));
 				Assert.Empty(PageProp(frm, 0).szAryPopupText);
 				AssertLinked(frm, "two", Color.Black);
 				AssertLinked(frm, "four", Color.Black);
-				Assert.DoesNotContain("<p\"", Code(frm));
-				Assert.Single(Page(frm, 0).Nodes);
+				Assert.DoesNotContain("<p\"", Ui.Code(frm));
+				Assert.Single(Ui.Page(frm, 0).Nodes);
 			}
 			finally
 			{
 				Ui.Close(frm, Ui.Reply(DialogResult.No));
 			}
 		}
-
 
 		static string Bitmap(string szDir, string szName, int iWidth, PixelFormat pf)
 		{

@@ -9,79 +9,49 @@ namespace TalvaVik.Tests
 	/// <summary>The word editor (job 3) and the dictionary lookup (job 14), from the main window.</summary>
 	public class MainWindowWordTests
 	{
-		static FormMain StartWithNewBook()
-		{
-			FormMain frm = Ui.Start(f => f.Close());
-			Ui.Run(() => Ui.Click(frm, "btnFileNewBook"), f =>
-			{
-				Ui.Field<TextBox>(f, "edtTitle").Text = "Word book";
-				Ui.Click(f, "btnOk");
-			});
-			return frm;
-		}
-
-		static void Close(FormMain frm)
-		{
-			Ui.Close(frm, Ui.Reply(DialogResult.No));
-		}
-
-		static string Code(FormMain frm)
-		{
-			return Ui.Field<RichTextBox>(frm, "rtbCode").Text;
-		}
-
 		static ComboBox Combo(FormMain frm, string szName)
 		{
 			return Ui.Field<TD.SandBar.ComboBoxItem>(frm, szName).ComboBox;
 		}
 
-		// Picks a colour cell of the palette dialog as a user clicks it.
-		static Action<Form> Palette(int iCell)
-		{
-			return f => Ui.Click(Ui.Field<Button[]>(f, "btnColor")[iCell]);
-		}
-
 		[Fact]
 		public void TypingAndFormatCommandsReachTagCodeRtfViewAndPreview()
 		{
-			FormMain frm = StartWithNewBook();
+			FormMain frm = Ui.StartWithNewBook("Word book");
 			try
 			{
 				RichTextBox rtbWord = Ui.Field<RichTextBox>(frm, "rtbWord");
 				RichTextBox rtbCode = Ui.Field<RichTextBox>(frm, "rtbCode");
 				rtbWord.SelectedText = "Hello world";
-				Assert.StartsWith("Hello world", Code(frm));
+				Assert.StartsWith("Hello world", Ui.Code(frm));
 				Assert.Equal(rtbWord.Rtf, Ui.Field<TextBox>(frm, "edtRtfCode").Text);
-				Assert.Equal(Code(frm), Ui.Field<AxSeldaVia.AxThsEBook>(frm, "ThsEBookEditor").Source);
+				Assert.Equal(Ui.Code(frm), Ui.Field<AxSeldaVia.AxThsEBook>(frm, "ThsEBookEditor").Source);
 
 				rtbWord.Select(0, 5);
 				Ui.Click(frm, "btnWordBoldText");
-				Assert.StartsWith("<b>Hello</b> world", Code(frm));
-				rtbCode.Select(Code(frm).IndexOf("<b>"), 1);
+				Assert.StartsWith("<b>Hello</b> world", Ui.Code(frm));
+				rtbCode.Select(Ui.Code(frm).IndexOf("<b>"), 1);
 				Assert.Equal(Color.Green.ToArgb(), rtbCode.SelectionColor.ToArgb());
 				Ui.Click(Ui.Field(frm, "mnuWordFontItalic"));
-				Assert.Contains("<i>", Code(frm));
+				Assert.Contains("<i>", Ui.Code(frm));
 				Ui.Click(frm, "btnWordUnderlineText");
-				Assert.Contains("<u>", Code(frm));
+				Assert.Contains("<u>", Ui.Code(frm));
 				Ui.Click(Ui.Field(frm, "mnuWordStrikeout"));
-				Assert.Contains("<s>", Code(frm));
+				Assert.Contains("<s>", Ui.Code(frm));
 				Ui.Click(frm, "btnWordNormalText");
-				Assert.StartsWith("Hello world", Code(frm));
+				Assert.StartsWith("Hello world", Ui.Code(frm));
 
 				rtbWord.Select(6, 5);
 				Ui.Click(Ui.Field(frm, "mnuWordColor_Red"));
-				Assert.Contains("<c\"255,0,0\">world", Code(frm));
+				Assert.Contains("<c\"255,0,0\">world", Ui.Code(frm));
 				Combo(frm, "cbxFontColor").SelectedIndex = 1;
-				Assert.Contains("<c\"0,0,255\">world", Code(frm));
-				Ui.Run(() => Ui.Click(frm, "btnFontColor"), Palette(16));
-				Assert.Contains("<c\"255,0,0\">world", Code(frm));
-				Ui.Run(() => Ui.Click(Ui.Field(frm, "mnuWord_CustomColor")), Palette(11));
-				Assert.Contains("<c\"0,128,0\">world", Code(frm));
-				Assert.Equal(Code(frm), Ui.Field<AxSeldaVia.AxThsEBook>(frm, "ThsEBookEditor").Source);
+				Assert.Contains("<c\"0,0,255\">world", Ui.Code(frm));
+				Ui.Run(() => Ui.Click(frm, "btnFontColor"), Ui.Palette(16));
+				Assert.Contains("<c\"255,0,0\">world", Ui.Code(frm));
+				Ui.Run(() => Ui.Click(Ui.Field(frm, "mnuWord_CustomColor")), Ui.Palette(11));
+				Assert.Contains("<c\"0,128,0\">world", Ui.Code(frm));
+				Assert.Equal(Ui.Code(frm), Ui.Field<AxSeldaVia.AxThsEBook>(frm, "ThsEBookEditor").Source);
 
-				Ui.Click(Ui.Field(frm, "mnuWordFS_20"));
-				Assert.Equal("20", Combo(frm, "cbxFontSize").Text);
-				Assert.Contains(@"\fs40", Ui.Field<TextBox>(frm, "edtRtfCode").Text);
 				Combo(frm, "cbxFontSize").SelectedIndex = 9;
 				Assert.Contains(@"\fs48", Ui.Field<TextBox>(frm, "edtRtfCode").Text);
 
@@ -103,14 +73,14 @@ namespace TalvaVik.Tests
 			}
 			finally
 			{
-				Close(frm);
+				Ui.Close(frm, Ui.Reply(DialogResult.No));
 			}
 		}
 
 		[Fact]
 		public void FormatCommandsToggleOnTheSelectionAndSizeTakesTheWholePage()
 		{
-			FormMain frm = StartWithNewBook();
+			FormMain frm = Ui.StartWithNewBook("Word book");
 			try
 			{
 				RichTextBox rtbWord = Ui.Field<RichTextBox>(frm, "rtbWord");
@@ -120,7 +90,7 @@ namespace TalvaVik.Tests
 				Ui.Click(frm, "btnWordItalicText");
 				Ui.Click(Ui.Field(frm, "mnuWordFontBold"));
 				Assert.Equal(FontStyle.Italic, rtbWord.SelectionFont.Style);
-				Assert.StartsWith("<i>Hello</i> world", Code(frm));
+				Assert.StartsWith("<i>Hello</i> world", Ui.Code(frm));
 				rtbWord.Select(6, 5);
 				Assert.Equal(FontStyle.Regular, rtbWord.SelectionFont.Style);
 
@@ -128,25 +98,26 @@ namespace TalvaVik.Tests
 				Ui.Click(Ui.Field(frm, "mnuWordFS_16"));
 				Assert.DoesNotContain(@"\fs20", rtbWord.Rtf);
 				Assert.Contains(@"\fs32", rtbWord.Rtf);
+				Assert.Equal("16", Combo(frm, "cbxFontSize").Text);
 
 				// Without auto update the tag code follows, the preview keeps what it showed.
-				string szShown = Code(frm);
+				string szShown = Ui.Code(frm);
 				Ui.Field<CheckBox>(frm, "chkAutoUpdatePreview").Checked = false;
 				rtbWord.Select(rtbWord.TextLength, 0);
 				rtbWord.SelectedText = "!";
-				Assert.Contains("world!", Code(frm));
+				Assert.Contains("world!", Ui.Code(frm));
 				Assert.Equal(szShown, Ui.Field<AxSeldaVia.AxThsEBook>(frm, "ThsEBookEditor").Source);
 			}
 			finally
 			{
-				Close(frm);
+				Ui.Close(frm, Ui.Reply(DialogResult.No));
 			}
 		}
 
 		[Fact]
 		public void ClipboardCommandsPastePlainTextOnlyAndUndoRedoFollowTheTagCode()
 		{
-			FormMain frm = StartWithNewBook();
+			FormMain frm = Ui.StartWithNewBook("Word book");
 			try
 			{
 				RichTextBox rtbWord = Ui.Field<RichTextBox>(frm, "rtbWord");
@@ -156,8 +127,8 @@ namespace TalvaVik.Tests
 				Assert.Equal("world", Clipboard.GetText());
 				Ui.Click(Ui.Field(frm, "mnuWordCut"));
 				Assert.Equal("Hello ", rtbWord.Text);
-				Assert.StartsWith("Hello", Code(frm));
-				Assert.DoesNotContain("world", Code(frm));
+				Assert.StartsWith("Hello", Ui.Code(frm));
+				Assert.DoesNotContain("world", Ui.Code(frm));
 
 				DataObject doRich = new DataObject();
 				doRich.SetData(DataFormats.Rtf, @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\f0\b Bold\b0}");
@@ -177,15 +148,15 @@ namespace TalvaVik.Tests
 
 				Ui.Click(frm, "btnWordUndo");
 				Assert.Equal("Hello ", rtbWord.Text);
-				Assert.DoesNotContain("Bold", Code(frm));
+				Assert.DoesNotContain("Bold", Ui.Code(frm));
 				Ui.Click(frm, "btnWordRedo");
 				Assert.Equal("Hello Bold", rtbWord.Text);
-				Assert.StartsWith("Hello Bold", Code(frm));
+				Assert.StartsWith("Hello Bold", Ui.Code(frm));
 			}
 			finally
 			{
 				Clipboard.Clear();
-				Close(frm);
+				Ui.Close(frm, Ui.Reply(DialogResult.No));
 			}
 		}
 
@@ -206,7 +177,7 @@ namespace TalvaVik.Tests
 			return f =>
 			{
 				Assert.Equal("Find text", f.Text);
-				Assert.Equal("'" + szText + "' Text not found.", Ui.Field<string>(f, "msgbox_text"));
+				Assert.Equal("'" + szText + "' Text not found.", Ui.BoxText(f));
 				f.DialogResult = DialogResult.OK;
 			};
 		}
@@ -214,7 +185,7 @@ namespace TalvaVik.Tests
 		[Fact]
 		public void FindSelectsEachMatchInTurnAndSaysWhenNoneIsLeft()
 		{
-			FormMain frm = StartWithNewBook();
+			FormMain frm = Ui.StartWithNewBook("Word book");
 			try
 			{
 				RichTextBox rtbWord = Ui.Field<RichTextBox>(frm, "rtbWord");
@@ -243,7 +214,7 @@ namespace TalvaVik.Tests
 			finally
 			{
 				Clipboard.Clear();
-				Close(frm);
+				Ui.Close(frm, Ui.Reply(DialogResult.No));
 			}
 		}
 
@@ -266,7 +237,7 @@ namespace TalvaVik.Tests
 		[Fact]
 		public void DictionaryLooksUpTheSelectedWordInBothDirections()
 		{
-			FormMain frm = StartWithNewBook();
+			FormMain frm = Ui.StartWithNewBook("Word book");
 			try
 			{
 				RichTextBox rtbWord = Ui.Field<RichTextBox>(frm, "rtbWord");
@@ -284,7 +255,7 @@ namespace TalvaVik.Tests
 			}
 			finally
 			{
-				Close(frm);
+				Ui.Close(frm, Ui.Reply(DialogResult.No));
 			}
 		}
 	}

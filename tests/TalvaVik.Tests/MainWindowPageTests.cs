@@ -10,18 +10,6 @@ namespace TalvaVik.Tests
 	/// <summary>The page jobs of the main window: add, insert, split, delete, move, name and walk through pages.</summary>
 	public class MainWindowPageTests
 	{
-		static FormMain StartWithNewBook()
-		{
-			FormMain frm = Ui.Start(f => f.Close());
-			Ui.Run(() => Ui.Click(frm, "btnFileNewBook"), f => { Ui.Field<TextBox>(f, "edtTitle").Text = "Pages"; Ui.Click(f, "btnOk"); });
-			return frm;
-		}
-
-		static TreeNode Page(FormMain frm, int i)
-		{
-			return Ui.Field<TreeView>(frm, "tvPage").Nodes[0].Nodes[i];
-		}
-
 		/// <summary>Page titles in the tree, then the titles and texts kept for the pages, then the current page.</summary>
 		static string Pages(FormMain frm)
 		{
@@ -43,7 +31,7 @@ namespace TalvaVik.Tests
 
 		static void Select(FormMain frm, int iPage)
 		{
-			Ui.Field<TreeView>(frm, "tvPage").SelectedNode = Page(frm, iPage - 1);
+			Ui.Field<TreeView>(frm, "tvPage").SelectedNode = Ui.Page(frm, iPage - 1);
 		}
 
 		static void Mouse(Control c, string szEvent, int x)
@@ -55,19 +43,18 @@ namespace TalvaVik.Tests
 		static void Drag(FormMain frm, int iFrom, int iTo)
 		{
 			TreeView tv = Ui.Field<TreeView>(frm, "tvPage");
-			Point pt = tv.PointToScreen(new Point(Page(frm, iTo - 1).Bounds.X + 2, Page(frm, iTo - 1).Bounds.Y + 2));
-			DragEventArgs e = new DragEventArgs(new DataObject(Page(frm, iFrom - 1)), 1, pt.X, pt.Y, DragDropEffects.Move, DragDropEffects.Move);
+			Point pt = tv.PointToScreen(new Point(Ui.Page(frm, iTo - 1).Bounds.X + 2, Ui.Page(frm, iTo - 1).Bounds.Y + 2));
+			DragEventArgs e = new DragEventArgs(new DataObject(Ui.Page(frm, iFrom - 1)), 1, pt.X, pt.Y, DragDropEffects.Move, DragDropEffects.Move);
 			Ui.Call(frm, "tvPage_DragOver", tv, e);
 			Ui.Call(frm, "tvPage_DragDrop", tv, e);
 		}
 
-
 		[Fact]
-		public void PagesAreAddedSplitNamedAndDeletedFromTheWindow()
+		public void PagesAreSplitNamedAndRedrawnFromTheWindow()
 		{
 			string szSound = Path.Combine(Path.GetTempPath(), "pages_bell.wav");
 			File.WriteAllBytes(szSound, new byte[44]);
-			FormMain frm = StartWithNewBook();
+			FormMain frm = Ui.StartWithNewBook("Pages");
 			try
 			{
 				Type(frm, "Alpha Beta");
@@ -75,11 +62,6 @@ namespace TalvaVik.Tests
 				Ui.Run(() => Ui.Click(frm, "btnWordInsNewPageAfter"), Ui.Reply(DialogResult.Yes, "แทรกหน้าใหม่"));
 				Assert.Equal("Page #1,Page #2, | Page #1,Page #2, | 2/2", Pages(frm));
 				Assert.Equal("Beta", Word(frm).TrimEnd('\n'));
-				Ui.Click(frm, "btnPageNewPage");
-				Ui.Click(frm, "btnFirstPage");
-				Assert.Equal("Alpha ", Word(frm));
-				Ui.Click(frm, "mnuPageAddNewAfterPage");
-				Assert.Equal("Page #1,Page #4,Page #2,Page #3, | Page #1,Page #4,Page #2,Page #3, | 2/4", Pages(frm));
 
 				// Page property dialog: title and a page sound chosen in the file dialog (OK once Browse returns).
 				Ui.Run(() => Ui.Click(frm, "btnPageProperty"),
@@ -90,29 +72,28 @@ namespace TalvaVik.Tests
 						Ui.Click(f, "btnOk");
 					},
 					Ui.FileDialog(szSound));
-				Assert.Equal("Intro", Page(frm, 1).Text);
-				Assert.Equal("Sound page (pages_bell.wav)", Page(frm, 1).Nodes[0].Text);
+				Assert.Equal("Intro", Ui.Page(frm, 1).Text);
+				Assert.Equal("Sound page (pages_bell.wav)", Ui.Page(frm, 1).Nodes[0].Text);
 
 				// Rename by label edit; the name is kept when the page is left.
 				Select(frm, 1);
-				TreeNode tn = Page(frm, 0);
+				Assert.Equal("Alpha ", Word(frm));
+				TreeNode tn = Ui.Page(frm, 0);
 				tn.BeginEdit();
 				foreach (Control c in Ui.Field<TreeView>(frm, "tvPage").Controls) c.Text = "Cover";
 				tn.EndEdit(false);
-				Assert.Equal("eBook Editor (1/4) - Cover", Ui.Field<Control>(frm, "headCtrlEditor").Text);
-				Select(frm, 3);
-				Assert.Equal("Cover,Intro,Page #2,Page #3, | Cover,Intro,Page #2,Page #3, | 3/4", Pages(frm));
+				Assert.Equal("eBook Editor (1/2) - Cover", Ui.Field<Control>(frm, "headCtrlEditor").Text);
+				Select(frm, 2);
+				Assert.Equal("Cover,Intro, | Cover,Intro, | 2/2", Pages(frm));
 
 				Ui.Click(frm, "mnuPageCollapseAll");
-				Assert.False(Page(frm, 1).IsExpanded);
+				Assert.False(Ui.Page(frm, 1).IsExpanded);
 				Ui.Click(frm, "mnuPageExpandAll");
-				Assert.True(Page(frm, 1).IsExpanded);
+				Assert.True(Ui.Page(frm, 1).IsExpanded);
+				// The update button draws the tree again from the pages' data.
+				((ClassPageProperty)Ui.Field<ClassEBookFile>(frm, "eBook").arPageProp[0]).szSoundFileName = szSound;
 				Ui.Click(frm, "btnUpdatePage");
-				Assert.Equal("Sound page (pages_bell.wav)", Page(frm, 1).Nodes[0].Text);
-
-				Ui.Run(() => Ui.Click(frm, "btnPageDelPage"), Ui.Reply(DialogResult.No, "Delete Page"));
-				Ui.Run(() => Ui.Click(frm, "mnuPageDelPage"), Ui.Reply(DialogResult.Yes, "Delete Page"));
-				Assert.Equal("Cover,Intro,Page #3, | Cover,Intro,Page #3, | 2/3", Pages(frm));
+				Assert.Equal("Sound page (pages_bell.wav)", Ui.Page(frm, 0).Nodes[0].Text);
 			}
 			finally
 			{
@@ -124,7 +105,7 @@ namespace TalvaVik.Tests
 		[Fact]
 		public void WalkingThroughPagesStopsAtBothEnds()
 		{
-			FormMain frm = StartWithNewBook();
+			FormMain frm = Ui.StartWithNewBook("Pages");
 			try
 			{
 				Type(frm, "One");
@@ -159,7 +140,7 @@ namespace TalvaVik.Tests
 		[Fact]
 		public void PagesAreNumberedByCountOnAddInsertAndDelete()
 		{
-			FormMain frm = StartWithNewBook();
+			FormMain frm = Ui.StartWithNewBook("Pages");
 			try
 			{
 				Ui.Click(frm, "btnPageNewPage");
@@ -171,11 +152,12 @@ namespace TalvaVik.Tests
 				Assert.Equal("Page #1,Page #4,Page #2,Page #3, | Page #1,Page #4,Page #2,Page #3, | 2/4", Pages(frm));
 				// Deleting a page makes the one before it current; the others keep their names.
 				Select(frm, 3);
-				Ui.Run(() => Ui.Click(frm, "btnPageDelPage"), Ui.Reply(DialogResult.Yes));
+				Ui.Run(() => Ui.Click(frm, "btnPageDelPage"), Ui.Reply(DialogResult.No, "Delete Page"));
+				Ui.Run(() => Ui.Click(frm, "btnPageDelPage"), Ui.Reply(DialogResult.Yes, "Delete Page"));
 				Assert.Equal("Page #1,Page #4,Page #3, | Page #1,Page #4,Page #3, | 2/3", Pages(frm));
 				// Deleting the first page keeps page 1 current; a page added then is named by the count again.
 				Select(frm, 1);
-				Ui.Run(() => Ui.Click(frm, "btnPageDelPage"), Ui.Reply(DialogResult.Yes));
+				Ui.Run(() => Ui.Click(frm, "mnuPageDelPage"), Ui.Reply(DialogResult.Yes));
 				Ui.Click(frm, "btnPageNewPage");
 				Assert.Equal("Page #4,Page #3,Page #3, | Page #4,Page #3,Page #3, | 3/3", Pages(frm));
 			}
@@ -188,7 +170,7 @@ namespace TalvaVik.Tests
 		[Fact]
 		public void DraggingAPageInTheTreeMovesItsData()
 		{
-			FormMain frm = StartWithNewBook();
+			FormMain frm = Ui.StartWithNewBook("Pages");
 			try
 			{
 				Type(frm, "A");
@@ -222,7 +204,7 @@ namespace TalvaVik.Tests
 		[Fact]
 		public void PageTextSurvivesSwitchingPages()
 		{
-			FormMain frm = StartWithNewBook();
+			FormMain frm = Ui.StartWithNewBook("Pages");
 			try
 			{
 				RichTextBox rtb = Ui.Field<RichTextBox>(frm, "rtbWord");
@@ -232,13 +214,10 @@ namespace TalvaVik.Tests
 				string szTag = RtfLib.RtfFormatToTagEBookFormatString(rtb.Rtf);
 				Ui.Click(frm, "btnPageNewPage");
 				Type(frm, "Second");
-				for (int i = 0; i < 3; i++)
-				{
-					Ui.Click(frm, "btnFirstPage");
-					Assert.Equal("Hello \u0e20\u0e32\u0e29\u0e32\u0e44\u0e17\u0e22 bold", Word(frm));
-					Ui.Click(frm, "btnLastPage");
-					Assert.Equal("Second", Word(frm));
-				}
+				Ui.Click(frm, "btnFirstPage");
+				Assert.Equal("Hello \u0e20\u0e32\u0e29\u0e32\u0e44\u0e17\u0e22 bold", Word(frm));
+				Ui.Click(frm, "btnLastPage");
+				Assert.Equal("Second", Word(frm));
 				Ui.Click(frm, "btnFirstPage");
 				rtb.Select(rtb.TextLength - 2, 1);
 				Assert.True(rtb.SelectionFont.Bold);

@@ -1,13 +1,13 @@
 using System;
 using System.IO;
-using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
 
 namespace TalvaVik.Tests
 {
-	// Preview, book property, build, ActiveSync, register and about, from the main window after a new book.
+	// Preview, book property, build with the ActiveSync offer, and register, from the main window after a new book.
 	public class MainWindowPreviewTests : IDisposable
 	{
 		readonly string szDir = Path.Combine(Path.GetTempPath(), "tv-preview-" + Guid.NewGuid().ToString("N"));
@@ -19,12 +19,7 @@ namespace TalvaVik.Tests
 			Directory.CreateDirectory(szDir);
 			// The book folder is a static of the program; a fresh start has none.
 			ClassLib.szFilePath = null;
-			frm = Ui.Start(f => f.Close());
-			Ui.Run(() => Ui.Click(frm, "btnFileNewBook"), f =>
-			{
-				Ui.Field<TextBox>(f, "edtTitle").Text = "Preview book";
-				Ui.Click(f, "btnOk");
-			});
+			frm = Ui.StartWithNewBook("Preview book");
 		}
 
 		public void Dispose()
@@ -45,71 +40,48 @@ namespace TalvaVik.Tests
 
 		T Get<T>(string szName) => Ui.Field<T>(frm, szName);
 
-		TreeNode Page(int iPage) => Get<TreeView>("tvPage").Nodes[0].Nodes[iPage - 1];
-
-		// The text of a message box (Mono's MessageBoxForm keeps it in msgbox_text).
-		static string BoxText(Form f) => Ui.Field<string>(f, "msgbox_text");
-
-		// Selects a piece of the page's text and links it with the toolbar button; answer fills the dialog.
-		void Link(int iStart, int iLength, string szButton, Action<Form> answer)
-		{
-			Get<RichTextBox>("rtbWord").Select(iStart, iLength);
-			Ui.Run(() => Ui.Click(frm, szButton), answer);
-		}
-
-		// Clicks the preview's viewer at line iLine of the page, a few pixels in (as ViewerTests does).
-		void ClickPreview(int iLine)
-		{
-			Control ctlViewer = Get<Control>("ThsEBookEditor").Controls[0];
-			MethodInfo miWndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
-			IntPtr lParam = (IntPtr)(((2 + ctlViewer.Font.Height * iLine + 3) << 16) | 5);
-			miWndProc.Invoke(ctlViewer, new object[] { Message.Create(ctlViewer.Handle, 0x201, (IntPtr)1, lParam) });
-			miWndProc.Invoke(ctlViewer, new object[] { Message.Create(ctlViewer.Handle, 0x202, IntPtr.Zero, lParam) });
-		}
-
-		// Answers Mono's file dialog: its file view goes to the file's folder (the dialog may start in
-		// a folder that is gone), the name box gets the file name and its Save/Open button is pressed.
+		Control Viewer => Get<Control>("ThsEBookEditor").Controls[0];
 
 		[Fact]
 		public void PreviewShowsThePageAndAnswersClicksOnJumpPopupAndSoundText()
 		{
 			Ui.Run(() => Ui.Click(frm, "btnPageNewPage"));
-			Get<TreeView>("tvPage").SelectedNode = Page(1);
+			Ui.Run(() => Ui.Click(frm, "btnPageNewPage"));
+			Get<TreeView>("tvPage").SelectedNode = Ui.Page(frm, 0);
 			Get<RichTextBox>("rtbWord").Text = "Next\nPop\nRing";
-			Link(0, 4, "btnWordJumpPage", f => { Ui.Field<ListBox>(f, "lbPage").SelectedIndex = 1; Ui.Click(f, "btnOk"); });
-			Link(5, 3, "btnWordInsPopupWnd", f => { Ui.Field<TextBox>(f, "edtPopupText").Text = "A popup"; Ui.Click(f, "btnOk"); });
-			Link(9, 4, "btnWordInsMusic", f => { Ui.Field<TextBox>(f, "edtSoundFile").Text = MakeFile("ring.wav"); Ui.Click(f, "btnOk"); });
+			Ui.Link(frm, "Next", "btnWordJumpPage", Ui.JumpTo(3));
+			Ui.Link(frm, "Pop", "btnWordInsPopupWnd", Ui.PopupText("A popup"));
+			Ui.Link(frm, "Ring", "btnWordInsMusic", Ui.SoundFile(MakeFile("ring.wav")));
 
 			string szSource = Get<AxSeldaVia.AxThsEBook>("ThsEBookEditor").Source;
 			Assert.Equal(Get<RichTextBox>("rtbCode").Text, szSource);
-			Assert.Contains("<j\"Page #2\">Next</j>", szSource);
+			Assert.Contains("<j\"Page #3\">Next</j>", szSource);
 
-			Ui.Run(() => ClickPreview(1), f =>
+			Ui.Run(() => Ui.ClickViewer(Viewer, 1, 5), f =>
 			{
 				Assert.Equal("Popup text window", f.Text);
-				Assert.Contains("A popup", BoxText(f));
+				Assert.Contains("A popup", Ui.BoxText(f));
 				f.DialogResult = DialogResult.OK;
 			});
-			Ui.Run(() => ClickPreview(2));
+			Ui.Run(() => Ui.ClickViewer(Viewer, 2, 5));
 			Assert.Equal("Playing sound : ring.wav", Get<Control>("txtSoundText").Text);
 			Assert.True(Get<Control>("btnStopSound").Visible);
 			Ui.Click(frm, "btnStopSound");
 			Assert.False(Get<Control>("btnStopSound").Visible);
 
-			Ui.Run(() => ClickPreview(0), Ui.Reply(DialogResult.Yes, "Jump page"));
-			Assert.Same(Page(2), Get<TreeView>("tvPage").SelectedNode);
+			Ui.Run(() => Ui.ClickViewer(Viewer, 0, 5), Ui.Reply(DialogResult.Yes, "Jump page"));
+			Assert.Same(Ui.Page(frm, 2), Get<TreeView>("tvPage").SelectedNode);
 		}
 
 		[Fact]
 		public void PreviewTextSizeBookmarkStripViewsCodeRunAndRtfReload()
 		{
-			Control ctlViewer = Get<Control>("ThsEBookEditor").Controls[0];
 			Ui.Click(frm, "mnuTextSizeBiggest");
-			Assert.Equal(16f, ctlViewer.Font.SizeInPoints);
+			Assert.Equal(16f, Viewer.Font.SizeInPoints);
 			Assert.True(Get<TD.SandBar.MenuButtonItem>("mnuTextSizeBiggest").Checked);
 			Assert.False(Get<TD.SandBar.MenuButtonItem>("mnuTextSizeNormal").Checked);
 			Ui.Click(frm, "mnuPreviewFS_8");
-			Assert.Equal(8f, ctlViewer.Font.SizeInPoints);
+			Assert.Equal(8f, Viewer.Font.SizeInPoints);
 			Assert.False(Get<TD.SandBar.MenuButtonItem>("mnuTextSizeBiggest").Checked);
 
 			Ui.Click(frm, "mnuHideBookmark");
@@ -141,26 +113,23 @@ namespace TalvaVik.Tests
 		}
 
 		[Fact]
-		public void PreviewJumpAsksFirstAndGoesToThePageTheLinkNames()
+		public void PreviewJumpAnsweredNoOrWithoutAutoUpdateStaysOnThePage()
 		{
 			Ui.Run(() => Ui.Click(frm, "btnPageNewPage"));
 			Ui.Run(() => Ui.Click(frm, "btnPageNewPage"));
-			Get<TreeView>("tvPage").SelectedNode = Page(1);
+			Get<TreeView>("tvPage").SelectedNode = Ui.Page(frm, 0);
 			Get<RichTextBox>("rtbWord").Text = "Last";
-			Link(0, 4, "btnWordJumpPage", f => { Ui.Field<ListBox>(f, "lbPage").SelectedIndex = 2; Ui.Click(f, "btnOk"); });
+			Ui.Link(frm, "Last", "btnWordJumpPage", Ui.JumpTo(3));
 
-			Ui.Run(() => ClickPreview(0), f =>
+			Ui.Run(() => Ui.ClickViewer(Viewer, 0, 5), f =>
 			{
-				Assert.Contains("'Page #3'", BoxText(f));
+				Assert.Contains("'Page #3'", Ui.BoxText(f));
 				f.DialogResult = DialogResult.No;
 			});
 			Assert.Equal("Page #1", Get<TreeView>("tvPage").SelectedNode.Text);
 			Get<CheckBox>("chkAutoUpdatePreview").Checked = false;
-			Ui.Run(() => ClickPreview(0));
+			Ui.Run(() => Ui.ClickViewer(Viewer, 0, 5));
 			Assert.Equal("Page #1", Get<TreeView>("tvPage").SelectedNode.Text);
-			Get<CheckBox>("chkAutoUpdatePreview").Checked = true;
-			Ui.Run(() => ClickPreview(0), Ui.Reply(DialogResult.Yes, "Jump page"));
-			Assert.Same(Page(3), Get<TreeView>("tvPage").SelectedNode);
 		}
 
 		// Issue 7: the page sound plays on selecting its page (also from the book's folder after save
@@ -176,8 +145,8 @@ namespace TalvaVik.Tests
 			});
 			Ui.Run(() => Ui.Click(frm, "btnPageNewPage"));
 			setPageSound(MakeFile("page.wav"));
-			Get<TreeView>("tvPage").SelectedNode = Page(1);
-			Ui.Run(() => Get<TreeView>("tvPage").SelectedNode = Page(2));
+			Get<TreeView>("tvPage").SelectedNode = Ui.Page(frm, 0);
+			Ui.Run(() => Get<TreeView>("tvPage").SelectedNode = Ui.Page(frm, 1));
 			Assert.Equal("Playing sound : page.wav", Get<Control>("txtSoundText").Text);
 
 			Directory.CreateDirectory(Path.Combine(szDir, "saved"));
@@ -185,19 +154,19 @@ namespace TalvaVik.Tests
 			Ui.Run(() => Ui.Click(frm, "btnFileSaveAsBook"), Ui.FileDialog(szBook));
 			Ui.Click(frm, "btnStopSound");
 			Ui.Run(() => Ui.Click(frm, "btnFileOpenBook"), Ui.FileDialog(szBook));
-			Get<TreeView>("tvPage").SelectedNode = Page(1);
-			Ui.Run(() => Get<TreeView>("tvPage").SelectedNode = Page(2));
+			Get<TreeView>("tvPage").SelectedNode = Ui.Page(frm, 0);
+			Ui.Run(() => Get<TreeView>("tvPage").SelectedNode = Ui.Page(frm, 1));
 			Assert.Equal("Playing sound : page.wav", Get<Control>("txtSoundText").Text);
 
 			setPageSound(Path.Combine(szDir, "missing.wav"));
-			Get<TreeView>("tvPage").SelectedNode = Page(1);
-			Ui.Run(() => Get<TreeView>("tvPage").SelectedNode = Page(2), f =>
+			Get<TreeView>("tvPage").SelectedNode = Ui.Page(frm, 0);
+			Ui.Run(() => Get<TreeView>("tvPage").SelectedNode = Ui.Page(frm, 1), f =>
 			{
-				Assert.Equal("FMOD error! ERR_FILE_NOTFOUND - File not found.", BoxText(f));
+				Assert.Equal("FMOD error! ERR_FILE_NOTFOUND - File not found.", Ui.BoxText(f));
 				f.DialogResult = DialogResult.OK;
 			}, f =>
 			{
-				Assert.StartsWith("FMOD error! ", BoxText(f));
+				Assert.StartsWith("FMOD error! ", Ui.BoxText(f));
 				f.DialogResult = DialogResult.OK;
 			});
 		}
@@ -276,15 +245,18 @@ namespace TalvaVik.Tests
 						Ui.Click(f, "btnCopyToPPC");
 						f.Close();
 					}, Ui.Reply(DialogResult.OK, "Complete copy file"));
-				Assert.True(new FileInfo(Path.Combine(szDir, "book.teb")).Length > 0);
-				Assert.Equal(File.ReadAllBytes(Path.Combine(szDir, "book.teb")), File.ReadAllBytes(Path.Combine(szDevice, "My Documents", "My eBooks", "book.teb")));
-
-				Ui.Run(() => Ui.Click(frm, "btnMnuActiveSync"), f =>
+				// The built book: its header, the book's properties (the title is the 12th) and one page.
+				using (BinaryReader reader = new BinaryReader(File.OpenRead(Path.Combine(szDir, "book.teb")), Encoding.UTF8))
 				{
-					Assert.True(Ui.Field<RadioButton>(f, "rbOtherEBook").Checked);
-					Assert.Equal("Connected", Ui.Field<Label>(f, "txtStatusActiveSync").Text);
-					Ui.Click(f, "btnClose");
-				});
+					Assert.Equal("TEB1", reader.ReadString());
+					string[] aszProperty = new string[16];
+					for (int i = 0; i < 16; i++) aszProperty[i] = reader.ReadString();
+					Assert.Equal("Preview book", aszProperty[11]);
+					Assert.Equal(1, reader.ReadInt32());
+					Assert.Equal("Page #1", reader.ReadString());
+					Assert.StartsWith("Hello", reader.ReadString());
+				}
+				Assert.Equal(File.ReadAllBytes(Path.Combine(szDir, "book.teb")), File.ReadAllBytes(Path.Combine(szDevice, "My Documents", "My eBooks", "book.teb")));
 			}
 			finally
 			{
@@ -300,7 +272,7 @@ namespace TalvaVik.Tests
 				Ui.FileDialog(Path.Combine(szDir, "other", "book.teb")), f =>
 				{
 					Assert.Equal("Error build eBook", f.Text);
-					Assert.Contains(szDir, BoxText(f));
+					Assert.Contains(szDir, Ui.BoxText(f));
 					f.DialogResult = DialogResult.OK;
 				});
 			Assert.Empty(Directory.GetFiles(Path.Combine(szDir, "other")));
@@ -308,11 +280,13 @@ namespace TalvaVik.Tests
 		}
 
 		[Fact]
-		public void RegisterRefusesWrongCodesAndAboutShows()
+		public void RegisterShowsTheCodesAndRefusesWrongAndMalformedCodes()
 		{
 			Ui.Run(() => Ui.Click(frm, "mnuRegisterTalvaVik"), f =>
 			{
 				Assert.Equal("Not registered.", Ui.Field<Label>(f, "lblStatus").Text);
+				Assert.Equal(ClassLib.szProductCode, Ui.Field<TextBox>(f, "txtProductCode").Text);
+				Assert.Equal(ClassLib.GetSerialHardDisk(), Ui.Field<TextBox>(f, "txtDeviceCode").Text);
 				Ui.Field<TextBox>(f, "txtKeyCode").Text = "1234-5678-9012";
 				Ui.Field<TextBox>(f, "txtRegCode").Text = "0000-0000-0000";
 				Ui.Click(f, "btnRegister");
@@ -320,15 +294,15 @@ namespace TalvaVik.Tests
 			{
 				Ui.Field<TextBox>(f, "txtRegCode").Text = "";
 				Ui.Click(f, "btnRegister");
+			}, Ui.Reply(DialogResult.OK, "Register"), f =>
+			{
+				// Letters in the codes are refused as a wrong code, not as a failure.
+				Ui.Field<TextBox>(f, "txtKeyCode").Text = "abcd";
+				Ui.Field<TextBox>(f, "txtRegCode").Text = "x";
+				Ui.Click(f, "btnRegister");
 			}, Ui.Reply(DialogResult.OK, "Register"), f => Ui.Click(f, "btnClose"));
 			using (RegistryKey key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\PlakateBook\\Register"))
 				Assert.Null(key);
-
-			Ui.Run(() => Ui.Click(frm, "mnuAboutTalvaVik"), f =>
-			{
-				Assert.IsType<FormAbout>(f);
-				Ui.Click(f, "btnOk");
-			});
 		}
 	}
 }

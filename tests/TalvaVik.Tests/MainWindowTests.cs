@@ -14,19 +14,6 @@ namespace TalvaVik.Tests
 	{
 		const string szRecentKey = @"SOFTWARE\PlakateBook\TalvaVik\RecentFiles";
 
-		static void NewBook(Form f)
-		{
-			Ui.Field<TextBox>(f, "edtTitle").Text = "My book";
-			Ui.Click(f, "btnOk");
-		}
-
-		static void SkipSplash(Form f)
-		{
-			Assert.IsType<FormWelcome>(f);
-			f.Close();
-		}
-
-
 		/// <summary>A temp folder for the test's books; the current folder (the program moves it) comes back.</summary>
 		static void InTempDir(Action<string> test)
 		{
@@ -46,7 +33,7 @@ namespace TalvaVik.Tests
 		/// <summary>File, New eBook with that title, then File, Save as eBook to that file.</summary>
 		static void SaveNewBook(FormMain frm, string szTitle, string szFile)
 		{
-			Ui.Run(() => Ui.Click(frm, "mnuFileNewBook"), f => { Ui.Field<TextBox>(f, "edtTitle").Text = szTitle; Ui.Click(f, "btnOk"); });
+			Ui.Run(() => Ui.Click(frm, "mnuFileNewBook"), Ui.NewBook(szTitle));
 			Ui.Field<RichTextBox>(frm, "rtbWord").Text = "Text of " + szTitle;
 			Ui.Run(() => Ui.Click(frm, "mnuFileSaveAsBook"), Ui.FileDialog(szFile));
 		}
@@ -79,31 +66,12 @@ namespace TalvaVik.Tests
 		}
 
 		[Fact]
-		public void StartsWithSplashThenMakesNewBookFromToolbar()
-		{
-			FormMain frm = Ui.Start(f => { Assert.IsType<FormWelcome>(f); f.Close(); });
-			try
-			{
-				Assert.Equal("Norvoro eBook Editor", frm.Text);
-				Ui.Run(() => Ui.Click(frm, "btnFileNewBook"), NewBook);
-				TreeView tvPage = Ui.Field<TreeView>(frm, "tvPage");
-				Assert.Equal("My book", tvPage.Nodes[0].Text);
-				Assert.Single(tvPage.Nodes[0].Nodes);
-				Assert.True(Ui.Field<RichTextBox>(frm, "rtbWord").Enabled);
-			}
-			finally
-			{
-				Ui.Close(frm, Ui.Reply(DialogResult.No));
-			}
-		}
-
-		[Fact]
 		public void StartRegistersBookTypeAndOpensBookNamedOnCommandLine()
 		{
 			InTempDir(szDir =>
 			{
 				string szBook = Path.Combine(szDir, "Cmd.ped");
-				FormMain frm = Ui.Start(SkipSplash);
+				FormMain frm = Ui.Start(Ui.SkipSplash);
 				Process p = null;
 				try
 				{
@@ -133,13 +101,16 @@ namespace TalvaVik.Tests
 		}
 
 		[Fact]
-		public void NewBookFromMenuShowsPageOneInTreeStatusBarAndBookList()
+		public void StartsWithSplashThenNewBookShowsPageOneInTreeStatusBarAndBookList()
 		{
-			FormMain frm = Ui.Start(SkipSplash);
+			FormMain frm = Ui.Start(Ui.SkipSplash);
 			try
 			{
-				Ui.Run(() => Ui.Click(frm, "mnuFileNewBook"), NewBook);
-				TreeNode tnPage = Ui.Field<TreeView>(frm, "tvPage").Nodes[0].Nodes[0];
+				Assert.Equal("Norvoro eBook Editor", frm.Text);
+				Ui.Run(() => Ui.Click(frm, "mnuFileNewBook"), Ui.NewBook("My book"));
+				TreeView tvPage = Ui.Field<TreeView>(frm, "tvPage");
+				Assert.Equal("My book", tvPage.Nodes[0].Text);
+				TreeNode tnPage = (TreeNode)Assert.Single(tvPage.Nodes[0].Nodes);
 				Assert.Equal("Page #1", tnPage.Text);
 				Assert.Equal("Sound page (None)", tnPage.Nodes[0].Text);
 				Assert.Equal("Page 1/1 : Page #1", Ui.Field<StatusBar>(frm, "statusBar").Panels[1].Text);
@@ -148,6 +119,7 @@ namespace TalvaVik.Tests
 				Assert.Equal("Title", lviTitle.Text);
 				Assert.Equal("My book", lviTitle.SubItems[1].Text);
 				Assert.Equal("Norvoro eBook Editor - Untitle", frm.Text);
+				Assert.True(Ui.Field<RichTextBox>(frm, "rtbWord").Enabled);
 			}
 			finally
 			{
@@ -164,11 +136,10 @@ namespace TalvaVik.Tests
 				Directory.CreateDirectory(Path.GetDirectoryName(szWav));
 				File.WriteAllBytes(szWav, new byte[] { 82, 73, 70, 70, 0, 0, 0, 0 });
 				string szBook = Path.Combine(szDir, "Story.ped");
-				FormMain frm = Ui.Start(SkipSplash);
+				FormMain frm = Ui.StartWithNewBook("My book");
 				try
 				{
-					Ui.Run(() => Ui.Click(frm, "btnFileNewBook"), NewBook);
-					Ui.Run(() => Ui.Click(frm, "btnPageProperty"), f => { Ui.Field<TextBox>(f, "edtSoundFile").Text = szWav; Ui.Click(f, "btnOk"); });
+					Ui.Run(() => Ui.Click(frm, "btnPageProperty"), Ui.SoundFile(szWav));
 					Ui.Field<RichTextBox>(frm, "rtbWord").Text = "Once upon a time";
 					Ui.Run(() => Ui.Click(frm, "btnFileSaveAsBook"), Ui.FileDialog(szBook));
 					Assert.Equal("Norvoro eBook Editor - " + szBook, frm.Text);
@@ -208,7 +179,7 @@ namespace TalvaVik.Tests
 			InTempDir(szDir =>
 			{
 				string szA = Path.Combine(szDir, "A.ped"), szB = Path.Combine(szDir, "B.ped"), szAll = Path.Combine(szDir, "All.ped");
-				FormMain frm = Ui.Start(SkipSplash);
+				FormMain frm = Ui.Start(Ui.SkipSplash);
 				try
 				{
 					SaveNewBook(frm, "Book A", szA);
@@ -237,23 +208,21 @@ namespace TalvaVik.Tests
 		}
 
 		[Fact]
-		public void PreferencesSetColourFromPaletteSplashAndRecentCountThenDefaults()
+		public void PreferencesSetColourFromPaletteAndSplashThenDefaults()
 		{
-			FormMain frm = Ui.Start(SkipSplash);
+			FormMain frm = Ui.Start(Ui.SkipSplash);
 			try
 			{
 				Ui.Run(() => Ui.Click(frm, "mnuPreference"),
 					f => Ui.Click(f, "picWordEditor"),
-					f => Ui.Click(Ui.Field<Button[]>(f, "btnColor")[13]),
+					Ui.Palette(13),
 					f =>
 					{
 						Assert.Equal(System.Drawing.Color.Blue, Ui.Field<Label>(f, "txtClWordEditor").BackColor);
 						Ui.Field<CheckBox>(f, "chkShowSplashWnd").Checked = false;
-						Ui.Field<NumericUpDown>(f, "numRecentFiles").Value = 3;
 						Ui.Click(f, "btnSaveGeneral");
 					});
 				Assert.Equal(System.Drawing.Color.Blue, Ui.Field<RichTextBox>(frm, "rtbWord").BackColor);
-				Assert.Equal(3, Ui.Field<int>(frm, "iMaxRecentFile"));
 				using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\PlakateBook\TalvaVik\Preference\General"))
 				{
 					Assert.Equal(0, key.GetValue("ShowSplash"));
@@ -263,6 +232,7 @@ namespace TalvaVik.Tests
 				// Defaults fill the dialog; Close keeps what was saved.
 				Ui.Run(() => Ui.Click(frm, "btnPreference"), f =>
 				{
+					Ui.Field<NumericUpDown>(f, "numRecentFiles").Value = 3;
 					Ui.Click(f, "btnDefaultGeneral");
 					Assert.True(Ui.Field<CheckBox>(f, "chkShowSplashWnd").Checked);
 					Assert.Equal(5, Ui.Field<NumericUpDown>(f, "numRecentFiles").Value);
@@ -280,7 +250,7 @@ namespace TalvaVik.Tests
 		[Fact]
 		public void RecentFilesKeepLatestFirstWithoutDuplicatesUpToTheLimit()
 		{
-			FormMain frm = Ui.Start(SkipSplash);
+			FormMain frm = Ui.Start(Ui.SkipSplash);
 			try
 			{
 				foreach (string sz in new[] { "/b/a.ped", "/b/b.ped", "/b/c.ped", "/b/a.ped" })

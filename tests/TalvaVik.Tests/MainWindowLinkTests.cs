@@ -194,7 +194,7 @@ namespace TalvaVik.Tests
 		[Fact]
 		public void InsertsOnly24BitBitmapsUpTo220WideThenListsAndDeletesThem()
 		{
-			string szDir = Path.Combine(Path.GetTempPath(), "links-pictures");
+			string szDir = Path.Combine(Path.GetTempPath(), "links-pictures" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(szDir);
 			FormMain frm = StartWithText("Hello");
 			try

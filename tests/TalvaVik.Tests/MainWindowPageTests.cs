@@ -152,9 +152,13 @@ namespace TalvaVik.Tests
 				Assert.Equal("Page #1,Page #4,Page #2,Page #3, | Page #1,Page #4,Page #2,Page #3, | 2/4", Pages(frm));
 				// Deleting a page makes the one before it current; the others keep their names.
 				Select(frm, 3);
+				Type(frm, "Gone");
 				Ui.Run(() => Ui.Click(frm, "btnPageDelPage"), Ui.Reply(DialogResult.No, "Delete Page"));
 				Ui.Run(() => Ui.Click(frm, "btnPageDelPage"), Ui.Reply(DialogResult.Yes, "Delete Page"));
 				Assert.Equal("Page #1,Page #4,Page #3, | Page #1,Page #4,Page #3, | 2/3", Pages(frm));
+				// The tag code and the preview leave the deleted page with the editor.
+				Assert.DoesNotContain("Gone", Ui.Code(frm));
+				Assert.Equal(Ui.Code(frm), Ui.Field<AxSeldaVia.AxThsEBook>(frm, "ThsEBookEditor").Source);
 				// Deleting the first page keeps page 1 current; a page added then is named by the count again.
 				Select(frm, 1);
 				Ui.Run(() => Ui.Click(frm, "mnuPageDelPage"), Ui.Reply(DialogResult.Yes));
@@ -183,6 +187,8 @@ namespace TalvaVik.Tests
 				Drag(frm, 4, 2);
 				Assert.Equal("Page #1,Page #4,Page #2,Page #3, | Page #1,Page #4,Page #2,Page #3, | 2/4", Pages(frm));
 				Assert.Equal("D", Word(frm));
+				Assert.StartsWith("D", Ui.Code(frm));
+				Assert.Equal(Ui.Code(frm), Ui.Field<AxSeldaVia.AxThsEBook>(frm, "ThsEBookEditor").Source);
 				// Down: page 1 dropped on page 4 lands just before it.
 				Drag(frm, 1, 4);
 				Assert.Equal("Page #4,Page #2,Page #1,Page #3, | Page #4,Page #2,Page #1,Page #3, | 3/4", Pages(frm));

@@ -55,6 +55,7 @@ namespace TalvaVik
 					ClassLib.szAryImageFile = pageProperty.szAryImageFile;
 					rtbCode.Text = pageProperty.szPageData;
 					rtbWord.Rtf = RtfLib.ConvertMonoRtfToRichEditRtf(pageProperty.szPageRtf);
+					rtbWord_TextChanged(rtbWord, EventArgs.Empty);
 				
 					tvPage.SelectedNode = tvPage.Nodes[0].Nodes[iCurPage - 1];
 
@@ -173,6 +174,7 @@ namespace TalvaVik
 
 						rtbCode.Text = pageProperty.szPageData;
 						rtbWord.Rtf = RtfLib.ConvertMonoRtfToRichEditRtf(pageProperty.szPageRtf);
+						rtbWord_TextChanged(rtbWord, EventArgs.Empty);
 
 						szTitle = pageProperty.szTitle;
 

@@ -184,6 +184,7 @@ namespace TalvaVik
 			
 			this.rtbCode.Text = firstPage.szPageData;
 			this.rtbWord.Rtf = RtfLib.ConvertMonoRtfToRichEditRtf(firstPage.szPageRtf);
+			this.rtbWord_TextChanged(this.rtbWord, EventArgs.Empty);
 			
 			statusBar.Panels[1].Text =  "Page " + txtPage.Text + " : " + firstPage.szTitle;
 		}

@@ -52,6 +52,7 @@ namespace TalvaVik
             {
                 bChange = true;
                 rtbWord.Rtf = RtfLib.DeleteAllImageFromRTF(rtbWord.Rtf);
+                rtbWord_TextChanged(rtbWord, EventArgs.Empty);
 
                 ThsEBookEditor.Source = rtbCode.Text;
                 ThsEBookEditor.Update();
@@ -172,6 +173,7 @@ namespace TalvaVik
                 PageUpdatePageProperty();
 
                 rtbWord.Rtf = RtfLib.DeleteImageFromRTF(rtbWord.Rtf, iIndex);
+                rtbWord_TextChanged(rtbWord, EventArgs.Empty);
 
                 ThsEBookEditor.Source = rtbCode.Text;
                 ThsEBookEditor.Update();
@@ -506,6 +508,7 @@ namespace TalvaVik
 
                     rtbCode.Text = arMovePage.szPageData;
                     rtbWord.Rtf = RtfLib.ConvertMonoRtfToRichEditRtf(arMovePage.szPageRtf);
+                    rtbWord_TextChanged(rtbWord, EventArgs.Empty);
 
                     tvPage.SelectedNode = tvPage.Nodes[0].Nodes[dropTargetNode.Index];
                 }

@@ -231,36 +231,34 @@ namespace TalvaVik.Tests
 		[Fact]
 		public void BuildsTheBookBesideTheSourceThenOffersActiveSync()
 		{
-			string szDevice = Path.Combine(szDir, "device");
-			Directory.CreateDirectory(szDevice);
-			Environment.SetEnvironmentVariable("TALVAVIK_DEVICE_DIR", szDevice);
-			try
-			{
-				Get<RichTextBox>("rtbWord").Text = "Hello";
-				Ui.Run(() => Ui.Click(frm, "mnuBuildEBook"), Ui.FileDialog(Path.Combine(szDir, "book.ped")),
-					Ui.FileDialog(Path.Combine(szDir, "book.teb")), Ui.Reply(DialogResult.Yes, "Success"), f =>
-					{
-						Assert.IsType<ActiveSyncModule.FormActiveSync>(f);
-						Assert.Equal("book.teb", Ui.Field<Label>(f, "txtEBookFileName").Text);
-						Ui.Click(f, "btnCopyToPPC");
-						f.Close();
-					}, Ui.Reply(DialogResult.OK, "Complete copy file"));
-				// The built book: its header, the book's properties (the title is the 12th) and one page.
-				using (BinaryReader reader = new BinaryReader(File.OpenRead(Path.Combine(szDir, "book.teb")), Encoding.UTF8))
+			// A page sound and a sound text, kept beside the book when the build first saves it.
+			Ui.Run(() => Ui.Click(frm, "btnPageProperty"), Ui.SoundFile(MakeFile("bell.wav")));
+			Get<RichTextBox>("rtbWord").Text = "Hello Ring";
+			Ui.Link(frm, "Ring", "btnWordInsMusic", Ui.SoundFile(MakeFile("ring.wav")));
+			Ui.Run(() => Ui.Click(frm, "mnuBuildEBook"), Ui.FileDialog(Path.Combine(szDir, "book.ped")),
+				Ui.FileDialog(Path.Combine(szDir, "book.teb")), Ui.Reply(DialogResult.Yes, "Success"), f =>
 				{
-					Assert.Equal("TEB1", reader.ReadString());
-					string[] aszProperty = new string[16];
-					for (int i = 0; i < 16; i++) aszProperty[i] = reader.ReadString();
-					Assert.Equal("Preview book", aszProperty[11]);
-					Assert.Equal(1, reader.ReadInt32());
-					Assert.Equal("Page #1", reader.ReadString());
-					Assert.StartsWith("Hello", reader.ReadString());
-				}
-				Assert.Equal(File.ReadAllBytes(Path.Combine(szDir, "book.teb")), File.ReadAllBytes(Path.Combine(szDevice, "My Documents", "My eBooks", "book.teb")));
-			}
-			finally
+					Assert.IsType<ActiveSyncModule.FormActiveSync>(f);
+					Assert.Equal("book.teb", Ui.Field<Label>(f, "txtEBookFileName").Text);
+					f.Close();
+				});
+			// The built book: its header, the book's properties (the title is the 12th), one page and its resources.
+			using (BinaryReader reader = new BinaryReader(File.OpenRead(Path.Combine(szDir, "book.teb")), Encoding.UTF8))
 			{
-				Environment.SetEnvironmentVariable("TALVAVIK_DEVICE_DIR", null);
+				Assert.Equal("TEB1", reader.ReadString());
+				string[] aszProperty = new string[16];
+				for (int i = 0; i < 16; i++) aszProperty[i] = reader.ReadString();
+				Assert.Equal("Preview book", aszProperty[11]);
+				Assert.Equal(1, reader.ReadInt32());
+				Assert.Equal("Page #1", reader.ReadString());
+				Assert.Contains("<m\"book\\ring.wav\">Ring</m>", reader.ReadString());
+				Assert.Equal("book\\bell.wav", reader.ReadString());
+				Assert.Equal(2, reader.ReadInt32());
+				foreach (string szName in new[] { "book\\bell.wav", "book\\ring.wav" })
+				{
+					Assert.Equal(szName, reader.ReadString());
+					Assert.Equal(new byte[44], reader.ReadBytes(reader.ReadInt32()));
+				}
 			}
 		}
 

@@ -146,6 +146,10 @@ namespace TalvaVik.Tests
 					Assert.True(File.Exists(Path.Combine(szDir, "Story", "bell.wav")));
 					ClassPageProperty page = (ClassPageProperty)ReadBook(szBook).aryPageProp[0];
 					Assert.Equal(@"Story\bell.wav", page.szSoundFileName);
+					// Save As again at once, to another folder: the sound kept beside the book goes with it.
+					Directory.CreateDirectory(Path.Combine(szDir, "copy"));
+					Ui.Run(() => Ui.Click(frm, "btnFileSaveAsBook"), Ui.FileDialog(Path.Combine(szDir, "copy", "Tale.ped")));
+					Assert.True(File.Exists(Path.Combine(szDir, "copy", "Tale", "bell.wav")));
 
 					// A change, then Open: the save prompt (No), the open dialog, the saved book.
 					Ui.Click(frm, "btnPageNewPage");

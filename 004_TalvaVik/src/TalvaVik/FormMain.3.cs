@@ -586,6 +586,9 @@ namespace TalvaVik
 					page.szSoundFileName = Path.GetFileNameWithoutExtension(szFileName) + @"\" + Path.GetFileName(page.szSoundFileName);
 				}
 			}
+			// The resources are now kept relative to the book's folder; it becomes the current folder,
+			// as after open, so that they are found there (Mono's save dialog does not move it).
+			if (ClassLib.szFilePath != null) Directory.SetCurrentDirectory(ClassLib.szFilePath);
 
 			try
 			{

@@ -1,9 +1,8 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Drawing;
 using System.Text;
-using System.Text.RegularExpressions;
-using System.Linq;
 
 namespace TalvaVik
 {
@@ -170,47 +169,275 @@ namespace TalvaVik
 		}
 
 		/// <summary>
-		/// Brings the RTF that Mono's RichTextBox writes into the rich edit layout read here:
-		/// colour 0 black, the last run closed in place of the last "\par" (Mono reads that one as
-		/// one more line), "\r\n" line ends after "\par", "\'xx" code page 874 bytes for Thai
-		/// (Mono writes "\'E2A" for U+0E2A), no space between control words, "\ulnone", and in
-		/// each run of control words "\pard", then the words that end bold/italic/strikeout,
-		/// then "\cf", then "\ul". Mono writes only the changes, so a toggle set and reset in one
-		/// run cancels out. Other RTF, and RTF already in this layout, is returned as it is.
+		/// Brings the RTF that Mono's RichTextBox writes into the rich edit layout read here.
+		/// Other RTF, and RTF already in this layout, is returned as it is.
 		/// </summary>
 		public static string ConvertMonoRtfToRichEditRtf(string szRtf)
 		{
-			if( szRtf == null || szRtf.IndexOf(@"{\*\generator Mono RichTextBox;}") < 0 || szRtf.IndexOf(@"\ansicpg1252") < 0 ) return szRtf;
-			if( Regex.IsMatch(szRtf, @"\{\\colortbl \\red(?!0\\green0\\blue0;)") )
-				szRtf = Regex.Replace(szRtf, @"(?<!\\)\\cf(\d+)", m => @"\cf" + (int.Parse(m.Groups[1].Value) + 1))
-					.Replace(@"{\colortbl ", @"{\colortbl \red0\green0\blue0;").Replace(@"\pard", @"\pard\cf1");
-			string szEnd = "";
-			foreach( string szWord in new string[] { "cf", "ul", "b", "i", "strike" } )
+			if( szRtf == null || szRtf.IndexOf(@"{\*\generator Mono RichTextBox;}") < 0 || szRtf.IndexOf(@"\ansicpg1252") < 0 )
+				return szRtf;
+
+			// Mono's colour table starts with the first colour used, the rich edit one with black:
+			// black goes first, each "\cfN" becomes "\cfN+1" and each paragraph starts black.
+			int iTable = szRtf.IndexOf(@"{\colortbl \red");
+			if( iTable >= 0 && iTable != szRtf.IndexOf(@"{\colortbl \red0\green0\blue0;") )
 			{
-				MatchCollection mc = Regex.Matches(szRtf, @"(?<!\\)\\" + szWord + @"(none|\d*)(?![a-z])");
-				if( mc.Count > 0 && "|0|none|".IndexOf("|" + mc[mc.Count-1].Groups[1].Value + "|") < 0 )
-					szEnd += @"\" + szWord + (szWord == "ul" ? "none" : "0");
+				szRtf = ShiftRtfColorIndex(szRtf);
+				szRtf = szRtf.Replace(@"{\colortbl ", @"{\colortbl \red0\green0\blue0;");
+				szRtf = szRtf.Replace(@"\pard", @"\pard\cf1");
 			}
-			if( !Regex.IsMatch(szRtf, @"\\par\s*}\s*$") ) szRtf = szRtf.Insert(szRtf.LastIndexOf('}'), "\\par\n"); // Mono's Undo leaves the last line without "\par"
+
+			// Mono leaves colour, underline, bold, italic and strikeout on after the last run; the
+			// rich edit layout ends them in place of the last "\par".
+			string szEnd = "";
+			string [] szAryWord = { "cf", "ul", "b", "i", "strike" };
+			for( int ii = 0; ii < szAryWord.Length; ii++ )
+			{
+				string szParam = GetLastRtfWordParam(szRtf, szAryWord[ii]);
+				if( szParam != null && szParam != "0" && szParam != "none" )
+					szEnd += @"\" + szAryWord[ii] + (szAryWord[ii] == "ul" ? "none" : "0");
+			}
+
+			// Mono's Undo and Cut leave the last line without "\par"; the rich edit layout has one.
+			string szTail = szRtf.TrimEnd();
+			if( !szTail.EndsWith("}") || !szTail.Substring(0, szTail.Length - 1).TrimEnd().EndsWith(@"\par") )
+				szRtf = szRtf.Insert(szRtf.LastIndexOf('}'), "\\par\n");
+			// The words that end the runs take the place of the last "\par", which Mono reads as one more line.
 			int iLast = szRtf.LastIndexOf(@"\par", StringComparison.Ordinal);
 			szRtf = szRtf.Substring(0, iLast) + szEnd + szRtf.Substring(iLast + 4);
-			szRtf = Regex.Replace(szRtf, @"\r?\n?\\par(?![a-z])\r?\n?", "\\par\r\n");
-			szRtf = Regex.Replace(szRtf, @"(?<!\r)\n", "\r\n").Replace(@"\ansicpg1252", @"\ansicpg874");
-			szRtf = Regex.Replace(szRtf, @"\\'E([0-5][0-9A-F])", m => @"\'" + (Convert.ToInt32(m.Groups[1].Value,16) + 0xa0).ToString("x2"));
-			szRtf = Regex.Replace(Regex.Replace(szRtf, @"(?<!\\)(\\[a-z]+-?\d*) (?=\\)", "$1"), @"\\ul0(?!\d)", @"\ulnone");
-			return Regex.Replace(szRtf, @"(?:\\[a-z]+-?\d*)+", m =>
+
+			// Mono ends lines with "\n", also before "\par"; the rich edit layout with "\par\r\n",
+			// and its other lines with "\r\n".
+			szRtf = SetRtfLineEnd(szRtf);
+			szRtf = szRtf.Replace("\r\n", "\n").Replace("\n", "\r\n");
+
+			// Mono has code page 1252 and writes Thai as "\'E2A" for U+0E2A; the rich edit layout
+			// has code page 874 and writes its byte, "\'ca".
+			szRtf = szRtf.Replace(@"\ansicpg1252", @"\ansicpg874");
+			szRtf = SetRtfThaiByte(szRtf);
+
+			// Mono writes "\b \i " with a space between control words, and "\ul0"; the rich edit
+			// layout "\b\i " and "\ulnone".
+			szRtf = JoinRtfWords(szRtf);
+
+			// Mono writes the changes between runs in its own order, a toggle set and reset in one
+			// run among them; the rich edit layout writes "\pard", the words that end bold, italic
+			// or strikeout, "\cf", "\ul", then the others.
+			return SortRtfWords(szRtf);
+		}
+
+		/// <summary>
+		/// The RTF in pieces: each control word ("\cf12"), each control symbol ("\\", "\'") and
+		/// each other character.
+		/// </summary>
+		private static ArrayList SplitRtf(string szRtf)
+		{
+			ArrayList aryPiece = new ArrayList();
+			int i = 0;
+			while( i < szRtf.Length )
 			{
-				System.Collections.Generic.List<Match> aryWord = new System.Collections.Generic.List<Match>();
-				foreach( Match w in Regex.Matches(m.Value, @"\\([a-z]+?)(none|-?\d*)(?=\\|$)") )
+				int iEnd = i + 1;
+				if( szRtf[i] == '\\' && iEnd < szRtf.Length )
+					iEnd++;
+				// A control word goes on over its small letters, then a number.
+				if( iEnd == i + 2 && szRtf[i+1] >= 'a' && szRtf[i+1] <= 'z' )
 				{
-					Match wOld = aryWord.Find(o => o.Groups[1].Value == w.Groups[1].Value);
-					aryWord.Remove(wOld);
-					if( wOld == null || "|b|i|ul|strike|".IndexOf("|" + w.Groups[1].Value + "|") < 0 || (wOld.Groups[2].Value == "") == (w.Groups[2].Value == "") )
-						aryWord.Add(w);
+					while( iEnd < szRtf.Length && szRtf[iEnd] >= 'a' && szRtf[iEnd] <= 'z' )
+						iEnd++;
+					if( iEnd + 1 < szRtf.Length && szRtf[iEnd] == '-' && char.IsDigit(szRtf[iEnd+1]) )
+						iEnd++;
+					while( iEnd < szRtf.Length && char.IsDigit(szRtf[iEnd]) )
+						iEnd++;
 				}
-				return string.Concat(aryWord.OrderBy(w => w.Value == @"\pard" ? 0 : w.Groups[1].Value == "cf" ? 2 : w.Groups[1].Value == "ul" ? 3
-					: w.Groups[2].Value == "0" && "|b|i|strike|".IndexOf("|" + w.Groups[1].Value + "|") >= 0 ? 1 : 4).Select(w => w.Value));
-			});
+				aryPiece.Add(szRtf.Substring(i, iEnd - i));
+				i = iEnd;
+			}
+			return aryPiece;
+		}
+
+		private static bool IsRtfWord(string szPiece)
+		{
+			return szPiece.Length > 1 && szPiece[0] == '\\' && szPiece[1] >= 'a' && szPiece[1] <= 'z';
+		}
+
+		/// <summary>
+		/// The name of a control word: "cf" for "\cf12", "ul" for "\ulnone" as for "\ul0".
+		/// </summary>
+		private static string GetRtfWordName(string szWord)
+		{
+			string szName = szWord.Substring(1).TrimEnd('-', '0', '1', '2', '3', '4', '5', '6', '7', '8', '9');
+			if( szName.Length > 4 && szName.Length == szWord.Length - 1 && szName.EndsWith("none") )
+				szName = szName.Substring(0, szName.Length - 4);
+			return szName;
+		}
+
+		/// <summary>
+		/// What follows the name: "12" for "\cf12", "none" for "\ulnone", "" for "\b".
+		/// </summary>
+		private static string GetRtfWordParam(string szWord)
+		{
+			return szWord.Substring(GetRtfWordName(szWord).Length + 1);
+		}
+
+		/// <summary>
+		/// The parameter of the last control word of that name, or null when there is none.
+		/// </summary>
+		private static string GetLastRtfWordParam(string szRtf, string szName)
+		{
+			string szParam = null;
+			foreach( string szPiece in SplitRtf(szRtf) )
+			{
+				if( IsRtfWord(szPiece) && GetRtfWordName(szPiece) == szName )
+					szParam = GetRtfWordParam(szPiece);
+			}
+			return szParam;
+		}
+
+		private static string ShiftRtfColorIndex(string szRtf)
+		{
+			StringBuilder sb = new StringBuilder();
+			foreach( string szPiece in SplitRtf(szRtf) )
+			{
+				if( IsRtfWord(szPiece) && GetRtfWordName(szPiece) == "cf" && GetRtfWordParam(szPiece) != "" )
+					sb.Append(@"\cf" + (int.Parse(GetRtfWordParam(szPiece)) + 1).ToString());
+				else
+					sb.Append(szPiece);
+			}
+			return sb.ToString();
+		}
+
+		/// <summary>
+		/// Each "\par" with the line end before it and after it becomes "\par\r\n".
+		/// </summary>
+		private static string SetRtfLineEnd(string szRtf)
+		{
+			ArrayList aryPiece = SplitRtf(szRtf);
+			StringBuilder sb = new StringBuilder();
+			int iLineStart = 0;
+			for( int i = 0; i < aryPiece.Count; i++ )
+			{
+				string szPiece = (string)aryPiece[i];
+				if( !IsRtfWord(szPiece) || GetRtfWordName(szPiece) != "par" )
+				{
+					sb.Append(szPiece);
+					continue;
+				}
+				// Only a line end of Mono's own goes, not the one written after the "\par" before.
+				if( sb.Length > iLineStart && sb[sb.Length-1] == '\n' )
+					sb.Length--;
+				if( sb.Length > iLineStart && sb[sb.Length-1] == '\r' )
+					sb.Length--;
+				sb.Append(szPiece + "\r\n");
+				iLineStart = sb.Length;
+				if( i + 1 < aryPiece.Count && (string)aryPiece[i+1] == "\r" )
+					i++;
+				if( i + 1 < aryPiece.Count && (string)aryPiece[i+1] == "\n" )
+					i++;
+			}
+			return sb.ToString();
+		}
+
+		/// <summary>
+		/// "\'E01" to "\'E5B" (U+0E01 to U+0E5B) become the code page 874 bytes "\'a1" to "\'fb".
+		/// </summary>
+		private static string SetRtfThaiByte(string szRtf)
+		{
+			string szHex = "0123456789ABCDEF";
+			int i = szRtf.IndexOf(@"\'E", StringComparison.Ordinal);
+			while( i >= 0 && i + 4 < szRtf.Length )
+			{
+				if( szRtf[i+3] >= '0' && szRtf[i+3] <= '5' && szHex.IndexOf(szRtf[i+4]) >= 0 )
+				{
+					int iByte = Convert.ToInt32(szRtf.Substring(i + 3, 2), 16) + 0xa0;
+					szRtf = szRtf.Substring(0, i) + @"\'" + iByte.ToString("x2") + szRtf.Substring(i + 5);
+				}
+				i = szRtf.IndexOf(@"\'E", i + 1, StringComparison.Ordinal);
+			}
+			return szRtf;
+		}
+
+		/// <summary>
+		/// Drops the space after a control word that another backslash follows, and writes "\ul0"
+		/// as "\ulnone".
+		/// </summary>
+		private static string JoinRtfWords(string szRtf)
+		{
+			ArrayList aryPiece = SplitRtf(szRtf);
+			StringBuilder sb = new StringBuilder();
+			for( int i = 0; i < aryPiece.Count; i++ )
+			{
+				string szPiece = (string)aryPiece[i];
+				sb.Append(szPiece == @"\ul0" ? @"\ulnone" : szPiece);
+				if( IsRtfWord(szPiece) && i + 2 < aryPiece.Count && (string)aryPiece[i+1] == " " && ((string)aryPiece[i+2])[0] == '\\' )
+					i++;
+			}
+			return sb.ToString();
+		}
+
+		/// <summary>
+		/// Writes each run of control words again: a word replaces an earlier one of its name, a
+		/// toggle set and reset in the run cancels out, and the words are put in the rich edit
+		/// order.
+		/// </summary>
+		private static string SortRtfWords(string szRtf)
+		{
+			ArrayList aryPiece = SplitRtf(szRtf);
+			StringBuilder sb = new StringBuilder();
+			string szToggle = "|b|i|ul|strike|";
+			int i = 0;
+			while( i < aryPiece.Count )
+			{
+				if( !IsRtfWord((string)aryPiece[i]) )
+				{
+					sb.Append((string)aryPiece[i]);
+					i++;
+					continue;
+				}
+
+				// The words of the run, each the last of its name
+				ArrayList aryWord = new ArrayList();
+				while( i < aryPiece.Count && IsRtfWord((string)aryPiece[i]) )
+				{
+					string szWord = (string)aryPiece[i];
+					string szName = GetRtfWordName(szWord);
+					string szOld = null;
+					foreach( string szEarlier in aryWord )
+					{
+						if( GetRtfWordName(szEarlier) == szName )
+							szOld = szEarlier;
+					}
+					aryWord.Remove(szOld);
+					// "\b" then "\b0" (or "\b0" then "\b") cancel out; the other words replace the earlier one.
+					if( szOld == null || szToggle.IndexOf("|" + szName + "|") < 0 || (GetRtfWordParam(szOld) == "") == (GetRtfWordParam(szWord) == "") )
+						aryWord.Add(szWord);
+					i++;
+				}
+
+				// "\pard" first, then the words that end bold, italic or strikeout, "\cf", "\ul" and the others
+				for( int iOrder = 0; iOrder < 5; iOrder++ )
+				{
+					foreach( string szWord in aryWord )
+					{
+						if( GetRtfWordOrder(szWord) == iOrder )
+							sb.Append(szWord);
+					}
+				}
+			}
+			return sb.ToString();
+		}
+
+		private static int GetRtfWordOrder(string szWord)
+		{
+			string szName = GetRtfWordName(szWord);
+			if( szWord == @"\pard" )
+				return 0;
+			if( szName == "cf" )
+				return 2;
+			if( szName == "ul" )
+				return 3;
+			if( GetRtfWordParam(szWord) == "0" && "|b|i|strike|".IndexOf("|" + szName + "|") >= 0 )
+				return 1;
+			return 4;
 		}
 
 		public static bool CreateColorTable(string szRtf)

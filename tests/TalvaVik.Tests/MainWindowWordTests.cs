@@ -40,6 +40,11 @@ namespace TalvaVik.Tests
 				Assert.Contains("<s>", Ui.Code(frm));
 				Ui.Click(frm, "btnWordNormalText");
 				Assert.StartsWith("Hello world", Ui.Code(frm));
+				// Normal on a word after the first: one space stays before it.
+				rtbWord.Select(6, 5);
+				Ui.Click(Ui.Field(frm, "mnuWordFontItalic"));
+				Ui.Click(frm, "btnWordNormalText");
+				Assert.StartsWith("Hello world", Ui.Code(frm));
 
 				rtbWord.Select(6, 5);
 				Ui.Click(Ui.Field(frm, "mnuWordColor_Red"));

@@ -222,7 +222,7 @@ namespace TalvaVik
 
 			// Mono writes the changes between runs in its own order, a toggle set and reset in one
 			// run among them; the rich edit layout writes "\pard", the words that end bold, italic
-			// or strikeout, "\cf", "\ul", then the others.
+			// or strikeout, "\cf", "\ul", then the others, and no run that changes nothing.
 			return SortRtfWords(szRtf);
 		}
 
@@ -377,7 +377,7 @@ namespace TalvaVik
 		/// <summary>
 		/// Writes each run of control words again: a word replaces an earlier one of its name, a
 		/// toggle set and reset in the run cancels out, and the words are put in the rich edit
-		/// order.
+		/// order. A run left with no word loses the space that ended it.
 		/// </summary>
 		private static string SortRtfWords(string szRtf)
 		{
@@ -422,6 +422,10 @@ namespace TalvaVik
 							sb.Append(szWord);
 					}
 				}
+
+				// The space after the run only ended its last word.
+				if( aryWord.Count == 0 && i < aryPiece.Count && (string)aryPiece[i] == " " )
+					i++;
 			}
 			return sb.ToString();
 		}

@@ -62,6 +62,8 @@ namespace TalvaVik.Tests
 				Assert.Equal("Text: and (Popup: a word)", Item(frm, "Popup (1)").Nodes[0].Text);
 				Assert.Equal("Text: more (Sound file: a.wav)", Item(frm, "Sound Text (1)").Nodes[0].Text);
 
+				// The page gets a title of its own; the edits reach the tag code and the preview.
+				Ui.Run(() => Ui.Click(frm, "btnPageProperty"), f => { Ui.Field<TextBox>(f, "edtTitle").Text = "Cover"; Ui.Click(f, "btnOk"); });
 				TreeMenu(frm, Item(frm, "Popup").Nodes[0], "mnuPageEditPopup", f =>
 				{
 					Assert.Equal("a word", Ui.Field<TextBox>(f, "edtPopupText").Text);
@@ -71,6 +73,9 @@ namespace TalvaVik.Tests
 				TreeMenu(frm, Item(frm, "Jump").Nodes[0], "mnuPageEditJumpPage", Ui.JumpTo(1));
 				Assert.Equal("Text: and (Popup: new words)", Item(frm, "Popup").Nodes[0].Text);
 				Assert.Equal("Text: more (Sound file: b.wav)", Item(frm, "Sound Text").Nodes[0].Text);
+				Assert.Equal("Hello <u><c\"1,211,1\"><j\"Cover\">world</j></c></u> <u><c\"1,1,211\"><p\"new words\">and</p></c></u> "
+					+ "<u><c\"211,31,211\"><m\"/tmp/b.wav\">more</m></c></u>", Ui.Code(frm).Trim());
+				Assert.Equal(Ui.Code(frm), Ui.Field<AxSeldaVia.AxThsEBook>(frm, "ThsEBookEditor").Source);
 
 				// Choosing an entry in the tree selects its text in the editor.
 				Item(frm, "Popup").TreeView.SelectedNode = Item(frm, "Popup").Nodes[0];

@@ -288,6 +288,10 @@ namespace TalvaVik
 				// ClassLib keeps a reference to the page's list, which PageUpdatePageProperty
 				// presumably reads from.
 				ClassLib.szAryJumpPage=pageProp.szAryJumpPage;
+				rtbCode.Text=RtfLib.RtfFormatToTagEBookFormatString(rtbWord.Rtf);
+				ThsEBookEditor.Source=rtbCode.Text;
+				ThsEBookEditor.Update();
+				ThsEBookEditor.Refresh();
 				PageUpdatePageProperty();
 			}
 		}
@@ -392,6 +396,10 @@ namespace TalvaVik
 				bChange=true;
 				oPopupText.szPopupText=oPopupWnd.szPopupText;
 				ClassLib.szAryPopupText=pageProp.szAryPopupText;
+				rtbCode.Text=RtfLib.RtfFormatToTagEBookFormatString(rtbWord.Rtf);
+				ThsEBookEditor.Source=rtbCode.Text;
+				ThsEBookEditor.Update();
+				ThsEBookEditor.Refresh();
 				PageUpdatePageProperty();
 			}
 		}
@@ -492,6 +500,10 @@ namespace TalvaVik
 				bChange=true;
 				oSoundText.szSoundFileName=oFormSoundEffect.szSoundFile;
 				ClassLib.szArySoundFile=pageProp.szArySoundFile;
+				rtbCode.Text=RtfLib.RtfFormatToTagEBookFormatString(rtbWord.Rtf);
+				ThsEBookEditor.Source=rtbCode.Text;
+				ThsEBookEditor.Update();
+				ThsEBookEditor.Refresh();
 				PageUpdatePageProperty();
 			}
 		}

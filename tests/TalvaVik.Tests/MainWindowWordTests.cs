@@ -49,8 +49,9 @@ namespace TalvaVik.Tests
 				rtbWord.Select(6, 5);
 				Ui.Click(Ui.Field(frm, "mnuWordColor_Red"));
 				Assert.Contains("<c\"255,0,0\">world", Ui.Code(frm));
-				Combo(frm, "cbxFontColor").SelectedIndex = 1;
-				Assert.Contains("<c\"0,0,255\">world", Ui.Code(frm));
+				// "Green" in the colour box is the menu's green, not light green.
+				Combo(frm, "cbxFontColor").SelectedItem = "Green";
+				Assert.Contains("<c\"0,128,0\">world", Ui.Code(frm));
 				Ui.Run(() => Ui.Click(frm, "btnFontColor"), Ui.Palette(16));
 				Assert.Contains("<c\"255,0,0\">world", Ui.Code(frm));
 				Ui.Run(() => Ui.Click(Ui.Field(frm, "mnuWord_CustomColor")), Ui.Palette(11));

@@ -352,7 +352,7 @@ namespace TalvaVik
 		/// matched by index.
 		/// </summary>
 		private Color[] aryColor = new Color[] {
-			Color.Black,Color.Blue,Color.Red,Color.LightGreen,Color.Yellow,Color.Cyan,Color.Gray,
+			Color.Black,Color.Blue,Color.Red,Color.Green,Color.Yellow,Color.Cyan,Color.Gray,
 			Color.Orange,Color.Violet,Color.Pink,Color.SkyBlue,Color.GreenYellow,Color.Lime,Color.Magenta,
 			Color.YellowGreen,Color.DarkBlue,Color.DarkCyan,Color.DarkGray,Color.DarkGreen,Color.DarkOrange,
 			Color.DarkRed,Color.DarkViolet,Color.LightBlue,Color.LightCyan,Color.LightGray,Color.LightGreen,

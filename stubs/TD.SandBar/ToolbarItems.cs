@@ -65,9 +65,9 @@ namespace TD.SandBar
 			get { return bBeginGroup; }
 			set
 			{
+				if (value != bBeginGroup && collOwner != null)
+					collOwner.SetSeparator(this, value);
 				bBeginGroup = value;
-				if (collOwner != null)
-					collOwner.Rebuild();
 			}
 		}
 
@@ -104,27 +104,29 @@ namespace TD.SandBar
 			return item;
 		}
 
+		/// <summary>Puts the item into the strip once, after the item before it.</summary>
 		protected override void OnInsertComplete(int index, object value)
 		{
-			((ToolbarItemBase)value).collOwner = this;
-			Rebuild();
+			ToolbarItemBase item = (ToolbarItemBase)value;
+			item.collOwner = this;
+			tsicTarget.Insert(index == 0 ? 0 : tsicTarget.IndexOf(((ToolbarItemBase)List[index - 1]).StripItem) + 1, item.StripItem);
+			if (item.BeginGroup)
+				SetSeparator(item, true);
 		}
 
 		protected override void OnClearComplete()
 		{
-			Rebuild();
+			tsicTarget.Clear();
 		}
 
-		internal void Rebuild()
+		/// <summary>Puts a separator before the item (none before the first) or takes it away.</summary>
+		internal void SetSeparator(ToolbarItemBase item, bool bGroup)
 		{
-			tsicTarget.Clear();
-			for (int i = 0; i < List.Count; i++)
-			{
-				ToolbarItemBase item = (ToolbarItemBase)List[i];
-				if (item.BeginGroup && i > 0)
-					tsicTarget.Add(new ToolStripSeparator());
-				tsicTarget.Add(item.StripItem);
-			}
+			int iAt = tsicTarget.IndexOf(item.StripItem);
+			if (bGroup && List.IndexOf(item) > 0)
+				tsicTarget.Insert(iAt, new ToolStripSeparator());
+			else if (!bGroup && iAt > 0 && tsicTarget[iAt - 1] is ToolStripSeparator)
+				tsicTarget.RemoveAt(iAt - 1);
 		}
 	}
 

@@ -78,6 +78,25 @@ namespace TalvaVik.Tests
 		}
 
 		[Fact]
+		public void ColourFontAndSizeBoxesShowOnTheirToolbar()
+		{
+			FormMain frm = Ui.StartWithNewBook("Word book");
+			try
+			{
+				foreach (string szName in new[] { "cbxFontColor", "cbxFontName", "cbxFontSize" })
+				{
+					ComboBox cbx = Combo(frm, szName);
+					Assert.Same(Ui.Field(frm, "tbWordEditor2"), cbx.Parent);
+					Assert.True(cbx.Visible && cbx.IsHandleCreated, szName);
+				}
+			}
+			finally
+			{
+				Ui.Close(frm, Ui.Reply(DialogResult.No));
+			}
+		}
+
+		[Fact]
 		public void FormatCommandsToggleOnTheSelectionAndSizeTakesTheWholePage()
 		{
 			FormMain frm = Ui.StartWithNewBook("Word book");

@@ -1,5 +1,5 @@
 // Stand-in for Sahil.AppleControls (Button): a small working replacement on Windows Forms,
-// written for this project from its callers (FormMergeBookFile, FormActiveSync): a flat button showing its Icon.
+// written for this project from its callers (FormMergeBookFile, FormActiveSync): a flat button with a plain border showing its Icon.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -13,7 +13,6 @@ namespace Sahil.AppleControls
 		public Button()
 		{
 			FlatStyle = FlatStyle.Flat;
-			FlatAppearance.BorderSize = 0;
 		}
 
 		public Icon Icon

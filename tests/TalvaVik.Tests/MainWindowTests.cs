@@ -208,6 +208,31 @@ namespace TalvaVik.Tests
 		}
 
 		[Fact]
+		public void MergeAndActiveSyncDialogsShowTheirIconButtons()
+		{
+			InTempDir(szDir =>
+			{
+				FormMain frm = Ui.Start(Ui.SkipSplash);
+				Environment.SetEnvironmentVariable("TALVAVIK_DEVICE_DIR", szDir);
+				try
+				{
+					Ui.Run(() => Ui.Click(frm, "btnMergeBook"), f =>
+					{
+						foreach (string szName in new[] { "btnAddFile", "btnDelFile", "btnMergeFile", "btnMoveUp", "btnMoveDown" })
+							Assert.True(Ui.Seen(Ui.Field<Control>(f, szName)), szName);
+						f.Close();
+					});
+					Ui.Run(() => Ui.Click(frm, "btnMnuActiveSync"), f => { Assert.True(Ui.Seen(Ui.Field<Control>(f, "btnCopyToPPC"))); f.Close(); });
+				}
+				finally
+				{
+					Environment.SetEnvironmentVariable("TALVAVIK_DEVICE_DIR", null);
+					Ui.Close(frm);
+				}
+			});
+		}
+
+		[Fact]
 		public void PreferencesSetColourFromPaletteAndSplashThenDefaults()
 		{
 			FormMain frm = Ui.Start(Ui.SkipSplash);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -160,6 +161,19 @@ namespace TalvaVik.Tests
 		public static void Click(Form frm, string szName)
 		{
 			Click(Field(frm, szName));
+		}
+
+		/// <summary>True when the control is shown and draws more than one colour, so a user can see it.</summary>
+		public static bool Seen(Control ctl)
+		{
+			using (Bitmap bmp = new Bitmap(ctl.Width, ctl.Height))
+			{
+				ctl.DrawToBitmap(bmp, new Rectangle(Point.Empty, ctl.Size));
+				for (int x = 0; x < bmp.Width; x++)
+					for (int y = 0; y < bmp.Height; y++)
+						if (bmp.GetPixel(x, y) != bmp.GetPixel(0, 0)) return ctl.Visible;
+			}
+			return false;
 		}
 
 		/// <summary>The text of a message box (Mono's MessageBoxForm keeps it in msgbox_text).</summary>

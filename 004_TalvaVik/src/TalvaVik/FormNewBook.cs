@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 
 namespace TalvaVik
@@ -33,8 +32,24 @@ namespace TalvaVik
 		protected override void OnClosed(EventArgs e)
 		{
 			if (this.DialogResult == DialogResult.OK)
-				foreach (FieldInfo fi in typeof(EBookProperty).GetFields())
-					fi.SetValue(this.eBookPropCaller, fi.GetValue(this.eBookProp));
+			{
+				eBookPropCaller.szTitle = this.eBookProp.szTitle;
+				eBookPropCaller.szCategory1 = this.eBookProp.szCategory1;
+				eBookPropCaller.szCategory2 = this.eBookProp.szCategory2;
+				eBookPropCaller.szAuthor = this.eBookProp.szAuthor;
+				eBookPropCaller.szISDN = this.eBookProp.szISDN;
+				eBookPropCaller.szEISDN = this.eBookProp.szEISDN;
+				eBookPropCaller.szCopyRight = this.eBookProp.szCopyRight;
+				eBookPropCaller.szAward = this.eBookProp.szAward;
+				eBookPropCaller.szPublisher = this.eBookProp.szPublisher;
+				eBookPropCaller.szCreateYear = this.eBookProp.szCreateYear;
+				eBookPropCaller.szTranslator = this.eBookProp.szTranslator;
+				eBookPropCaller.szKey = this.eBookProp.szKey;
+				eBookPropCaller.szBrief = this.eBookProp.szBrief;
+				eBookPropCaller.szFileName = this.eBookProp.szFileName;
+				eBookPropCaller.szFontName = this.eBookProp.szFontName;
+				eBookPropCaller.szFontSize = this.eBookProp.szFontSize;
+			}
 			base.OnClosed(e);
 		}
 	}

@@ -69,13 +69,13 @@ namespace TalvaVik.Tests
 			FormWelcome frm = new FormWelcome();
 			Ui.ShowDialog(frm, f =>
 			{
-				Assert.StartsWith("Version : ", Ui.Field<Label>(f, "lblVersion").Text);
+				Assert.StartsWith("Version : ", Ui.Field<Label>(f, "label2").Text);
 				Ui.Call(f, "OnKeyDown", new KeyEventArgs(Keys.Space));
 			});
 			Assert.False(frm.Visible);
 
 			frm = new FormWelcome();
-			Ui.ShowDialog(frm, f => Ui.Click(Ui.Field(f, "lblProduct")));
+			Ui.ShowDialog(frm, f => Ui.Click(Ui.Field(f, "label1")));
 			Assert.False(frm.Visible);
 		}
 

@@ -17,7 +17,7 @@ namespace TalvaVik.Tests
 			Assert.Equal(DialogResult.OK, Ui.ShowDialog(dlg, f => {
 				Ui.Click(f, "btnOk");	// no text yet: the dialog stays open
 				bStayedOpen = f.Visible && f.DialogResult == DialogResult.None;
-				Ui.Field<Control>(f, "txtFindText").Text = "world";
+				Ui.Field<Control>(f, "edtFindText").Text = "world";
 				Ui.Field<CheckBox>(f, "chkMatchWholeWord").Checked = true;
 				Ui.Field<CheckBox>(f, "chkSearchHiddenText").Checked = true;
 				Ui.Click(f, "btnOk");

@@ -184,7 +184,7 @@ namespace TalvaVik.Tests
 			}, f =>
 			{
 				Assert.IsType<FormEditBrief>(f);
-				Ui.Field<TextBox>(f, "txtBrief").Text = "A short brief";
+				Ui.Field<TextBox>(f, "edtBrief").Text = "A short brief";
 				Ui.Click(f, "btnOk");
 			}, f =>
 			{
@@ -206,7 +206,7 @@ namespace TalvaVik.Tests
 				Ui.Click(f, "btnEditBrief");
 			}, f =>
 			{
-				Ui.Field<TextBox>(f, "txtBrief").Text = "Dropped";
+				Ui.Field<TextBox>(f, "edtBrief").Text = "Dropped";
 				Ui.Click(f, "btnCancel");
 			}, f =>
 			{
@@ -284,21 +284,21 @@ namespace TalvaVik.Tests
 		{
 			Ui.Run(() => Ui.Click(frm, "mnuRegisterTalvaVik"), f =>
 			{
-				Assert.Equal("Not registered.", Ui.Field<Label>(f, "lblStatus").Text);
-				Assert.Equal(ClassLib.szProductCode, Ui.Field<TextBox>(f, "txtProductCode").Text);
-				Assert.Equal(ClassLib.GetSerialHardDisk(), Ui.Field<TextBox>(f, "txtDeviceCode").Text);
-				Ui.Field<TextBox>(f, "txtKeyCode").Text = "1234-5678-9012";
-				Ui.Field<TextBox>(f, "txtRegCode").Text = "0000-0000-0000";
+				Assert.Equal("Not registered.", Ui.Field<Label>(f, "label5").Text);
+				Assert.Equal(ClassLib.szProductCode, Ui.Field<TextBox>(f, "edtProductCode").Text);
+				Assert.Equal(ClassLib.GetSerialHardDisk(), Ui.Field<TextBox>(f, "edtDeviceCode").Text);
+				Ui.Field<TextBox>(f, "edtKeyCode").Text = "1234-5678-9012";
+				Ui.Field<TextBox>(f, "edtRegCode").Text = "0000-0000-0000";
 				Ui.Click(f, "btnRegister");
 			}, Ui.Reply(DialogResult.OK, "Register"), f =>
 			{
-				Ui.Field<TextBox>(f, "txtRegCode").Text = "";
+				Ui.Field<TextBox>(f, "edtRegCode").Text = "";
 				Ui.Click(f, "btnRegister");
 			}, Ui.Reply(DialogResult.OK, "Register"), f =>
 			{
 				// Letters in the codes are refused as a wrong code, not as a failure.
-				Ui.Field<TextBox>(f, "txtKeyCode").Text = "abcd";
-				Ui.Field<TextBox>(f, "txtRegCode").Text = "x";
+				Ui.Field<TextBox>(f, "edtKeyCode").Text = "abcd";
+				Ui.Field<TextBox>(f, "edtRegCode").Text = "x";
 				Ui.Click(f, "btnRegister");
 			}, Ui.Reply(DialogResult.OK, "Register"), f => Ui.Click(f, "btnClose"));
 			using (RegistryKey key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\PlakateBook\\Register"))

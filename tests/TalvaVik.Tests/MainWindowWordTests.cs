@@ -165,7 +165,7 @@ namespace TalvaVik.Tests
 			return f =>
 			{
 				Assert.IsType<FormFindText>(f);
-				Ui.Field<TextBox>(f, "txtFindText").Text = szText;
+				Ui.Field<TextBox>(f, "edtFindText").Text = szText;
 				Ui.Field<CheckBox>(f, "chkMatchCase").Checked = bMatchCase;
 				Ui.Field<CheckBox>(f, "chkSearchUp").Checked = bUp;
 				Ui.Click(f, "btnOk");
@@ -225,11 +225,11 @@ namespace TalvaVik.Tests
 				Assert.IsType<FormDictionary>(f);
 				if (szSearch != null)
 				{
-					Ui.Field<TextBox>(f, "txtWord").Text = szSearch;
+					Ui.Field<TextBox>(f, "edtWord").Text = szSearch;
 					Ui.Click(f, "btnSearch");
 				}
-				Assert.Equal(szDirection, Ui.Field<Label>(f, "lblDirection").Text);
-				Assert.Equal(szMeaning, Ui.Field<TextBox>(f, "txtMeaning").Text);
+				Assert.Equal(szDirection, Ui.Field<Label>(f, "label2").Text);
+				Assert.Equal(szMeaning, Ui.Field<TextBox>(f, "edtMeaning").Text);
 				Ui.Click(f, "btnClose");
 			};
 		}

@@ -11,8 +11,8 @@ namespace TalvaVik
 	/// </summary>
 	public class FormAbout : System.Windows.Forms.Form
 	{
-		private System.Windows.Forms.Label lblProduct;
-		private System.Windows.Forms.Label lblVersion;
+		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label label2;
 		private PinkieControls.ButtonXP btnOk;
 
 		private System.ComponentModel.Container components = null;
@@ -23,7 +23,7 @@ namespace TalvaVik
 
 			// The program is one assembly, so this assembly's file is the executable.
 			FileVersionInfo fvi = FileVersionInfo.GetVersionInfo(typeof(FormAbout).Assembly.Location);
-			this.lblVersion.Text = "Version " + fvi.FileVersion;
+			this.label2.Text = "Version " + fvi.FileVersion;
 		}
 
 		protected override void Dispose( bool disposing )
@@ -41,28 +41,28 @@ namespace TalvaVik
 		#region Windows Form Designer generated code
 		private void InitializeComponent()
 		{
-			this.lblProduct = new System.Windows.Forms.Label();
-			this.lblVersion = new System.Windows.Forms.Label();
+			this.label1 = new System.Windows.Forms.Label();
+			this.label2 = new System.Windows.Forms.Label();
 			this.btnOk = new PinkieControls.ButtonXP();
 			this.SuspendLayout();
 			// 
-			// lblProduct
+			// label1
 			// 
-			this.lblProduct.Font = new System.Drawing.Font("Arial", 15.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblProduct.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(0)), ((System.Byte)(192)));
-			this.lblProduct.Location = new System.Drawing.Point(16, 20);
-			this.lblProduct.Name = "lblProduct";
-			this.lblProduct.Size = new System.Drawing.Size(296, 28);
-			this.lblProduct.TabIndex = 0;
-			this.lblProduct.Text = "Norvoro eBook Editor";
+			this.label1.Font = new System.Drawing.Font("Arial", 15.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.label1.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(0)), ((System.Byte)(192)));
+			this.label1.Location = new System.Drawing.Point(16, 20);
+			this.label1.Name = "label1";
+			this.label1.Size = new System.Drawing.Size(296, 28);
+			this.label1.TabIndex = 0;
+			this.label1.Text = "Norvoro eBook Editor";
 			// 
-			// lblVersion
+			// label2
 			// 
-			this.lblVersion.Location = new System.Drawing.Point(18, 56);
-			this.lblVersion.Name = "lblVersion";
-			this.lblVersion.Size = new System.Drawing.Size(294, 16);
-			this.lblVersion.TabIndex = 1;
-			this.lblVersion.Text = "";
+			this.label2.Location = new System.Drawing.Point(18, 56);
+			this.label2.Name = "label2";
+			this.label2.Size = new System.Drawing.Size(294, 16);
+			this.label2.TabIndex = 1;
+			this.label2.Text = "";
 			// 
 			// btnOk
 			// 
@@ -83,8 +83,8 @@ namespace TalvaVik
 			this.CancelButton = this.btnOk;
 			this.ClientSize = new System.Drawing.Size(328, 134);
 			this.Controls.Add(this.btnOk);
-			this.Controls.Add(this.lblVersion);
-			this.Controls.Add(this.lblProduct);
+			this.Controls.Add(this.label2);
+			this.Controls.Add(this.label1);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;

@@ -10,11 +10,11 @@ namespace TalvaVik
 	/// </summary>
 	public class FormDictionary : System.Windows.Forms.Form
 	{
-		private System.Windows.Forms.Label lblWord;
-		private System.Windows.Forms.TextBox txtWord;
+		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.TextBox edtWord;
 		private PinkieControls.ButtonXP btnSearch;
-		private System.Windows.Forms.Label lblDirection;
-		private System.Windows.Forms.TextBox txtMeaning;
+		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.TextBox edtMeaning;
 		private PinkieControls.ButtonXP btnClose;
 
 		/// <summary>
@@ -29,7 +29,7 @@ namespace TalvaVik
 		{
 			InitializeComponent();
 
-			this.txtWord.Text = szWord;
+			this.edtWord.Text = szWord;
 		}
 
 		protected override void Dispose( bool disposing )
@@ -47,30 +47,30 @@ namespace TalvaVik
 		#region Windows Form Designer generated code
 		private void InitializeComponent()
 		{
-			this.lblWord = new System.Windows.Forms.Label();
-			this.txtWord = new System.Windows.Forms.TextBox();
+			this.label1 = new System.Windows.Forms.Label();
+			this.edtWord = new System.Windows.Forms.TextBox();
 			this.btnSearch = new PinkieControls.ButtonXP();
-			this.lblDirection = new System.Windows.Forms.Label();
-			this.txtMeaning = new System.Windows.Forms.TextBox();
+			this.label2 = new System.Windows.Forms.Label();
+			this.edtMeaning = new System.Windows.Forms.TextBox();
 			this.btnClose = new PinkieControls.ButtonXP();
 			this.SuspendLayout();
 			// 
-			// lblWord
+			// label1
 			// 
-			this.lblWord.Location = new System.Drawing.Point(16, 19);
-			this.lblWord.Name = "lblWord";
-			this.lblWord.Size = new System.Drawing.Size(48, 16);
-			this.lblWord.TabIndex = 0;
-			this.lblWord.Text = "Word :";
+			this.label1.Location = new System.Drawing.Point(16, 19);
+			this.label1.Name = "label1";
+			this.label1.Size = new System.Drawing.Size(48, 16);
+			this.label1.TabIndex = 0;
+			this.label1.Text = "Word :";
 			// 
-			// txtWord
+			// edtWord
 			// 
-			this.txtWord.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(0)), ((System.Byte)(192)));
-			this.txtWord.Location = new System.Drawing.Point(64, 16);
-			this.txtWord.Name = "txtWord";
-			this.txtWord.Size = new System.Drawing.Size(264, 20);
-			this.txtWord.TabIndex = 1;
-			this.txtWord.Text = "";
+			this.edtWord.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(0)), ((System.Byte)(192)));
+			this.edtWord.Location = new System.Drawing.Point(64, 16);
+			this.edtWord.Name = "edtWord";
+			this.edtWord.Size = new System.Drawing.Size(264, 20);
+			this.edtWord.TabIndex = 1;
+			this.edtWord.Text = "";
 			// 
 			// btnSearch
 			// 
@@ -85,26 +85,26 @@ namespace TalvaVik
 			this.btnSearch.TextColor = System.Drawing.Color.Navy;
 			this.btnSearch.Click += new System.EventHandler(this.btnSearch_Click);
 			// 
-			// lblDirection
+			// label2
 			// 
-			this.lblDirection.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(0)), ((System.Byte)(192)));
-			this.lblDirection.Location = new System.Drawing.Point(16, 48);
-			this.lblDirection.Name = "lblDirection";
-			this.lblDirection.Size = new System.Drawing.Size(312, 16);
-			this.lblDirection.TabIndex = 3;
-			this.lblDirection.Text = "";
+			this.label2.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(0)), ((System.Byte)(192)));
+			this.label2.Location = new System.Drawing.Point(16, 48);
+			this.label2.Name = "label2";
+			this.label2.Size = new System.Drawing.Size(312, 16);
+			this.label2.TabIndex = 3;
+			this.label2.Text = "";
 			// 
-			// txtMeaning
+			// edtMeaning
 			// 
-			this.txtMeaning.BackColor = System.Drawing.Color.LightYellow;
-			this.txtMeaning.Location = new System.Drawing.Point(16, 68);
-			this.txtMeaning.Multiline = true;
-			this.txtMeaning.Name = "txtMeaning";
-			this.txtMeaning.ReadOnly = true;
-			this.txtMeaning.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-			this.txtMeaning.Size = new System.Drawing.Size(408, 180);
-			this.txtMeaning.TabIndex = 4;
-			this.txtMeaning.Text = "";
+			this.edtMeaning.BackColor = System.Drawing.Color.LightYellow;
+			this.edtMeaning.Location = new System.Drawing.Point(16, 68);
+			this.edtMeaning.Multiline = true;
+			this.edtMeaning.Name = "edtMeaning";
+			this.edtMeaning.ReadOnly = true;
+			this.edtMeaning.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+			this.edtMeaning.Size = new System.Drawing.Size(408, 180);
+			this.edtMeaning.TabIndex = 4;
+			this.edtMeaning.Text = "";
 			// 
 			// btnClose
 			// 
@@ -125,11 +125,11 @@ namespace TalvaVik
 			this.CancelButton = this.btnClose;
 			this.ClientSize = new System.Drawing.Size(440, 304);
 			this.Controls.Add(this.btnClose);
-			this.Controls.Add(this.txtMeaning);
-			this.Controls.Add(this.lblDirection);
+			this.Controls.Add(this.edtMeaning);
+			this.Controls.Add(this.label2);
 			this.Controls.Add(this.btnSearch);
-			this.Controls.Add(this.txtWord);
-			this.Controls.Add(this.lblWord);
+			this.Controls.Add(this.edtWord);
+			this.Controls.Add(this.label1);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
@@ -159,9 +159,9 @@ namespace TalvaVik
 		/// </summary>
 		private void SearchWord()
 		{
-			string szWord = txtWord.Text.Trim();
-			txtMeaning.Text = "";
-			lblDirection.Text = "";
+			string szWord = edtWord.Text.Trim();
+			edtMeaning.Text = "";
+			label2.Text = "";
 			if (szWord == "")
 				return;
 
@@ -173,19 +173,19 @@ namespace TalvaVik
 			string szMeaning;
 			if (bThai)
 			{
-				lblDirection.Text = "Thai - English";
+				label2.Text = "Thai - English";
 				szMeaning = dbThaiDict.Ths_SearchWord(szWord);
 			}
 			else
 			{
-				lblDirection.Text = "English - Thai";
+				label2.Text = "English - Thai";
 				szMeaning = dbEngDict.Ths_SearchWord(szWord);
 			}
 
 			if (szMeaning == null)
-				txtMeaning.Text = "'" + szWord + "' is not in the dictionary.";
+				edtMeaning.Text = "'" + szWord + "' is not in the dictionary.";
 			else
-				txtMeaning.Text = szMeaning;
+				edtMeaning.Text = szMeaning;
 		}
 	}
 }

@@ -10,8 +10,8 @@ namespace TalvaVik
 	/// </summary>
 	public class FormEditBrief : System.Windows.Forms.Form
 	{
-		private System.Windows.Forms.Label lblBrief;
-		private System.Windows.Forms.TextBox txtBrief;
+		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.TextBox edtBrief;
 		private PinkieControls.ButtonXP btnOk;
 		private PinkieControls.ButtonXP btnCancel;
 
@@ -27,7 +27,7 @@ namespace TalvaVik
 			InitializeComponent();
 
 			this.szBrief = szBrief;
-			this.txtBrief.Text = szBrief;
+			this.edtBrief.Text = szBrief;
 		}
 
 		protected override void Dispose( bool disposing )
@@ -45,31 +45,31 @@ namespace TalvaVik
 		#region Windows Form Designer generated code
 		private void InitializeComponent()
 		{
-			this.lblBrief = new System.Windows.Forms.Label();
-			this.txtBrief = new System.Windows.Forms.TextBox();
+			this.label1 = new System.Windows.Forms.Label();
+			this.edtBrief = new System.Windows.Forms.TextBox();
 			this.btnOk = new PinkieControls.ButtonXP();
 			this.btnCancel = new PinkieControls.ButtonXP();
 			this.SuspendLayout();
 			// 
-			// lblBrief
+			// label1
 			// 
-			this.lblBrief.Location = new System.Drawing.Point(16, 12);
-			this.lblBrief.Name = "lblBrief";
-			this.lblBrief.Size = new System.Drawing.Size(200, 16);
-			this.lblBrief.TabIndex = 0;
-			this.lblBrief.Text = "Brief of the book :";
+			this.label1.Location = new System.Drawing.Point(16, 12);
+			this.label1.Name = "label1";
+			this.label1.Size = new System.Drawing.Size(200, 16);
+			this.label1.TabIndex = 0;
+			this.label1.Text = "Brief of the book :";
 			// 
-			// txtBrief
+			// edtBrief
 			// 
-			this.txtBrief.AcceptsReturn = true;
-			this.txtBrief.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(0)), ((System.Byte)(192)));
-			this.txtBrief.Location = new System.Drawing.Point(16, 32);
-			this.txtBrief.Multiline = true;
-			this.txtBrief.Name = "txtBrief";
-			this.txtBrief.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-			this.txtBrief.Size = new System.Drawing.Size(440, 232);
-			this.txtBrief.TabIndex = 1;
-			this.txtBrief.Text = "";
+			this.edtBrief.AcceptsReturn = true;
+			this.edtBrief.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(0)), ((System.Byte)(192)));
+			this.edtBrief.Location = new System.Drawing.Point(16, 32);
+			this.edtBrief.Multiline = true;
+			this.edtBrief.Name = "edtBrief";
+			this.edtBrief.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+			this.edtBrief.Size = new System.Drawing.Size(440, 232);
+			this.edtBrief.TabIndex = 1;
+			this.edtBrief.Text = "";
 			// 
 			// btnOk
 			// 
@@ -103,8 +103,8 @@ namespace TalvaVik
 			this.ClientSize = new System.Drawing.Size(472, 326);
 			this.Controls.Add(this.btnCancel);
 			this.Controls.Add(this.btnOk);
-			this.Controls.Add(this.txtBrief);
-			this.Controls.Add(this.lblBrief);
+			this.Controls.Add(this.edtBrief);
+			this.Controls.Add(this.label1);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
@@ -119,7 +119,7 @@ namespace TalvaVik
 
 		private void btnOk_Click(object sender, System.EventArgs e)
 		{
-			szBrief = txtBrief.Text;
+			szBrief = edtBrief.Text;
 			this.DialogResult = DialogResult.OK;
 		}
 	}

@@ -10,8 +10,8 @@ namespace TalvaVik
 	/// </summary>
 	public class FormFindText : System.Windows.Forms.Form
 	{
-		private System.Windows.Forms.Label lblFindText;
-		private System.Windows.Forms.TextBox txtFindText;
+		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.TextBox edtFindText;
 		private System.Windows.Forms.CheckBox chkMatchCase;
 		private System.Windows.Forms.CheckBox chkMatchWholeWord;
 		private System.Windows.Forms.CheckBox chkSearchHiddenText;
@@ -47,8 +47,8 @@ namespace TalvaVik
 		#region Windows Form Designer generated code
 		private void InitializeComponent()
 		{
-			this.lblFindText = new System.Windows.Forms.Label();
-			this.txtFindText = new System.Windows.Forms.TextBox();
+			this.label1 = new System.Windows.Forms.Label();
+			this.edtFindText = new System.Windows.Forms.TextBox();
 			this.chkMatchCase = new System.Windows.Forms.CheckBox();
 			this.chkMatchWholeWord = new System.Windows.Forms.CheckBox();
 			this.chkSearchHiddenText = new System.Windows.Forms.CheckBox();
@@ -57,22 +57,22 @@ namespace TalvaVik
 			this.btnCancel = new PinkieControls.ButtonXP();
 			this.SuspendLayout();
 			// 
-			// lblFindText
+			// label1
 			// 
-			this.lblFindText.Location = new System.Drawing.Point(16, 19);
-			this.lblFindText.Name = "lblFindText";
-			this.lblFindText.Size = new System.Drawing.Size(72, 16);
-			this.lblFindText.TabIndex = 0;
-			this.lblFindText.Text = "Find what :";
+			this.label1.Location = new System.Drawing.Point(16, 19);
+			this.label1.Name = "label1";
+			this.label1.Size = new System.Drawing.Size(72, 16);
+			this.label1.TabIndex = 0;
+			this.label1.Text = "Find what :";
 			// 
-			// txtFindText
+			// edtFindText
 			// 
-			this.txtFindText.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(0)), ((System.Byte)(192)));
-			this.txtFindText.Location = new System.Drawing.Point(88, 16);
-			this.txtFindText.Name = "txtFindText";
-			this.txtFindText.Size = new System.Drawing.Size(248, 20);
-			this.txtFindText.TabIndex = 1;
-			this.txtFindText.Text = "";
+			this.edtFindText.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(0)), ((System.Byte)(192)));
+			this.edtFindText.Location = new System.Drawing.Point(88, 16);
+			this.edtFindText.Name = "edtFindText";
+			this.edtFindText.Size = new System.Drawing.Size(248, 20);
+			this.edtFindText.TabIndex = 1;
+			this.edtFindText.Text = "";
 			// 
 			// chkMatchCase
 			// 
@@ -143,8 +143,8 @@ namespace TalvaVik
 			this.Controls.Add(this.chkSearchHiddenText);
 			this.Controls.Add(this.chkMatchWholeWord);
 			this.Controls.Add(this.chkMatchCase);
-			this.Controls.Add(this.txtFindText);
-			this.Controls.Add(this.lblFindText);
+			this.Controls.Add(this.edtFindText);
+			this.Controls.Add(this.label1);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
@@ -160,12 +160,12 @@ namespace TalvaVik
 		private void btnOk_Click(object sender, System.EventArgs e)
 		{
 			// There is nothing to search for without text, so the dialog stays open.
-			if (txtFindText.Text == "")
+			if (edtFindText.Text == "")
 			{
-				txtFindText.Focus();
+				edtFindText.Focus();
 				return;
 			}
-			szFindText = txtFindText.Text;
+			szFindText = edtFindText.Text;
 			bMatchCase = chkMatchCase.Checked;
 			bMatchWholeWord = chkMatchWholeWord.Checked;
 			bSearchHiddenText = chkSearchHiddenText.Checked;

@@ -13,15 +13,15 @@ namespace TalvaVik
 	/// </summary>
 	public class FormRegister : System.Windows.Forms.Form
 	{
-		private System.Windows.Forms.Label lblProductCode;
-		private System.Windows.Forms.TextBox txtProductCode;
-		private System.Windows.Forms.Label lblDeviceCode;
-		private System.Windows.Forms.TextBox txtDeviceCode;
-		private System.Windows.Forms.Label lblKeyCode;
-		private System.Windows.Forms.TextBox txtKeyCode;
-		private System.Windows.Forms.Label lblRegCode;
-		private System.Windows.Forms.TextBox txtRegCode;
-		private System.Windows.Forms.Label lblStatus;
+		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.TextBox edtProductCode;
+		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.TextBox edtDeviceCode;
+		private System.Windows.Forms.Label label3;
+		private System.Windows.Forms.TextBox edtKeyCode;
+		private System.Windows.Forms.Label label4;
+		private System.Windows.Forms.TextBox edtRegCode;
+		private System.Windows.Forms.Label label5;
 		private PinkieControls.ButtonXP btnRegister;
 		private PinkieControls.ButtonXP btnClose;
 
@@ -34,17 +34,17 @@ namespace TalvaVik
 			InitializeComponent();
 
 			szDeviceCode = ClassLib.GetSerialHardDisk();
-			this.txtProductCode.Text = ClassLib.szProductCode;
-			this.txtDeviceCode.Text = szDeviceCode;
+			this.edtProductCode.Text = ClassLib.szProductCode;
+			this.edtDeviceCode.Text = szDeviceCode;
 
 			// An existing registration is shown; its values may be missing (null).
 			string szKeyCode = "", szRegCode = "";
 			if (ClassLib.GetKeyCodeRegCode(ClassLib.szProductCode, ref szKeyCode, ref szRegCode))
 			{
-				this.txtKeyCode.Text = szKeyCode == null ? "" : szKeyCode;
-				this.txtRegCode.Text = szRegCode == null ? "" : szRegCode;
+				this.edtKeyCode.Text = szKeyCode == null ? "" : szKeyCode;
+				this.edtRegCode.Text = szRegCode == null ? "" : szRegCode;
 			}
-			this.lblStatus.Text = CheckRegister(this.txtKeyCode.Text, this.txtRegCode.Text) ? "Registered." : "Not registered.";
+			this.label5.Text = CheckRegister(this.edtKeyCode.Text, this.edtRegCode.Text) ? "Registered." : "Not registered.";
 		}
 
 		protected override void Dispose( bool disposing )
@@ -62,97 +62,97 @@ namespace TalvaVik
 		#region Windows Form Designer generated code
 		private void InitializeComponent()
 		{
-			this.lblProductCode = new System.Windows.Forms.Label();
-			this.txtProductCode = new System.Windows.Forms.TextBox();
-			this.lblDeviceCode = new System.Windows.Forms.Label();
-			this.txtDeviceCode = new System.Windows.Forms.TextBox();
-			this.lblKeyCode = new System.Windows.Forms.Label();
-			this.txtKeyCode = new System.Windows.Forms.TextBox();
-			this.lblRegCode = new System.Windows.Forms.Label();
-			this.txtRegCode = new System.Windows.Forms.TextBox();
-			this.lblStatus = new System.Windows.Forms.Label();
+			this.label1 = new System.Windows.Forms.Label();
+			this.edtProductCode = new System.Windows.Forms.TextBox();
+			this.label2 = new System.Windows.Forms.Label();
+			this.edtDeviceCode = new System.Windows.Forms.TextBox();
+			this.label3 = new System.Windows.Forms.Label();
+			this.edtKeyCode = new System.Windows.Forms.TextBox();
+			this.label4 = new System.Windows.Forms.Label();
+			this.edtRegCode = new System.Windows.Forms.TextBox();
+			this.label5 = new System.Windows.Forms.Label();
 			this.btnRegister = new PinkieControls.ButtonXP();
 			this.btnClose = new PinkieControls.ButtonXP();
 			this.SuspendLayout();
 			// 
-			// lblProductCode
+			// label1
 			// 
-			this.lblProductCode.Location = new System.Drawing.Point(16, 19);
-			this.lblProductCode.Name = "lblProductCode";
-			this.lblProductCode.Size = new System.Drawing.Size(96, 16);
-			this.lblProductCode.TabIndex = 0;
-			this.lblProductCode.Text = "Product code :";
+			this.label1.Location = new System.Drawing.Point(16, 19);
+			this.label1.Name = "label1";
+			this.label1.Size = new System.Drawing.Size(96, 16);
+			this.label1.TabIndex = 0;
+			this.label1.Text = "Product code :";
 			// 
-			// txtProductCode
+			// edtProductCode
 			// 
-			this.txtProductCode.Location = new System.Drawing.Point(120, 16);
-			this.txtProductCode.Name = "txtProductCode";
-			this.txtProductCode.ReadOnly = true;
-			this.txtProductCode.Size = new System.Drawing.Size(160, 20);
-			this.txtProductCode.TabIndex = 1;
-			this.txtProductCode.Text = "";
+			this.edtProductCode.Location = new System.Drawing.Point(120, 16);
+			this.edtProductCode.Name = "edtProductCode";
+			this.edtProductCode.ReadOnly = true;
+			this.edtProductCode.Size = new System.Drawing.Size(160, 20);
+			this.edtProductCode.TabIndex = 1;
+			this.edtProductCode.Text = "";
 			// 
-			// lblDeviceCode
+			// label2
 			// 
-			this.lblDeviceCode.Location = new System.Drawing.Point(16, 47);
-			this.lblDeviceCode.Name = "lblDeviceCode";
-			this.lblDeviceCode.Size = new System.Drawing.Size(96, 16);
-			this.lblDeviceCode.TabIndex = 2;
-			this.lblDeviceCode.Text = "Device code :";
+			this.label2.Location = new System.Drawing.Point(16, 47);
+			this.label2.Name = "label2";
+			this.label2.Size = new System.Drawing.Size(96, 16);
+			this.label2.TabIndex = 2;
+			this.label2.Text = "Device code :";
 			// 
-			// txtDeviceCode
+			// edtDeviceCode
 			// 
-			this.txtDeviceCode.Location = new System.Drawing.Point(120, 44);
-			this.txtDeviceCode.Name = "txtDeviceCode";
-			this.txtDeviceCode.ReadOnly = true;
-			this.txtDeviceCode.Size = new System.Drawing.Size(160, 20);
-			this.txtDeviceCode.TabIndex = 3;
-			this.txtDeviceCode.Text = "";
+			this.edtDeviceCode.Location = new System.Drawing.Point(120, 44);
+			this.edtDeviceCode.Name = "edtDeviceCode";
+			this.edtDeviceCode.ReadOnly = true;
+			this.edtDeviceCode.Size = new System.Drawing.Size(160, 20);
+			this.edtDeviceCode.TabIndex = 3;
+			this.edtDeviceCode.Text = "";
 			// 
-			// lblKeyCode
+			// label3
 			// 
-			this.lblKeyCode.Location = new System.Drawing.Point(16, 83);
-			this.lblKeyCode.Name = "lblKeyCode";
-			this.lblKeyCode.Size = new System.Drawing.Size(96, 16);
-			this.lblKeyCode.TabIndex = 4;
-			this.lblKeyCode.Text = "Key code :";
+			this.label3.Location = new System.Drawing.Point(16, 83);
+			this.label3.Name = "label3";
+			this.label3.Size = new System.Drawing.Size(96, 16);
+			this.label3.TabIndex = 4;
+			this.label3.Text = "Key code :";
 			// 
-			// txtKeyCode
+			// edtKeyCode
 			// 
-			this.txtKeyCode.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(0)), ((System.Byte)(192)));
-			this.txtKeyCode.Location = new System.Drawing.Point(120, 80);
-			this.txtKeyCode.MaxLength = 14;
-			this.txtKeyCode.Name = "txtKeyCode";
-			this.txtKeyCode.Size = new System.Drawing.Size(160, 20);
-			this.txtKeyCode.TabIndex = 5;
-			this.txtKeyCode.Text = "";
+			this.edtKeyCode.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(0)), ((System.Byte)(192)));
+			this.edtKeyCode.Location = new System.Drawing.Point(120, 80);
+			this.edtKeyCode.MaxLength = 14;
+			this.edtKeyCode.Name = "edtKeyCode";
+			this.edtKeyCode.Size = new System.Drawing.Size(160, 20);
+			this.edtKeyCode.TabIndex = 5;
+			this.edtKeyCode.Text = "";
 			// 
-			// lblRegCode
+			// label4
 			// 
-			this.lblRegCode.Location = new System.Drawing.Point(16, 111);
-			this.lblRegCode.Name = "lblRegCode";
-			this.lblRegCode.Size = new System.Drawing.Size(96, 16);
-			this.lblRegCode.TabIndex = 6;
-			this.lblRegCode.Text = "Register code :";
+			this.label4.Location = new System.Drawing.Point(16, 111);
+			this.label4.Name = "label4";
+			this.label4.Size = new System.Drawing.Size(96, 16);
+			this.label4.TabIndex = 6;
+			this.label4.Text = "Register code :";
 			// 
-			// txtRegCode
+			// edtRegCode
 			// 
-			this.txtRegCode.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(0)), ((System.Byte)(192)));
-			this.txtRegCode.Location = new System.Drawing.Point(120, 108);
-			this.txtRegCode.MaxLength = 14;
-			this.txtRegCode.Name = "txtRegCode";
-			this.txtRegCode.Size = new System.Drawing.Size(160, 20);
-			this.txtRegCode.TabIndex = 7;
-			this.txtRegCode.Text = "";
+			this.edtRegCode.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(0)), ((System.Byte)(192)));
+			this.edtRegCode.Location = new System.Drawing.Point(120, 108);
+			this.edtRegCode.MaxLength = 14;
+			this.edtRegCode.Name = "edtRegCode";
+			this.edtRegCode.Size = new System.Drawing.Size(160, 20);
+			this.edtRegCode.TabIndex = 7;
+			this.edtRegCode.Text = "";
 			// 
-			// lblStatus
+			// label5
 			// 
-			this.lblStatus.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(192)), ((System.Byte)(0)), ((System.Byte)(0)));
-			this.lblStatus.Location = new System.Drawing.Point(16, 144);
-			this.lblStatus.Name = "lblStatus";
-			this.lblStatus.Size = new System.Drawing.Size(264, 16);
-			this.lblStatus.TabIndex = 8;
-			this.lblStatus.Text = "";
+			this.label5.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(192)), ((System.Byte)(0)), ((System.Byte)(0)));
+			this.label5.Location = new System.Drawing.Point(16, 144);
+			this.label5.Name = "label5";
+			this.label5.Size = new System.Drawing.Size(264, 16);
+			this.label5.TabIndex = 8;
+			this.label5.Text = "";
 			// 
 			// btnRegister
 			// 
@@ -186,15 +186,15 @@ namespace TalvaVik
 			this.ClientSize = new System.Drawing.Size(296, 218);
 			this.Controls.Add(this.btnClose);
 			this.Controls.Add(this.btnRegister);
-			this.Controls.Add(this.lblStatus);
-			this.Controls.Add(this.txtRegCode);
-			this.Controls.Add(this.lblRegCode);
-			this.Controls.Add(this.txtKeyCode);
-			this.Controls.Add(this.lblKeyCode);
-			this.Controls.Add(this.txtDeviceCode);
-			this.Controls.Add(this.lblDeviceCode);
-			this.Controls.Add(this.txtProductCode);
-			this.Controls.Add(this.lblProductCode);
+			this.Controls.Add(this.label5);
+			this.Controls.Add(this.edtRegCode);
+			this.Controls.Add(this.label4);
+			this.Controls.Add(this.edtKeyCode);
+			this.Controls.Add(this.label3);
+			this.Controls.Add(this.edtDeviceCode);
+			this.Controls.Add(this.label2);
+			this.Controls.Add(this.edtProductCode);
+			this.Controls.Add(this.label1);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
@@ -230,8 +230,8 @@ namespace TalvaVik
 
 		private void btnRegister_Click(object sender, System.EventArgs e)
 		{
-			string szKeyCode = txtKeyCode.Text.Trim();
-			string szRegCode = txtRegCode.Text.Trim();
+			string szKeyCode = edtKeyCode.Text.Trim();
+			string szRegCode = edtRegCode.Text.Trim();
 			if (!CheckRegister(szKeyCode, szRegCode))
 			{
 				MessageBox.Show("The key code or the register code is wrong.", "Register", MessageBoxButtons.OK, MessageBoxIcon.Warning);

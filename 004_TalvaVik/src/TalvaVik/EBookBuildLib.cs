@@ -16,7 +16,7 @@ namespace TalvaVik
 	///   int pages, then per page       title, tag text, page sound path
 	///   int resources, then per one    name (the path as the tags name it), int length, the file's bytes
 	/// </summary>
-	public static class EBookBuildLib
+	public class EBookBuildLib
 	{
 		private const string szSignature = "TEB1";
 
@@ -101,12 +101,18 @@ namespace TalvaVik
 			{
 				writer.Write(szSignature);
 				foreach (string szValue in szAryProperty)
-					writer.Write(szValue ?? "");
+					if (szValue == null)
+						writer.Write("");
+					else
+						writer.Write(szValue);
 
 				writer.Write(aryPage.Count);
 				foreach (string[] szPage in aryPage)
 					foreach (string szValue in szPage)
-						writer.Write(szValue ?? "");
+						if (szValue == null)
+							writer.Write("");
+						else
+							writer.Write(szValue);
 
 				writer.Write(aryResourceName.Count);
 				for (int i = 0; i < aryResourceName.Count; i++)

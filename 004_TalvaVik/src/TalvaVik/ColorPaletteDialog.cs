@@ -32,6 +32,21 @@ namespace TalvaVik
 		{
 			InitializeComponent();
 
+			this.btnColor = new System.Windows.Forms.Button[clPalette.Length];
+			for (int i = 0; i < clPalette.Length; i++)
+			{
+				this.btnColor[i] = new System.Windows.Forms.Button();
+				this.btnColor[i].BackColor = clPalette[i];
+				this.btnColor[i].FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+				this.btnColor[i].FlatAppearance.BorderColor = System.Drawing.Color.Gray;
+				this.btnColor[i].Location = new System.Drawing.Point(4 + (i % iColumns) * (iCellSize + 2), 4 + (i / iColumns) * (iCellSize + 2));
+				this.btnColor[i].Name = "btnColor" + i;
+				this.btnColor[i].Size = new System.Drawing.Size(iCellSize, iCellSize);
+				this.btnColor[i].TabIndex = i;
+				this.btnColor[i].Tag = clPalette[i];
+				this.btnColor[i].Click += new System.EventHandler(this.btnColor_Click);
+				this.panelPalette.Controls.Add(this.btnColor[i]);
+			}
 			this.Location = new Point(x, y);
 		}
 
@@ -59,26 +74,8 @@ namespace TalvaVik
 		private void InitializeComponent()
 		{
 			this.panelPalette = new System.Windows.Forms.Panel();
-			this.btnColor = new System.Windows.Forms.Button[clPalette.Length];
 			this.panelPalette.SuspendLayout();
 			this.SuspendLayout();
-			// 
-			// btnColor
-			// 
-			for (int i = 0; i < clPalette.Length; i++)
-			{
-				this.btnColor[i] = new System.Windows.Forms.Button();
-				this.btnColor[i].BackColor = clPalette[i];
-				this.btnColor[i].FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-				this.btnColor[i].FlatAppearance.BorderColor = System.Drawing.Color.Gray;
-				this.btnColor[i].Location = new System.Drawing.Point(4 + (i % iColumns) * (iCellSize + 2), 4 + (i / iColumns) * (iCellSize + 2));
-				this.btnColor[i].Name = "btnColor" + i;
-				this.btnColor[i].Size = new System.Drawing.Size(iCellSize, iCellSize);
-				this.btnColor[i].TabIndex = i;
-				this.btnColor[i].Tag = clPalette[i];
-				this.btnColor[i].Click += new System.EventHandler(this.btnColor_Click);
-				this.panelPalette.Controls.Add(this.btnColor[i]);
-			}
 			// 
 			// panelPalette
 			// 

@@ -21,9 +21,8 @@ namespace TalvaVik
 		{
 			InitializeComponent();
 
-			// The program is one assembly, so this assembly's file is the executable.
-			FileVersionInfo fvi = FileVersionInfo.GetVersionInfo(typeof(FormAbout).Assembly.Location);
-			this.label2.Text = "Version " + fvi.FileVersion;
+			FileVersionInfo fi = FileVersionInfo.GetVersionInfo(Application.ExecutablePath);
+			this.label2.Text = "Version " + fi.FileVersion;
 		}
 
 		protected override void Dispose( bool disposing )

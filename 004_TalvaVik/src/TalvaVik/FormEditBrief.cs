@@ -16,7 +16,7 @@ namespace TalvaVik
 		private PinkieControls.ButtonXP btnCancel;
 
 		/// <summary>
-		/// The brief given to the constructor; OK replaces it with the edited text.
+		/// The edited brief, set on OK.
 		/// </summary>
 		public string szBrief;
 
@@ -26,7 +26,6 @@ namespace TalvaVik
 		{
 			InitializeComponent();
 
-			this.szBrief = szBrief;
 			this.edtBrief.Text = szBrief;
 		}
 

@@ -554,7 +554,8 @@ namespace TalvaVik
                 if (index == -1)
                     MessageBox.Show("'" + szFindText + "' Text not found.", "Find text", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 else
-                    rtbWord.Select(index, szFindText.Length); // Mono's Find does not select the match
+                    // Mono's Find does not select the match
+                    rtbWord.Select(index, szFindText.Length);
             }
         }
 

@@ -209,8 +209,7 @@ namespace TalvaVik
 
 		/// <summary>
 		/// GenerateRegisterCode parses every character as a digit and reads the device and product
-		/// digits at the key's positions, so codes with other characters, or keys of another length,
-		/// are wrong codes too.
+		/// digits at the key's positions; codes it cannot read that way are refused as wrong codes.
 		/// </summary>
 		private bool CheckRegister(string szKeyCode, string szRegCode)
 		{

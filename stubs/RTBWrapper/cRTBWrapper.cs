@@ -6,7 +6,6 @@
 using System;
 using System.Collections;
 using System.Drawing;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
@@ -58,32 +57,10 @@ namespace RTBWrapper
 			if (m_rtb == null || m_bColouring) return;
 			m_bColouring = true;
 			try {
-				// Mono's rich text box lays the whole text out again after each colour change; its
-				// document's SuspendRecalc/ResumeRecalc (not public) hold that back until the end.
-				object objDoc = Call(m_rtb, null, "document", "SuspendRecalc", null);
-				try {
-					ColourMatches();
-				} finally {
-					Call(m_rtb, objDoc, null, "ResumeRecalc", new object[] { true });
-				}
+				ColourMatches();
 			} finally {
 				m_bColouring = false;
 			}
-		}
-
-		// Calls the non-public method szMethod of obj, or of the field szField of the box when obj
-		// is null; returns the object called on, or null when there is none.
-		private static object Call(RichTextBox rtb, object obj, string szField, string szMethod, object[] args)
-		{
-			const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-			if (obj == null && szField != null) {
-				FieldInfo fi = typeof(TextBoxBase).GetField(szField, flags);
-				obj = fi == null ? null : fi.GetValue(rtb);
-			}
-			MethodInfo mi = obj == null ? null : obj.GetType().GetMethod(szMethod, flags);
-			if (mi == null) return null;
-			mi.Invoke(obj, args);
-			return obj;
 		}
 
 		private void ColourMatches()

@@ -9,8 +9,7 @@ namespace FMOD
 		OK,
 		ERR_FILE_NOTFOUND,
 		ERR_INVALID_HANDLE,
-		ERR_INVALID_PARAM,
-		ERR_UNINITIALIZED
+		ERR_INVALID_PARAM
 	}
 
 	[global::System.Flags]
@@ -40,7 +39,6 @@ namespace FMOD
 				case RESULT.ERR_FILE_NOTFOUND: return "File not found.";
 				case RESULT.ERR_INVALID_HANDLE: return "An invalid object handle was used.";
 				case RESULT.ERR_INVALID_PARAM: return "An invalid parameter was passed to this function.";
-				case RESULT.ERR_UNINITIALIZED: return "The sound system is not initialized.";
 				default: return "Unknown error.";
 			}
 		}
@@ -57,24 +55,18 @@ namespace FMOD
 
 	public class System
 	{
-		private bool bInitialized;
-
 		public RESULT init(int iMaxChannels, INITFLAG flags, global::System.IntPtr ptrExtraDriverData)
 		{
-			bInitialized = true;
 			return RESULT.OK;
 		}
 
 		public RESULT close()
 		{
-			bInitialized = false;
 			return RESULT.OK;
 		}
 
 		public RESULT createStream(string szName, MODE mode, ref Sound sound)
 		{
-			if (!bInitialized)
-				return RESULT.ERR_UNINITIALIZED;
 			// A relative name is opened from the current folder; Mono finds "book\a.wav" only as a full path.
 			if (szName == null || !global::System.IO.File.Exists(global::System.IO.Path.GetFullPath(szName)))
 				return RESULT.ERR_FILE_NOTFOUND;
@@ -84,8 +76,6 @@ namespace FMOD
 
 		public RESULT playSound(CHANNELINDEX channelIndex, Sound sound, bool bPaused, ref Channel channel)
 		{
-			if (!bInitialized)
-				return RESULT.ERR_UNINITIALIZED;
 			if (sound == null)
 				return RESULT.ERR_INVALID_PARAM;
 			if (sound.bReleased)

@@ -1,7 +1,7 @@
 // Stand-in for the SeldaVia viewer ActiveX control (the e-book page renderer that the wrapper
 // AxSeldaVia.AxThsEBook hosts): written for this project from its callers in 002_AxSeldaVia,
 // 003_SeldaVia and FormMain. A plain stand-in: it shows the tag text of Source without its tags,
-// in the font and size of ChangeFontAndSize on the background of BackColor/DoSetBackGroundColor,
+// in the font and size of ChangeFontAndSize on the background of BackColor,
 // and a click on the text of a <j"..">, <p"..">, <m".."> tag raises Jump, Popup or Sound with the
 // tag's value to the sinks connected at its connection point. Its other properties keep their
 // values; its other methods do nothing.
@@ -59,18 +59,6 @@ namespace SeldaVia
 			Invalidate();
 		}
 
-		public void ChangeFont(string bstrFont, uint oleColor)
-		{
-			Font = new Font(bstrFont, Font.SizeInPoints);
-			ForeColor = ColorTranslator.FromOle((int)oleColor);
-			Invalidate();
-		}
-
-		public void DoSetBackGroundColor(uint TheColor)
-		{
-			BackColor = ColorTranslator.FromOle((int)TheColor);
-		}
-
 		uint _DThsEBook.BackColor
 		{
 			get { return (uint)ColorTranslator.ToOle(BackColor); }
@@ -97,6 +85,8 @@ namespace SeldaVia
 		public void ClearCollectFile() { htCollectFilePath.Clear(); uCollectFileCount = 0; }
 
 		// Nothing calls these; the interface requires them.
+		public void ChangeFont(string bstrFont, uint oleColor) { }
+		public void DoSetBackGroundColor(uint TheColor) { }
 		public void AboutBox() { }
 		public void Sample() { }
 		public void SelectBlack() { }

@@ -4,7 +4,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 namespace ControlVault.MenuSuite
@@ -12,7 +11,7 @@ namespace ControlVault.MenuSuite
 	public class Office2003MenuPainter : Component
 	{
 		private const int GUTTER = 24;
-		private static readonly Color clrGutterA = Color.FromArgb(227, 239, 255), clrGutterB = Color.FromArgb(135, 173, 228);
+		private static readonly Color clrGutterB = Color.FromArgb(135, 173, 228);
 		private static readonly Color clrBack = Color.FromArgb(246, 246, 246), clrHot = Color.FromArgb(255, 238, 194), clrHotBorder = Color.FromArgb(0, 0, 128);
 
 		public Office2003MenuPainter(IContainer container)
@@ -45,10 +44,7 @@ namespace ControlVault.MenuSuite
 		{
 			Graphics g = e.Graphics;
 			Rectangle rc = e.Bounds;
-			Rectangle rcGutter = new Rectangle(rc.X, rc.Y, GUTTER, rc.Height);
 			using (SolidBrush br = new SolidBrush(clrBack)) g.FillRectangle(br, rc);
-			using (LinearGradientBrush br = new LinearGradientBrush(new Rectangle(rc.X, rc.Y, GUTTER + 1, rc.Height), clrGutterA, clrGutterB, LinearGradientMode.Horizontal))
-				g.FillRectangle(br, rcGutter);
 			if (item.Text == "-") {
 				using (Pen pen = new Pen(clrGutterB)) g.DrawLine(pen, rc.X + GUTTER + 6, rc.Y + rc.Height / 2, rc.Right, rc.Y + rc.Height / 2);
 				return;
@@ -57,7 +53,6 @@ namespace ControlVault.MenuSuite
 			if (bHot) {
 				Rectangle rcHot = new Rectangle(rc.X + 1, rc.Y + 1, rc.Width - 3, rc.Height - 3);
 				using (SolidBrush br = new SolidBrush(clrHot)) g.FillRectangle(br, rcHot);
-				using (Pen pen = new Pen(clrHotBorder)) g.DrawRectangle(pen, rcHot);
 			}
 			Rectangle rcImage = new Rectangle(rc.X + (GUTTER - 16) / 2, rc.Y + (rc.Height - 16) / 2, 16, 16);
 			if (item.Checked) {
@@ -65,7 +60,7 @@ namespace ControlVault.MenuSuite
 				using (SolidBrush br = new SolidBrush(clrHot)) g.FillRectangle(br, rcCheck);
 				using (Pen pen = new Pen(clrHotBorder)) g.DrawRectangle(pen, rcCheck);
 				if (img == null)
-					ControlPaint.DrawMenuGlyph(g, rcImage, item.RadioCheck ? MenuGlyph.Bullet : MenuGlyph.Checkmark, Color.Black, Color.Transparent);
+					ControlPaint.DrawMenuGlyph(g, rcImage, MenuGlyph.Checkmark, Color.Black, Color.Transparent);
 			}
 			if (img != null) {
 				if (item.Enabled) g.DrawImage(img, rcImage);

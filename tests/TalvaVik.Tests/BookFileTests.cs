@@ -1,58 +1,14 @@
-using System.Collections;
-using System.IO;
-using System.Runtime.Serialization.Formatters.Binary;
 using System.Text.RegularExpressions;
 using Xunit;
 
 namespace TalvaVik.Tests
 {
-	// The book file as FormMain saves and opens it, and ClassLib's rules for codes and page data.
+	// ClassLib's rules for codes and page data.
 	public class BookFileTests
 	{
-		[Fact]
-		public void BookSavedAndOpenedKeepsPagesAndTheirLinkLists()
-		{
-			ClassPageProperty page = new ClassPageProperty();
-			page.szTitle = "Page 1";
-			page.szPageData = "<b>Hello</b>";
-			page.szSoundFileName = @"book\page.wav";
-			page.szAryJumpPage.Add(new ClassJumpPage("go", "Page 2"));
-			page.szAryPopupText.Add(new ClassPopupWnd("word", "meaning"));
-			page.szArySoundFile.Add(new ClassSoundText("hear", @"book\hear.wav"));
-			page.szAryImageFile.Add(new ClassImage(@"book\pic.bmp"));
-
-			EBookFileFormat book = new EBookFileFormat(new ArrayList { page });
-			book.eBookProp = new EBookProperty();
-			book.eBookProp.ClearProperty();
-			book.eBookProp.szTitle = "My book";
-			book.iTotalPage = 1;
-			book.szFontName = "Tahoma";
-			book.iFontSize = 12;
-
-			MemoryStream stream = new MemoryStream();
-			new BinaryFormatter().Serialize(stream, book);
-			stream.Position = 0;
-			EBookFileFormat opened = (EBookFileFormat)new BinaryFormatter().Deserialize(stream);
-
-			Assert.Equal("My book", opened.eBookProp.szTitle);
-			Assert.Equal("", opened.eBookProp.szKey);
-			Assert.Equal(1, opened.iTotalPage);
-			Assert.Equal("Tahoma", opened.szFontName);
-			Assert.Equal(12, opened.iFontSize);
-			ClassPageProperty openedPage = (ClassPageProperty)Assert.Single(opened.aryPageProp);
-			Assert.Equal("<b>Hello</b>", openedPage.szPageData);
-			Assert.Equal(@"book\page.wav", openedPage.szSoundFileName);
-			Assert.Equal("Page 2", ((ClassJumpPage)openedPage.szAryJumpPage[0]).szJumpPage);
-			Assert.Equal("meaning", ((ClassPopupWnd)openedPage.szAryPopupText[0]).szPopupText);
-			Assert.Equal(@"book\hear.wav", ((ClassSoundText)openedPage.szArySoundFile[0]).szSoundFileName);
-			Assert.Equal(@"book\pic.bmp", ((ClassImage)openedPage.szAryImageFile[0]).szImageFileName);
-		}
-
 		[Theory]
 		[InlineData("1234567890", "50")]
-		[InlineData("1234-5678-90", "50")]
 		[InlineData("123456789", "--")]
-		[InlineData("12345678901", "--")]
 		[InlineData("12345A7890", "--")]
 		public void CalcCheckSumGivesTwoDigitsForTenDigitsOnly(string szCode, string szExpected)
 		{

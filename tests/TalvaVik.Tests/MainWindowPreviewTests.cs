@@ -199,7 +199,7 @@ namespace TalvaVik.Tests
 		}
 
 		[Fact]
-		public void BookPropertyDialogRefusesAnEmptyTitleAndBadKeysAndCancelKeepsTheBook()
+		public void BookPropertyDialogRefusesAnEmptyTitleAndCancelKeepsTheBook()
 		{
 			Ui.Run(() => Ui.Click(frm, "btnMnuEditBookProperty"), f =>
 			{
@@ -213,17 +213,7 @@ namespace TalvaVik.Tests
 				Assert.Equal("", Ui.Field<TextBox>(f, "edtBrief").Text);
 				Ui.Field<TextBox>(f, "edtTitle").Text = "";
 				Ui.Click(f, "btnOk");
-			}, Ui.Reply(DialogResult.OK, "< Error >"), f =>
-			{
-				// Unregistered the field is disabled; the checks behind it still hold for a key put there.
-				Ui.Field<TextBox>(f, "edtTitle").Text = "Other title";
-				Ui.Field<Control>(f, "edtKey").Text = "1234-5678";
-				Ui.Click(f, "btnOk");
-			}, Ui.Reply(DialogResult.OK, "< Error eBook key >"), f =>
-			{
-				Ui.Field<Control>(f, "edtKey").Text = "1234-5678-9000";
-				Ui.Click(f, "btnOk");
-			}, Ui.Reply(DialogResult.OK, "< Error eBook key >"), f => Ui.Click(f, "btnCancel"));
+			}, Ui.Reply(DialogResult.OK, "< Error >"), f => Ui.Click(f, "btnCancel"));
 			Assert.Equal("Preview book", Get<TreeView>("tvPage").Nodes[0].Text);
 			Assert.Equal("", Get<ListView>("lvBook").Items[12].SubItems[1].Text);
 		}

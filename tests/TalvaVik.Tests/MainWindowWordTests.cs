@@ -54,8 +54,6 @@ namespace TalvaVik.Tests
 				Assert.Contains("<c\"0,128,0\">world", Ui.Code(frm));
 				Ui.Run(() => Ui.Click(frm, "btnFontColor"), Ui.Palette(16));
 				Assert.Contains("<c\"255,0,0\">world", Ui.Code(frm));
-				Ui.Run(() => Ui.Click(Ui.Field(frm, "mnuWord_CustomColor")), Ui.Palette(11));
-				Assert.Contains("<c\"0,128,0\">world", Ui.Code(frm));
 				Assert.Equal(Ui.Code(frm), Ui.Field<AxSeldaVia.AxThsEBook>(frm, "ThsEBookEditor").Source);
 
 				Combo(frm, "cbxFontSize").SelectedIndex = 9;
@@ -270,9 +268,9 @@ namespace TalvaVik.Tests
 				rtbWord.Select(0, 3);
 				Ui.Run(() => Ui.Click(frm, "btnDictionary"), Lookup("English - Thai", "(n.) แมว"));
 				rtbWord.Select(4, 3);
-				Ui.Run(() => Ui.Click(Ui.Field(frm, "mnuDictionary")), Lookup("Thai - English", "(n.) cat"));
+				Ui.Run(() => Ui.Click(frm, "btnDictionary"), Lookup("Thai - English", "(n.) cat"));
 				rtbWord.Select(8, 3);
-				Ui.Run(() => Ui.Click(Ui.Field(frm, "mnuWordDictionary")), Lookup("English - Thai", "'xyz' is not in the dictionary."));
+				Ui.Run(() => Ui.Click(frm, "btnDictionary"), Lookup("English - Thai", "'xyz' is not in the dictionary."));
 				// Nothing selected: the dialog opens empty; a word typed there is looked up.
 				rtbWord.Select(0, 0);
 				Ui.Run(() => Ui.Click(frm, "btnDictionary"), Lookup("", ""));

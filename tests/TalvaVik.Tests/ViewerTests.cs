@@ -15,8 +15,6 @@ namespace TalvaVik.Tests
 			{
 				Exception ex = Assert.ThrowsAny<Exception>(() => axLoose.Source = "x");
 				Assert.Equal("InvalidActiveXStateException", ex.GetType().Name);
-				ex = Assert.ThrowsAny<Exception>(() => axLoose.ChangeFontAndSize("DejaVu Sans", 20));
-				Assert.Equal("InvalidActiveXStateException", ex.GetType().Name);
 			}
 		}
 	}

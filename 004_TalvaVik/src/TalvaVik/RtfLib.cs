@@ -184,7 +184,7 @@ namespace TalvaVik
 			{
 				szRtf = ShiftRtfColorIndex(szRtf);
 				szRtf = szRtf.Replace(@"{\colortbl ", @"{\colortbl \red0\green0\blue0;");
-				szRtf = szRtf.Replace(@"\pard", @"\pard\cf1");
+				szRtf = szRtf.Replace(c_RtfStartText, c_RtfStartText + @"\cf1");
 			}
 
 			// Mono leaves colour, underline, bold, italic and strikeout on after the last run; the
@@ -200,11 +200,11 @@ namespace TalvaVik
 
 			// Mono's Undo and Cut leave the last line without "\par"; the rich edit layout has one.
 			string szTail = szRtf.TrimEnd();
-			if( !szTail.EndsWith("}") || !szTail.Substring(0, szTail.Length - 1).TrimEnd().EndsWith(@"\par") )
-				szRtf = szRtf.Insert(szRtf.LastIndexOf('}'), "\\par\n");
+			if( !szTail.EndsWith("}") || !szTail.Substring(0, szTail.Length - 1).TrimEnd().EndsWith(c_RtfEndLine) )
+				szRtf = szRtf.Insert(szRtf.LastIndexOf('}'), c_RtfEndLine + "\n");
 			// The words that end the runs take the place of the last "\par", which Mono reads as one more line.
-			int iLast = szRtf.LastIndexOf(@"\par", StringComparison.Ordinal);
-			szRtf = szRtf.Substring(0, iLast) + szEnd + szRtf.Substring(iLast + 4);
+			int iLast = szRtf.LastIndexOf(c_RtfEndLine, StringComparison.Ordinal);
+			szRtf = szRtf.Substring(0, iLast) + szEnd + szRtf.Substring(iLast + c_RtfEndLine.Length);
 
 			// Mono ends lines with "\n", also before "\par"; the rich edit layout with "\par\r\n",
 			// and its other lines with "\r\n".
@@ -343,15 +343,15 @@ namespace TalvaVik
 		private static string SetRtfThaiByte(string szRtf)
 		{
 			string szHex = "0123456789ABCDEF";
-			int i = szRtf.IndexOf(@"\'E", StringComparison.Ordinal);
+			int i = szRtf.IndexOf(c_RtfThaiChar + "E", StringComparison.Ordinal);
 			while( i >= 0 && i + 4 < szRtf.Length )
 			{
 				if( szRtf[i+3] >= '0' && szRtf[i+3] <= '5' && szHex.IndexOf(szRtf[i+4]) >= 0 )
 				{
 					int iByte = Convert.ToInt32(szRtf.Substring(i + 3, 2), 16) + 0xa0;
-					szRtf = szRtf.Substring(0, i) + @"\'" + iByte.ToString("x2") + szRtf.Substring(i + 5);
+					szRtf = szRtf.Substring(0, i) + c_RtfThaiChar + iByte.ToString("x2") + szRtf.Substring(i + 5);
 				}
-				i = szRtf.IndexOf(@"\'E", i + 1, StringComparison.Ordinal);
+				i = szRtf.IndexOf(c_RtfThaiChar + "E", i + 1, StringComparison.Ordinal);
 			}
 			return szRtf;
 		}
@@ -367,7 +367,7 @@ namespace TalvaVik
 			for( int i = 0; i < aryPiece.Count; i++ )
 			{
 				string szPiece = (string)aryPiece[i];
-				sb.Append(szPiece == @"\ul0" ? @"\ulnone" : szPiece);
+				sb.Append(szPiece == @"\ul0" ? c_RtfEndUnderline : szPiece);
 				if( IsRtfWord(szPiece) && i + 2 < aryPiece.Count && (string)aryPiece[i+1] == " " && ((string)aryPiece[i+2])[0] == '\\' )
 					i++;
 			}
@@ -433,7 +433,7 @@ namespace TalvaVik
 		private static int GetRtfWordOrder(string szWord)
 		{
 			string szName = GetRtfWordName(szWord);
-			if( szWord == @"\pard" )
+			if( szWord == c_RtfStartText )
 				return 0;
 			if( szName == "cf" )
 				return 2;

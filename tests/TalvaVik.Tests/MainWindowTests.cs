@@ -187,7 +187,12 @@ namespace TalvaVik.Tests
 				try
 				{
 					SaveNewBook(frm, "Book A", szA);
-					SaveNewBook(frm, "Book B", szB);
+					// B's page sound, kept as "B\leaf.wav" beside B once saved, is copied while the current folder is elsewhere.
+					File.WriteAllText(Path.Combine(szDir, "leaf.wav"), "leaf sound");
+					Ui.Run(() => Ui.Click(frm, "mnuFileNewBook"), Ui.NewBook("Book B"));
+					Ui.Run(() => Ui.Click(frm, "btnPageProperty"), f => { Ui.Field<TextBox>(f, "edtSoundFile").Text = Path.Combine(szDir, "leaf.wav"); Ui.Click(f, "btnOk"); });
+					Ui.Run(() => Ui.Click(frm, "mnuFileSaveAsBook"), Ui.FileDialog(szB));
+					Environment.CurrentDirectory = Path.GetTempPath();
 					Form fMerge = null;
 					Ui.Run(() => Ui.Click(frm, "btnMergeBook"),
 						f => { fMerge = f; Ui.Click(f, "btnAddFile"); },
@@ -203,6 +208,7 @@ namespace TalvaVik.Tests
 					Assert.Equal(2, tnRoot.Nodes.Count);
 					Assert.Equal(2, ReadBook(szAll).iTotalPage);
 					Assert.Equal(szAll, RecentFiles()[0]);
+					Assert.Equal("leaf sound", File.ReadAllText(Path.Combine(szDir, "All", "leaf.wav")));
 				}
 				finally
 				{

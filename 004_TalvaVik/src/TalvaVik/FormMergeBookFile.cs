@@ -499,6 +499,7 @@ namespace TalvaVik
 		{
 			if( openFileDlg.ShowDialog(this) == DialogResult.OK )
 			{
+				Directory.SetCurrentDirectory(Path.GetDirectoryName(openFileDlg.FileName));
 	
 				int k=0;
 				int iPage = 0;
@@ -656,6 +657,7 @@ namespace TalvaVik
 		{
 			if(saveFileDlg.ShowDialog(this) == DialogResult.OK)
 			{
+				Directory.SetCurrentDirectory(Path.GetDirectoryName(saveFileDlg.FileName));
 				if(MergeBookFile(saveFileDlg.FileName))
 				{
 					if (MessageBox.Show("Complete...Merge eBook file.\t\t\r\n\r\nDo you open merge file ?\t\r\n\r\n",

@@ -63,4 +63,23 @@ namespace TalvaVik
 
 	}
 
+	/// <summary>
+	/// Lets a book file (.ped) bring back only the classes that a book is written with, so that a
+	/// file from someone else cannot make objects of any other type while it is read.
+	/// </summary>
+	public class EBookFileBinder : SerializationBinder
+	{
+		static Type[] aryBookType = { typeof(EBookFileFormat), typeof(EBookProperty), typeof(ClassPageProperty),
+			typeof(ClassJumpPage), typeof(ClassPopupWnd), typeof(ClassSoundText), typeof(ClassImage), typeof(ArrayList) };
+
+		public override Type BindToType(string assemblyName, string typeName)
+		{
+			foreach (Type type in aryBookType)
+			{
+				if (type.FullName == typeName) return type;
+			}
+			throw new SerializationException("Not a type of a book file : " + typeName);
+		}
+	}
+
 }

@@ -652,8 +652,15 @@ namespace TalvaVik
 
 				Stream pedFile = File.Open(szBookFileName, FileMode.Open);
 				BinaryFormatter formatter = new BinaryFormatter();
-				ebook = (EBookFileFormat)formatter.Deserialize(pedFile);
-				pedFile.Close();
+				formatter.Binder = new EBookFileBinder();
+				try
+				{
+					ebook = (EBookFileFormat)formatter.Deserialize(pedFile);
+				}
+				finally
+				{
+					pedFile.Close();
+				}
 
 				if (ClassLib.szFilePath != null) System.IO.Directory.SetCurrentDirectory(ClassLib.szFilePath);
 

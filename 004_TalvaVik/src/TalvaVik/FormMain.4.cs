@@ -48,8 +48,15 @@ namespace TalvaVik
 
 					System.IO.Stream stream = System.IO.File.Open(openEBookFileDlg.FileName, System.IO.FileMode.Open);
 					BinaryFormatter bFormatter = new BinaryFormatter();      
-					eBookFile = (EBookFileFormat)bFormatter.Deserialize(stream);
-					stream.Close();
+					bFormatter.Binder = new EBookFileBinder();
+					try
+					{
+						eBookFile = (EBookFileFormat)bFormatter.Deserialize(stream);
+					}
+					finally
+					{
+						stream.Close();
+					}
 					
 					// Recover using directory
 					if (ClassLib.szFilePath != null) System.IO.Directory.SetCurrentDirectory(ClassLib.szFilePath);

@@ -536,8 +536,15 @@ namespace TalvaVik
 				EBookFileFormat o = null;
 				Stream objStream = File.Open(szFileName,FileMode.Open);
 				BinaryFormatter bFormatter = new BinaryFormatter();
-				o = (EBookFileFormat)bFormatter.Deserialize(objStream);
-				objStream.Close();
+				bFormatter.Binder = new EBookFileBinder();
+				try
+				{
+					o = (EBookFileFormat)bFormatter.Deserialize(objStream);
+				}
+				finally
+				{
+					objStream.Close();
+				}
 				return o.iTotalPage;
 			}
 			catch (Exception)
@@ -705,8 +712,15 @@ namespace TalvaVik
 
 					Stream objStream = File.Open(lvBook.Items[i].SubItems[3].Text,FileMode.Open);
 					BinaryFormatter bFormatter1 = new BinaryFormatter();
-					o = (EBookFileFormat)bFormatter1.Deserialize(objStream);
-					objStream.Close();
+					bFormatter1.Binder = new EBookFileBinder();
+					try
+					{
+						o = (EBookFileFormat)bFormatter1.Deserialize(objStream);
+					}
+					finally
+					{
+						objStream.Close();
+					}
 					foreach(ClassPageProperty eObj in o.aryPageProp)
 					{
 						originalArray.Add(eObj);

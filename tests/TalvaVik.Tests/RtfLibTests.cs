@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -98,6 +99,10 @@ namespace TalvaVik.Tests
 				"last\\par\r\n}\r\n";
 			Assert.Equal("Hello <b>bold</b>\r\n<u><c\"1,211,1\"><j\"Page 2\">Jump</j></c></u> text\r\nlast\r\n\r\n",
 				RtfLib.RtfFormatToTagEBookFormatString(szRtf));
+			// A control word that no step knows ("\qc", centred) is dropped and the line converted.
+			Task<string> tConvert = Task.Run(() => RtfLib.RtfFormatToTagEBookFormatString(szRtf.Replace("last\\par", "\\qc last\\par")));
+			Assert.True(tConvert.Wait(5000));
+			Assert.EndsWith("text\r\nlast\r\n\r\n", tConvert.Result);
 		}
 
 		[Fact]
@@ -109,17 +114,18 @@ namespace TalvaVik.Tests
 		}
 
 		// What FormMain's jump link deletion leaves at a line end once the link text is plain black:
-		// the jump colour's empty underlined run before \par. DelAllJumpPage drops it, and keeps
-		// such a run of another colour.
+		// the jump colour's empty underlined run before \par. DelAllJumpPage drops it in each of the
+		// fonts 0 to 2, and keeps such a run of another colour.
 		[Fact]
 		public void DelAllJumpPageDropsTheJumpColoursEmptyRunAtLineEnds()
 		{
 			string szRtf = "{\\rtf1\\ansi\\ansicpg874\\deff0{\\fonttbl{\\f0\\fswiss\\fcharset0 Tahoma;}{\\f1\\fswiss\\fcharset0 Tahoma;}{\\f2\\fswiss\\fcharset0 Tahoma;}}\r\n" +
 				"{\\colortbl ;\\red1\\green211\\blue1;\\red1\\green1\\blue211;}\r\n" +
 				"\\viewkind4\\uc1\\pard\\f0\\fs17 go\\cf1\\ul\\f1\\par\r\n" +
+				"to\\cf1\\ul\\f0\\par\r\n" +
 				"pop\\cf2\\ul\\f2\\par\r\n}\r\n";
 			RtfLib.CreateColorTable(szRtf);
-			Assert.Equal(szRtf.Replace("go\\cf1\\ul\\f1\\par", "go\\par"), RtfLib.ChangeRtf_DelAllJumpPage(szRtf));
+			Assert.Equal(szRtf.Replace("go\\cf1\\ul\\f1\\par", "go\\par").Replace("to\\cf1\\ul\\f0\\par", "to\\par"), RtfLib.ChangeRtf_DelAllJumpPage(szRtf));
 		}
 	}
 }

@@ -44,7 +44,7 @@ namespace TalvaVik
 		public	static string	szPictureFileName = "";
 
 		// 설정용 Rtf 포맷
-		static string c_Rtf_DelLine = "\\cf{0}\\ul\\f{0}\\par";
+		static string c_Rtf_DelLine = "\\cf{0}\\ul\\f{1}\\par";
 
 		//================================================================================
 		// 지정용 Rtf 포맷.
@@ -591,6 +591,7 @@ namespace TalvaVik
 			char[] arrayChar = new char[] {'\\',' '};
 			while(szData.Length > 0)
 			{
+				int iLength = szData.Length;
 				// An escaped backslash "\\" is written as one literal backslash.
 				if( szData.StartsWith(@"\\") )
 				{
@@ -975,6 +976,14 @@ namespace TalvaVik
 						szReturnStr.Append(splitText[0]);
 					
 					szData = szData.Remove(0,splitLength);
+				}
+				// A control word that no step above takes, such as "\qc", is dropped with its
+				// number, as "\lang" is, so that the loop goes on.
+				if( szData.Length == iLength )
+				{
+					string[] szTmp = szData.Split(arrayChar);
+					szData = szData.Remove(0,szTmp[1].Length+1);
+					bIsTags = true;
 				}
 			}
 			return szReturnStr.ToString();	

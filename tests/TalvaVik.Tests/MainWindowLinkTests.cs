@@ -98,7 +98,7 @@ namespace TalvaVik.Tests
 		}
 
 		[Fact]
-		public void RefusesLinksOnAnEmptySelection()
+		public void RefusesLinksOnAnEmptySelectionAndLinksOneOfMixedStyles()
 		{
 			FormMain frm = StartWithText("Hello world");
 			try
@@ -110,6 +110,12 @@ namespace TalvaVik.Tests
 				}
 				Assert.Equal(0, ClassLib.szAryJumpPage.Count + ClassLib.szAryPopupText.Count + ClassLib.szArySoundFile.Count);
 				Assert.Equal("Hello world", Ui.Code(frm).Trim());
+
+				// Bold and regular text in one selection has no single font; the link is made all the same.
+				Ui.SelectText(frm, "Hello");
+				Ui.Click(frm, "btnWordBoldText");
+				Ui.Link(frm, "Hello world", "btnWordJumpPage", Ui.JumpTo(1));
+				Assert.Equal("<u><c\"1,211,1\"><j\"Page #1\">Hello world</j></c></u>", Ui.Code(frm).Trim());
 			}
 			finally
 			{

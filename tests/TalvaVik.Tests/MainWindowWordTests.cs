@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -115,6 +116,16 @@ namespace TalvaVik.Tests
 				Assert.Equal(FontStyle.Italic, rtbWord.SelectionFont.Style);
 				Assert.StartsWith("<i>Hello</i> world", Ui.Code(frm));
 				rtbWord.Select(6, 5);
+				Assert.Equal(FontStyle.Regular, rtbWord.SelectionFont.Style);
+
+				// A selection of italic and regular text (no single font): Enter and Bold leave it,
+				// Normal makes it all regular.
+				rtbWord.Select(0, 11);
+				typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(rtbWord, new object[] { new KeyEventArgs(Keys.Enter) });
+				Ui.Click(frm, "btnWordBoldText");
+				Assert.StartsWith("<i>Hello</i> world", Ui.Code(frm));
+				Ui.Click(frm, "btnWordNormalText");
+				Assert.StartsWith("Hello world", Ui.Code(frm));
 				Assert.Equal(FontStyle.Regular, rtbWord.SelectionFont.Style);
 
 				// The size menu rewrites the RTF of the whole page, not the selection only.

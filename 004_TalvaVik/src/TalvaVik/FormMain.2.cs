@@ -454,8 +454,9 @@ namespace TalvaVik
 		private void btnWordNormalText_Activate(object sender, System.EventArgs e)
 		{
 			this.bChange = true;
-			// Regular clears every style at once, unlike the toggles below.
-			rtbWord.SelectionFont = new Font(rtbWord.SelectionFont, FontStyle.Regular);
+			// Regular clears every style at once, unlike the toggles below. A selection of mixed
+			// styles has no font of its own (null); the editor's font gives the name and size then.
+			rtbWord.SelectionFont = new Font(rtbWord.SelectionFont ?? rtbWord.Font, FontStyle.Regular);
 			this.rtbWord_TextChanged(this.rtbWord, EventArgs.Empty);
 			this.ThsEBookEditor.Update();
 			this.ThsEBookEditor.Refresh();
@@ -464,7 +465,7 @@ namespace TalvaVik
 		private void mnuWordFontNormal_Click(object sender, System.EventArgs e)
 		{
 			this.bChange = true;
-			rtbWord.SelectionFont = new Font(rtbWord.SelectionFont, FontStyle.Regular);
+			rtbWord.SelectionFont = new Font(rtbWord.SelectionFont ?? rtbWord.Font, FontStyle.Regular);
 			this.rtbWord_TextChanged(this.rtbWord, EventArgs.Empty);
 			this.ThsEBookEditor.Update();
 			this.ThsEBookEditor.Refresh();
@@ -473,7 +474,9 @@ namespace TalvaVik
 		private void btnWordBoldText_Activate(object sender, System.EventArgs e)
 		{
 			this.bChange = true;
-			// XOR flips only the bold bit and keeps the selection's other styles.
+			// XOR flips only the bold bit and keeps the selection's other styles. A selection of
+			// mixed styles has no font of its own (null) and no bit to flip; it stays as it is.
+			if (rtbWord.SelectionFont == null) return;
 			rtbWord.SelectionFont = new Font(rtbWord.SelectionFont, rtbWord.SelectionFont.Style ^ FontStyle.Bold);
 			this.rtbWord_TextChanged(this.rtbWord, EventArgs.Empty);
 			this.ThsEBookEditor.Update();
@@ -483,6 +486,7 @@ namespace TalvaVik
 		private void mnuWordFontBold_Click(object sender, System.EventArgs e)
 		{
 			this.bChange = true;
+			if (rtbWord.SelectionFont == null) return;
 			rtbWord.SelectionFont = new Font(rtbWord.SelectionFont, rtbWord.SelectionFont.Style ^ FontStyle.Bold);
 			this.rtbWord_TextChanged(this.rtbWord, EventArgs.Empty);
 			this.ThsEBookEditor.Update();
@@ -492,6 +496,7 @@ namespace TalvaVik
 		private void btnWordItalicText_Activate(object sender, System.EventArgs e)
 		{
 			this.bChange = true;
+			if (rtbWord.SelectionFont == null) return;
 			rtbWord.SelectionFont = new Font(rtbWord.SelectionFont, rtbWord.SelectionFont.Style ^ FontStyle.Italic);
 			this.rtbWord_TextChanged(this.rtbWord, EventArgs.Empty);
 			this.ThsEBookEditor.Update();
@@ -501,6 +506,7 @@ namespace TalvaVik
 		private void mnuWordFontItalic_Click(object sender, System.EventArgs e)
 		{
 			this.bChange = true;
+			if (rtbWord.SelectionFont == null) return;
 			rtbWord.SelectionFont = new Font(rtbWord.SelectionFont, rtbWord.SelectionFont.Style ^ FontStyle.Italic);
 			this.rtbWord_TextChanged(this.rtbWord, EventArgs.Empty);
 			this.ThsEBookEditor.Update();
@@ -510,6 +516,7 @@ namespace TalvaVik
 		private void btnWordUnderlineText_Activate(object sender, System.EventArgs e)
 		{
 			this.bChange = true;
+			if (rtbWord.SelectionFont == null) return;
 			rtbWord.SelectionFont = new Font(rtbWord.SelectionFont, rtbWord.SelectionFont.Style ^ FontStyle.Underline);
 			this.rtbWord_TextChanged(this.rtbWord, EventArgs.Empty);
 			this.ThsEBookEditor.Update();
@@ -519,6 +526,7 @@ namespace TalvaVik
 		private void mnuWordFontUnderline_Click(object sender, System.EventArgs e)
 		{
 			this.bChange = true;
+			if (rtbWord.SelectionFont == null) return;
 			rtbWord.SelectionFont = new Font(rtbWord.SelectionFont, rtbWord.SelectionFont.Style ^ FontStyle.Underline);
 			this.rtbWord_TextChanged(this.rtbWord, EventArgs.Empty);
 			this.ThsEBookEditor.Update();
@@ -528,6 +536,7 @@ namespace TalvaVik
 		private void btnWordStrikeoutText_Activate(object sender, System.EventArgs e)
 		{
 			this.bChange = true;
+			if (rtbWord.SelectionFont == null) return;
 			rtbWord.SelectionFont = new Font(rtbWord.SelectionFont, rtbWord.SelectionFont.Style ^ FontStyle.Strikeout);
 			this.rtbWord_TextChanged(this.rtbWord, EventArgs.Empty);
 			this.ThsEBookEditor.Update();
@@ -537,6 +546,7 @@ namespace TalvaVik
 		private void mnuWordStrikeout_Click(object sender, System.EventArgs e)
 		{
 			this.bChange = true;
+			if (rtbWord.SelectionFont == null) return;
 			rtbWord.SelectionFont = new Font(rtbWord.SelectionFont, rtbWord.SelectionFont.Style ^ FontStyle.Strikeout);
 			this.rtbWord_TextChanged(this.rtbWord, EventArgs.Empty);
 			this.ThsEBookEditor.Update();

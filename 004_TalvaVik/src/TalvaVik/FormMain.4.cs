@@ -325,9 +325,10 @@ namespace TalvaVik
 					ClassPageProperty eBook2 = (ClassPageProperty)(this.eBook.arPageProp[ClassLib.iCurrentPage - 1]);
 					eBook2.szAryJumpPage = ClassLib.szAryJumpPage;
 
-					// Change RTB color
+					// Change RTB color. A selection of mixed styles has no font of its own (null); the
+					// editor's font gives the name and size of the link then.
 					rtbWord.SelectionColor = RtfLib.color_JumpPage;
-					System.Drawing.Font cur_font = rtbWord.SelectionFont;
+					System.Drawing.Font cur_font = rtbWord.SelectionFont ?? rtbWord.Font;
 					rtbWord.SelectionFont = new System.Drawing.Font(cur_font.FontFamily, cur_font.Size, FontStyle.Underline);
 
 					this.rtbCode.Text = RtfLib.RtfFormatToTagEBookFormatString(rtbWord.Rtf);
@@ -412,7 +413,7 @@ namespace TalvaVik
 
 					// Change RTB color
 					rtbWord.SelectionColor = RtfLib.color_PopupWnd;
-					System.Drawing.Font cur_font = rtbWord.SelectionFont;
+					System.Drawing.Font cur_font = rtbWord.SelectionFont ?? rtbWord.Font;
 					rtbWord.SelectionFont = new System.Drawing.Font(cur_font.FontFamily, cur_font.Size, FontStyle.Underline);
 
 					this.rtbCode.Text = RtfLib.RtfFormatToTagEBookFormatString(rtbWord.Rtf);
@@ -476,7 +477,7 @@ namespace TalvaVik
 
 					// Change RTB color
 					rtbWord.SelectionColor = RtfLib.color_SoundText;
-					System.Drawing.Font cur_font = rtbWord.SelectionFont;
+					System.Drawing.Font cur_font = rtbWord.SelectionFont ?? rtbWord.Font;
 					rtbWord.SelectionFont = new System.Drawing.Font(cur_font.FontFamily, cur_font.Size, FontStyle.Underline);
 
 					this.rtbCode.Text = RtfLib.RtfFormatToTagEBookFormatString(rtbWord.Rtf);

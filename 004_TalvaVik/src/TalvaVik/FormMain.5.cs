@@ -317,7 +317,7 @@ namespace TalvaVik
 				// Fixed item font
 				// -------------------------
 				rtbWord.SelectionColor=Color.Black;
-				Font currentFont=rtbWord.SelectionFont;
+				Font currentFont=rtbWord.SelectionFont ?? rtbWord.Font;
 				rtbWord.SelectionFont=new System.Drawing.Font(currentFont.FontFamily,currentFont.Size,FontStyle.Regular);
 
 				rtbWord.Rtf=RtfLib.ChangeRtf_DelAllJumpPage(rtbWord.Rtf);
@@ -423,7 +423,7 @@ namespace TalvaVik
 				// Fixed item font
 				// -------------------------
 				rtbWord.SelectionColor=Color.Black;
-				Font currentFont=rtbWord.SelectionFont;
+				Font currentFont=rtbWord.SelectionFont ?? rtbWord.Font;
 				rtbWord.SelectionFont=new System.Drawing.Font(currentFont.FontFamily,currentFont.Size,FontStyle.Regular);
 				rtbCode.Text=RtfLib.RtfFormatToTagEBookFormatString(rtbWord.Rtf);
 				ThsEBookEditor.Source=rtbCode.Text;
@@ -527,7 +527,7 @@ namespace TalvaVik
 				// Fixed item font
 				// -------------------------
 				rtbWord.SelectionColor=Color.Black;
-				Font currentFont=rtbWord.SelectionFont;
+				Font currentFont=rtbWord.SelectionFont ?? rtbWord.Font;
 				rtbWord.SelectionFont=new System.Drawing.Font(currentFont.FontFamily,currentFont.Size,FontStyle.Regular);
 				rtbCode.Text=RtfLib.RtfFormatToTagEBookFormatString(rtbWord.Rtf);
 				ThsEBookEditor.Source=rtbCode.Text;

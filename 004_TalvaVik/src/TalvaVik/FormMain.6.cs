@@ -590,11 +590,12 @@ namespace TalvaVik
                 e.Handled = true;
 
             // On Enter the insertion point takes clNormal and drops underline, so underline does
-            // not carry onto the new line.
+            // not carry onto the new line. A selection of mixed styles has no font (null) to change.
             if (e.KeyCode == Keys.Enter)
             {
                 rtbWord.SelectionColor = clNormal;
-                rtbWord.SelectionFont = new Font(rtbWord.SelectionFont, rtbWord.SelectionFont.Style & ~FontStyle.Underline);
+                if (rtbWord.SelectionFont != null)
+                    rtbWord.SelectionFont = new Font(rtbWord.SelectionFont, rtbWord.SelectionFont.Style & ~FontStyle.Underline);
             }
         }
 

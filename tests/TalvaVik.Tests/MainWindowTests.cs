@@ -209,6 +209,18 @@ namespace TalvaVik.Tests
 					Assert.Equal(2, ReadBook(szAll).iTotalPage);
 					Assert.Equal(szAll, RecentFiles()[0]);
 					Assert.Equal("leaf sound", File.ReadAllText(Path.Combine(szDir, "All", "leaf.wav")));
+
+					// A page sound that is no longer beside its book is reported, and the merge goes on.
+					File.Delete(Path.Combine(szDir, "B", "leaf.wav"));
+					Ui.Run(() => Ui.Click(frm, "btnMergeBook"),
+						f => Ui.Click(f, "btnAddFile"),
+						Ui.FileDialog(szB),
+						f => Ui.Click(f, "btnMergeFile"),
+						Ui.FileDialog(Path.Combine(szDir, "All2.ped")),
+						f => { Assert.StartsWith("Error!...Cannot copy file 'B\\leaf.wav'", Ui.BoxText(f)); f.DialogResult = DialogResult.OK; },
+						Ui.Reply(DialogResult.No, "Success merge file"),
+						f => f.Close());
+					Assert.Equal(1, ReadBook(Path.Combine(szDir, "All2.ped")).iTotalPage);
 				}
 				finally
 				{

@@ -531,8 +531,9 @@ namespace TalvaVik
 									// copy
 									File.Copy(st.szSoundFileName, szFileDir + @"\" + Path.GetFileName(st.szSoundFileName), true);
 								}
-								catch (Exception)
+								catch (Exception ex)
 								{
+									MessageBox.Show("Error!...Cannot copy file '" + st.szSoundFileName + "'.\r\n\r\nError : " + ex.Message, "< Error >", MessageBoxButtons.OK, MessageBoxIcon.Error);
 								}
 							}
 						}
@@ -555,8 +556,9 @@ namespace TalvaVik
 									// copy
 									File.Copy(ii.szImageFileName, szFileDir + @"\" + Path.GetFileName(ii.szImageFileName), true);
 								}
-								catch (Exception)
+								catch (Exception ex)
 								{
+									MessageBox.Show("Error!...Cannot copy file '" + ii.szImageFileName + "'.\r\n\r\nError : " + ex.Message, "< Error >", MessageBoxButtons.OK, MessageBoxIcon.Error);
 								}
 							}
 						}
@@ -577,8 +579,9 @@ namespace TalvaVik
 								// copy
 								File.Copy(page.szSoundFileName, szFileDir + @"\" + Path.GetFileName(page.szSoundFileName), true);
 							}
-							catch (Exception)
+							catch (Exception ex)
 							{
+								MessageBox.Show("Error!...Cannot copy file '" + page.szSoundFileName + "'.\r\n\r\nError : " + ex.Message, "< Error >", MessageBoxButtons.OK, MessageBoxIcon.Error);
 							}
 						}
 					}

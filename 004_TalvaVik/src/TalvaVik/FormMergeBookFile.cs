@@ -743,8 +743,9 @@ namespace TalvaVik
 											File.Copy(clsSnd.szSoundFileName,
 												szMergeFileDir+"\\"+Path.GetFileName(clsSnd.szSoundFileName),true);
 										}
-										catch (Exception)
+										catch (Exception ex)
 										{
+											MessageBox.Show("Error!...Cannot copy file '"+clsSnd.szSoundFileName+"'.\r\n\r\nError : "+ex.Message,"< Error >",MessageBoxButtons.OK,MessageBoxIcon.Error);
 										}
 									}
 								}
@@ -768,8 +769,9 @@ namespace TalvaVik
 											File.Copy(clsImg.szImageFileName,
 												szMergeFileDir+"\\"+Path.GetFileName(clsImg.szImageFileName),true);
 										}
-										catch (Exception)
+										catch (Exception ex)
 										{
+											MessageBox.Show("Error!...Cannot copy file '"+clsImg.szImageFileName+"'.\r\n\r\nError : "+ex.Message,"< Error >",MessageBoxButtons.OK,MessageBoxIcon.Error);
 										}
 									}
 								}
@@ -793,8 +795,9 @@ namespace TalvaVik
 										File.Copy(c.szSoundFileName,
 											szMergeFileDir+"\\"+Path.GetFileName(c.szSoundFileName),true);
 									}
-									catch (Exception)
+									catch (Exception ex)
 									{
+										MessageBox.Show("Error!...Cannot copy file '"+c.szSoundFileName+"'.\r\n\r\nError : "+ex.Message,"< Error >",MessageBoxButtons.OK,MessageBoxIcon.Error);
 									}
 								}
 							}

@@ -570,11 +570,11 @@ namespace TalvaVik
 
             int index = -1;
             // Reverse searches from 0 up to the selection start. Forward starts just past the
-            // current match: a match at 40 of length 5 resumes at 45.
+            // current match: a match at 40 of length 5 resumes at 45, and never past the text's end.
             if ((option & RichTextBoxFinds.Reverse) == RichTextBoxFinds.Reverse)
                 index = rtbWord.Find(szFindText, 0, rtbWord.SelectionStart, option);
             else
-                index = rtbWord.Find(szFindText, rtbWord.SelectionStart + szFindText.Length, option);
+                index = rtbWord.Find(szFindText, Math.Min(rtbWord.SelectionStart + szFindText.Length, rtbWord.TextLength), option);
 
             if (index == -1)
                 MessageBox.Show("'" + szFindText + "' Text not found.", "Find text", MessageBoxButtons.OK, MessageBoxIcon.Information);

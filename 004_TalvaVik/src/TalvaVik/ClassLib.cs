@@ -377,13 +377,16 @@ namespace TalvaVik
 						key.SetValue("", description);
 					}
 					if (icon != null) {
-						key.CreateSubKey("DefaultIcon").SetValue("", icon);
+						using (RegistryKey iconKey = key.CreateSubKey("DefaultIcon")) {
+							iconKey.SetValue("", icon);
+						}
 					}
 					if (application != null) {
 						// %1 is quoted so a file path with spaces reaches the application as one
 						// argument.
-						key.CreateSubKey(@"Shell\Open\Command").
-							SetValue("", application + " \"%1\"");
+						using (RegistryKey commandKey = key.CreateSubKey(@"Shell\Open\Command")) {
+							commandKey.SetValue("", application + " \"%1\"");
+						}
 					}
 				}
 			}

@@ -179,13 +179,13 @@ namespace TalvaVik
 		}
 
 		/// <summary>
-		/// Preferences live under the machine-wide key, opened for writing. If the key is missing,
+		/// Preferences live under the machine-wide key, opened for reading. If the key is missing,
 		/// it is created with defaults.
 		/// </summary>
 		private void LoadConfigRegistry()
 		{
 			//// read registry (key General)
-			RegistryKey regKey =Registry.LocalMachine.OpenSubKey("SOFTWARE\\PlakateBook\\TalvaVik\\Preference\\General", true );
+			RegistryKey regKey =Registry.LocalMachine.OpenSubKey("SOFTWARE\\PlakateBook\\TalvaVik\\Preference\\General");
 			try 
 			{
 				if( regKey == null) 
@@ -200,6 +200,7 @@ namespace TalvaVik
 					regKeyChild.SetValue("ColorBkWordEditor", Color.Honeydew.ToArgb());
 					regKeyChild.SetValue("ColorBkPageProperty", Color.LightYellow.ToArgb());
 					regKeyChild.SetValue("ColorBkBookProperty", Color.White.ToArgb());
+					regKeyChild.Close();
 					
 					ClassLib.bShowSplash = true;
 					ClassLib.iTotalRecentFiles = 5;
@@ -228,6 +229,7 @@ namespace TalvaVik
 				ClassLib.clBkPageProperty = Color.LightYellow;
 				ClassLib.clBkBookProperty = Color.White;
 			}
+			if( regKey != null) regKey.Close();
 		}
 
 		#region Session File

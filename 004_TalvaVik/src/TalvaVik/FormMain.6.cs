@@ -703,6 +703,8 @@ namespace TalvaVik
                 rkMainFrom = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE", true);
                 Microsoft.Win32.RegistryKey rkSubFrom = rkMainFrom.CreateSubKey("PlakateBook\\TalvaVik\\RecentFiles");
                 rkSubFrom.SetValue("RecentFile1", szFileName);
+                rkSubFrom.Close();
+                rkMainFrom.Close();
             }
             else
             {
@@ -749,7 +751,7 @@ namespace TalvaVik
             // that moment; without the key it stays empty.
             mnuRecentFile.Items.Clear();
 
-            Microsoft.Win32.RegistryKey rkMainFrom = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\PlakateBook\\TalvaVik\\RecentFiles", true);
+            Microsoft.Win32.RegistryKey rkMainFrom = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\PlakateBook\\TalvaVik\\RecentFiles");
             if (rkMainFrom == null)
                 return;
 
@@ -760,6 +762,7 @@ namespace TalvaVik
                 szFileName = (string)rkMainFrom.GetValue("RecentFile" + i.ToString());
                 mnuRecentFile.Items.Add(szFileName, new EventHandler(RecentFile_clicked));
             }
+            rkMainFrom.Close();
         }
 
         private void RecentFile_clicked(object sender, System.EventArgs e)

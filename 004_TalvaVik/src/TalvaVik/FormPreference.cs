@@ -443,6 +443,7 @@ namespace TalvaVik
     rkey.SetValue("ColorBkWordEditor", this.txtClWordEditor.BackColor.ToArgb());
     rkey.SetValue("ColorBkPageProperty", this.txtClPageProp.BackColor.ToArgb());
     rkey.SetValue("ColorBkBookProperty", this.txtClBookProp.BackColor.ToArgb());
+    rkey.Close();
    }
    else
    {

@@ -1310,6 +1310,7 @@ namespace TalvaVik {
 			if (f.ShowDialog(this) == DialogResult.OK) {
 				this.edtBrief.Text = f.szBrief;
 			}
+			f.Dispose();
 		}
 	}
 }

@@ -423,6 +423,7 @@ namespace TalvaVik
         {
             FormAbout objAbout = new FormAbout();
             objAbout.ShowDialog(this);
+            objAbout.Dispose();
         }
 
         private void tvPage_ItemDrag(object sender, ItemDragEventArgs e)
@@ -560,6 +561,7 @@ namespace TalvaVik
                     // Mono's Find does not select the match
                     rtbWord.Select(index, szFindText.Length);
             }
+            objFind.Dispose();
         }
 
         private void mnuWordFindNext_Click(object sender, System.EventArgs e)

@@ -184,6 +184,7 @@ namespace TalvaVik
                     rk.Close();
                 }
             }
+            frm5.Dispose();
         }
         #endregion
 
@@ -212,6 +213,7 @@ namespace TalvaVik
             frm6.dbThaiDict = dbThaiDict;
 
             frm6.ShowDialog(this);
+            frm6.Dispose();
         }
 
         #endregion
@@ -235,6 +237,7 @@ namespace TalvaVik
                 // Merging goes through the normal open path with the chosen file.
                 FileOpenEBook_Action(frm8.szMergeFile);
             }
+            frm8.Dispose();
         }
         #endregion
     }

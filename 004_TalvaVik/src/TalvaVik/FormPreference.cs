@@ -403,6 +403,7 @@ namespace TalvaVik
     {
       this.txtClWordEditor.BackColor = cpDlg.Color; 
     }
+    cpDlg.Dispose();
   }
 
   private void picPageProp_Click(object sender, System.EventArgs e)
@@ -414,6 +415,7 @@ namespace TalvaVik
     {
       this.txtClPageProp.BackColor = cpDlg.Color;   
     }    
+    cpDlg.Dispose();
   }
 
   private void picBookProp_Click(object sender, System.EventArgs e)
@@ -425,6 +427,7 @@ namespace TalvaVik
     {
       this.txtClBookProp.BackColor = cpDlg.Color; 
     }    
+    cpDlg.Dispose();
   }
 
   private void btnSaveGeneral_Click(object sender, System.EventArgs e)

@@ -131,11 +131,11 @@ namespace TalvaVik
 
 		private void FormMain_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
+            system.close();
             // The save prompt appears only when something changed. A new file passes 1 to the save
             // action, an existing one passes 0.
             if (bChange)
             {
-				system.close();
                 if ((MessageBox.Show("ข้อมูลมีการเปลี่ยนแปลง คุณต้องการบันทึกข้อมูลก่อนการออกจากโปรแกรมหรือไม่ ?",
                     "Warning change data", MessageBoxButtons.YesNo, MessageBoxIcon.Question)) == DialogResult.Yes)
                     this.FileSaveEBook_Action((bNewFile ? 1 : 0));

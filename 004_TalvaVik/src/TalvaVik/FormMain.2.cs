@@ -430,8 +430,8 @@ namespace TalvaVik
 
 		private void tvPage_AfterLabelEdit(object sender, System.Windows.Forms.NodeLabelEditEventArgs e)
 		{
-			// e.Label is null when the edit is cancelled, so the caption then ends after the dash.
-			this.headCtrlEditor.Text = szCaptionEditor + " (" + this.txtCurrentPage.Text + ") - " + e.Label;
+			// e.Label is null when the edit is cancelled; the caption then keeps the node's own text.
+			this.headCtrlEditor.Text = szCaptionEditor + " (" + this.txtCurrentPage.Text + ") - " + (e.Label ?? e.Node.Text);
 		}
 
 		#endregion

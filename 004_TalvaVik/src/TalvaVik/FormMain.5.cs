@@ -228,8 +228,10 @@ namespace TalvaVik
 						if (pos>=0) szTmp=szTmp.Substring(0,pos);
 						
 						// Each linked text is found in the editor and set back to plain black,
-						// taking away the link styling before the list is cleared.
+						// taking away the link styling before the list is cleared. A text that is
+						// no longer in the editor is passed over.
 						int iFindPos=rtbWord.Find(szTmp);
+						if (iFindPos<0) continue;
 						rtbWord.Select(iFindPos,szTmp.Length);
 						rtbWord.SelectionColor=Color.Black;
 						Font currentFont=rtbWord.SelectionFont;
@@ -345,6 +347,7 @@ namespace TalvaVik
 						if (pos>=0) szTmp=szTmp.Substring(0,pos);
 
 						int iFindPos=rtbWord.Find(szTmp);
+						if (iFindPos<0) continue;
 						rtbWord.Select(iFindPos,szTmp.Length);
 
 						rtbWord.SelectionColor=Color.Black;
@@ -449,6 +452,7 @@ namespace TalvaVik
 						if (pos>=0) szTmp=szTmp.Substring(0,pos);
 
 						int iFindPos=rtbWord.Find(szTmp);
+						if (iFindPos<0) continue;
 						rtbWord.Select(iFindPos,szTmp.Length);
 
 						rtbWord.SelectionColor=Color.Black;

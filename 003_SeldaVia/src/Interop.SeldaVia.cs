@@ -90,6 +90,9 @@ namespace SeldaVia {
         public void remove_EventExit(_DThsEBookEvents_EventExitEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
+                if ((this.m_aEventSinkHelpers == null)) {
+                    return;
+                }
                 // count is read before removal, so count == 1 means the list is about to become
                 // empty.
                 int count = this.m_aEventSinkHelpers.Count;
@@ -150,6 +153,9 @@ namespace SeldaVia {
         public void remove_ClickText(_DThsEBookEvents_ClickTextEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
+                if ((this.m_aEventSinkHelpers == null)) {
+                    return;
+                }
                 int count = this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     SeldaVia._DThsEBookEvents_SinkHelper helper = ((SeldaVia._DThsEBookEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
@@ -198,6 +204,9 @@ namespace SeldaVia {
         public void remove_Sound(_DThsEBookEvents_SoundEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
+                if ((this.m_aEventSinkHelpers == null)) {
+                    return;
+                }
                 int count = this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     SeldaVia._DThsEBookEvents_SinkHelper helper = ((SeldaVia._DThsEBookEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
@@ -246,6 +255,9 @@ namespace SeldaVia {
         public void remove_Popup(_DThsEBookEvents_PopupEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
+                if ((this.m_aEventSinkHelpers == null)) {
+                    return;
+                }
                 int count = this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     SeldaVia._DThsEBookEvents_SinkHelper helper = ((SeldaVia._DThsEBookEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
@@ -294,6 +306,9 @@ namespace SeldaVia {
         public void remove_Jump(_DThsEBookEvents_JumpEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
+                if ((this.m_aEventSinkHelpers == null)) {
+                    return;
+                }
                 int count = this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     SeldaVia._DThsEBookEvents_SinkHelper helper = ((SeldaVia._DThsEBookEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
@@ -342,6 +357,9 @@ namespace SeldaVia {
         public void remove_AfterBuildBack(_DThsEBookEvents_AfterBuildBackEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
+                if ((this.m_aEventSinkHelpers == null)) {
+                    return;
+                }
                 int count = this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     SeldaVia._DThsEBookEvents_SinkHelper helper = ((SeldaVia._DThsEBookEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
@@ -390,6 +408,9 @@ namespace SeldaVia {
         public void remove_BeforeBuildBack(_DThsEBookEvents_BeforeBuildBackEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
+                if ((this.m_aEventSinkHelpers == null)) {
+                    return;
+                }
                 int count = this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     SeldaVia._DThsEBookEvents_SinkHelper helper = ((SeldaVia._DThsEBookEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
@@ -438,6 +459,9 @@ namespace SeldaVia {
         public void remove_AfterBuild(_DThsEBookEvents_AfterBuildEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
+                if ((this.m_aEventSinkHelpers == null)) {
+                    return;
+                }
                 int count = this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     SeldaVia._DThsEBookEvents_SinkHelper helper = ((SeldaVia._DThsEBookEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
@@ -486,6 +510,9 @@ namespace SeldaVia {
         public void remove_BeforeBuild(_DThsEBookEvents_BeforeBuildEventHandler eventSink) {
             System.Threading.Monitor.Enter(this);
             try {
+                if ((this.m_aEventSinkHelpers == null)) {
+                    return;
+                }
                 int count = this.m_aEventSinkHelpers.Count;
                 for (int index = 0; (index < count); index = (index + 1)) {
                     SeldaVia._DThsEBookEvents_SinkHelper helper = ((SeldaVia._DThsEBookEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));

@@ -871,7 +871,7 @@ namespace ActiveSyncModule
 				}
 				szFileName=Path.GetFileName(edtOtherFileName.Text);
 			}
-			if(rbOtherPath.Checked && !m_rapi.DeviceFileExists(edtOtherPath.Text) && !File.Exists(szEBookFileName))
+			if(rbOtherPath.Checked && !m_rapi.DeviceFileExists(edtOtherPath.Text))
 				MessageBox.Show("Error!...Destination path not found.\t\r\nPPC Path : "+edtOtherPath.Text,"< Error >",MessageBoxButtons.OK,MessageBoxIcon.Error);
 			else
 			{
@@ -889,6 +889,8 @@ namespace ActiveSyncModule
 								else
 									m_rapi.CopyFileToDevice(edtOtherFileName.Text,"\\My Documents\\My eBooks\\"+szFileName,true);
 							}
+							else
+								return;
 						}
 						else
 						{
@@ -907,6 +909,8 @@ namespace ActiveSyncModule
 								else
 									m_rapi.CopyFileToDevice(edtOtherFileName.Text,edtOtherPath.Text+"\\"+szFileName,true);
 							}
+							else
+								return;
 						}
 						else
 						{
@@ -970,6 +974,7 @@ namespace ActiveSyncModule
 				newkey.SetValue("OtherPath",edtOtherPath.Text);
 				// Stored as 1 or 0. LoadRegistryActiveSync treats only 1 as the default folder.
 				newkey.SetValue("MyeBookPath",rbMyEBookPath.Checked?1:0);
+				newkey.Close();
 			}
 			else
 			{

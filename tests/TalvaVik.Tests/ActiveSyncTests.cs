@@ -143,7 +143,18 @@ namespace TalvaVik.Tests
 		public void CopiesBuiltBook_AskingBeforeReplacing_AndRefusesMissingSource()
 		{
 			string szBook = Make(szLocal, "book.teb", "first");
-			string szCopy = Device("My Documents\\My eBooks\\book.teb");
+			// Answering No to the replace question copies nothing: no success box, the run button stays as it was.
+			string szCopy = Make(Device("My Documents\\My eBooks"), "book.teb", "old");
+			Open(szBook, f =>
+			{
+				Button btnRunEBook = Ui.Field<Button>(f, "btnRunEBook");
+				string szRun = btnRunEBook.Text;
+				Ui.Click(f, "btnCopyToPPC");
+				Assert.Equal("old", File.ReadAllText(szCopy));
+				Assert.False(btnRunEBook.Enabled);
+				Assert.Equal(szRun, btnRunEBook.Text);
+			}, Ui.Reply(DialogResult.No, "Warning exists file"));
+			File.Delete(szCopy);
 			Open(szBook, f =>
 			{
 				Ui.Click(f, "btnCopyToPPC");
@@ -158,7 +169,7 @@ namespace TalvaVik.Tests
 				File.Delete(szBook);
 				Ui.Click(f, "btnCopyToPPC");
 			}, Ui.Reply(DialogResult.OK, "Complete copy file"),
-				Ui.Reply(DialogResult.No, "Warning exists file"), Ui.Reply(DialogResult.OK, "Complete copy file"),
+				Ui.Reply(DialogResult.No, "Warning exists file"),
 				Ui.Reply(DialogResult.Yes, "Warning exists file"), Ui.Reply(DialogResult.OK, "Complete copy file"),
 				Ui.Reply(DialogResult.OK, "< Error >"));
 		}

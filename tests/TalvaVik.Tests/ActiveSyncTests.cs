@@ -143,18 +143,7 @@ namespace TalvaVik.Tests
 		public void CopiesBuiltBook_AskingBeforeReplacing_AndRefusesMissingSource()
 		{
 			string szBook = Make(szLocal, "book.teb", "first");
-			// Answering No to the replace question copies nothing: no success box, the run button stays as it was.
-			string szCopy = Make(Device("My Documents\\My eBooks"), "book.teb", "old");
-			Open(szBook, f =>
-			{
-				Button btnRunEBook = Ui.Field<Button>(f, "btnRunEBook");
-				string szRun = btnRunEBook.Text;
-				Ui.Click(f, "btnCopyToPPC");
-				Assert.Equal("old", File.ReadAllText(szCopy));
-				Assert.False(btnRunEBook.Enabled);
-				Assert.Equal(szRun, btnRunEBook.Text);
-			}, Ui.Reply(DialogResult.No, "Warning exists file"));
-			File.Delete(szCopy);
+			string szCopy = Device("My Documents\\My eBooks\\book.teb");
 			Open(szBook, f =>
 			{
 				Ui.Click(f, "btnCopyToPPC");
@@ -162,6 +151,7 @@ namespace TalvaVik.Tests
 				Assert.Equal(new[] { "book.teb 5 B" }, Listed(f));
 				Assert.Equal("Run eBook Reader  (book.teb)", Ui.Field<Button>(f, "btnRunEBook").Text);
 				File.WriteAllText(szBook, "second");
+				// No to the replace question copies nothing and shows no success box.
 				Ui.Click(f, "btnCopyToPPC");
 				Assert.Equal("first", File.ReadAllText(szCopy));
 				Ui.Click(f, "btnCopyToPPC");

@@ -1,6 +1,6 @@
 // Stand-in for the ActiveX host of Windows Forms (System.Windows.Forms.AxHost), which cannot make a
 // window under Mono on Linux: written for this project from its callers (the viewer wrapper in
-// 002_AxSeldaVia and FormMain.Designer.cs). Compiled into the program's assembly, it is preferred by
+// AxSeldaVia and FormMain.Designer.cs). Compiled into the program's assembly, it is preferred by
 // the compiler over the framework's class (warning CS0436). It creates the control class of the
 // program's assembly that carries the wrapper's CLSID as its Guid, shows it as its child window,
 // and connects it through the wrapper's AttachInterfaces and CreateSink.

@@ -1,6 +1,6 @@
 // Stand-in for the FMOD Ex C# wrapper and its native sound library: there is no sound device here,
 // so a "played" sound only gets a channel. Written for this project from its callers (FormMain);
-// 004_TalvaVik/src/FMOD holds the wrapper's own VERSION and REVERB_FLAGS.
+// FMOD/ holds the wrapper's own VERSION and REVERB_FLAGS.
 
 namespace FMOD
 {

@@ -1,6 +1,6 @@
 // Stand-in for the SeldaVia viewer ActiveX control (the e-book page renderer that the wrapper
-// AxSeldaVia.AxThsEBook hosts): written for this project from its callers in 002_AxSeldaVia,
-// 003_SeldaVia and FormMain. A plain stand-in: it shows the tag text of Source without its tags,
+// AxSeldaVia.AxThsEBook hosts): written for this project from its callers in AxSeldaVia,
+// SeldaVia and FormMain. A plain stand-in: it shows the tag text of Source without its tags,
 // in the font and size of ChangeFontAndSize on the background of BackColor,
 // and a click on the text of a <j"..">, <p"..">, <m".."> tag raises Jump, Popup or Sound with the
 // tag's value to the sinks connected at its connection point. Its other properties keep their

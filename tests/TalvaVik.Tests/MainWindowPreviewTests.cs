@@ -132,7 +132,7 @@ namespace TalvaVik.Tests
 			Assert.Equal("Page #1", Get<TreeView>("tvPage").SelectedNode.Text);
 		}
 
-		// Issue 7: the page sound plays on selecting its page (also from the book's folder after save
+		// The page sound plays on selecting its page (also from the book's folder after save
 		// and open, where the path is relative); a missing file shows FMOD's error.
 		[Fact]
 		public void PageSoundPlaysAndAMissingFileReportsTheFmodError()

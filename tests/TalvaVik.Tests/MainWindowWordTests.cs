@@ -7,7 +7,7 @@ using Xunit;
 
 namespace TalvaVik.Tests
 {
-	/// <summary>The word editor (job 3) and the dictionary lookup (job 14), from the main window.</summary>
+	/// <summary>The word editor and the dictionary lookup, from the main window.</summary>
 	public class MainWindowWordTests
 	{
 		static ComboBox Combo(FormMain frm, string szName)

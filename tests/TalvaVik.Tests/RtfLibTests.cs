@@ -47,7 +47,7 @@ namespace TalvaVik.Tests
 		}
 
 		void Select(string szText) { rtbWord.Select(rtbWord.Text.IndexOf(szText), szText.Length); }
-		// FormMain's style buttons and link commands (FormMain.2.cs, FormMain.4.cs).
+		// FormMain's style buttons and link commands (FormMain.StartAndWordEditor.cs, FormMain.OpenAndLinks.cs).
 		void Style(string szText, FontStyle fs) { Select(szText); rtbWord.SelectionFont = new Font(rtbWord.SelectionFont, rtbWord.SelectionFont.Style ^ fs); }
 		void Link(string szText, Color cl)
 		{

@@ -4,7 +4,7 @@ using Xunit;
 namespace TalvaVik.Tests
 {
 	// ClassLib's rules for codes and page data.
-	public class BookFileTests
+	public class ClassLibTests
 	{
 		[Theory]
 		[InlineData("1234567890", "50")]

@@ -22,7 +22,7 @@ namespace TalvaVik
 
 		private static string[] szAryProperty;
 		private static ArrayList aryPage;
-		private static string[] szCurrentPage;
+		private static string[] szAryCurrentPage;
 		private static ArrayList aryResourceName;
 		private static ArrayList aryResourceData;
 
@@ -30,7 +30,7 @@ namespace TalvaVik
 		{
 			szAryProperty = new string[16];
 			aryPage = new ArrayList();
-			szCurrentPage = null;
+			szAryCurrentPage = null;
 			aryResourceName = new ArrayList();
 			aryResourceData = new ArrayList();
 		}
@@ -39,7 +39,7 @@ namespace TalvaVik
 		{
 			szAryProperty = null;
 			aryPage = aryResourceName = aryResourceData = null;
-			szCurrentPage = null;
+			szAryCurrentPage = null;
 		}
 
 		public static void EBook_Property_Set(string szAuthor, string szAward, string szBrief, string szCategory1,
@@ -52,23 +52,23 @@ namespace TalvaVik
 
 		public static void Page_New(string szTitle, string szPageData)
 		{
-			szCurrentPage = new string[] { szTitle, szPageData, "" };
+			szAryCurrentPage = new string[] { szTitle, szPageData, "" };
 		}
 
 		public static void Page_Property_Title_Set(string szTitle)
 		{
-			szCurrentPage[0] = szTitle;
+			szAryCurrentPage[0] = szTitle;
 		}
 
 		public static void Page_Property_SoundPath_Set(string szSoundPath)
 		{
-			szCurrentPage[2] = szSoundPath;
+			szAryCurrentPage[2] = szSoundPath;
 		}
 
 		public static void EBook_AddTail_Page()
 		{
-			aryPage.Add(szCurrentPage);
-			szCurrentPage = null;
+			aryPage.Add(szAryCurrentPage);
+			szAryCurrentPage = null;
 		}
 
 		/// <summary>
@@ -107,8 +107,8 @@ namespace TalvaVik
 						writer.Write(szValue);
 
 				writer.Write(aryPage.Count);
-				foreach (string[] szPage in aryPage)
-					foreach (string szValue in szPage)
+				foreach (string[] szAryPage in aryPage)
+					foreach (string szValue in szAryPage)
 						if (szValue == null)
 							writer.Write("");
 						else

@@ -1305,12 +1305,12 @@ namespace TalvaVik {
 		}
 
 		private void btnEditBrief_Click(object sender, System.EventArgs e) {
-			FormEditBrief f = new FormEditBrief(this.edtBrief.Text);
+			FormEditBrief frmBrief = new FormEditBrief(this.edtBrief.Text);
 			// The brief changes only when the editor returns OK.
-			if (f.ShowDialog(this) == DialogResult.OK) {
-				this.edtBrief.Text = f.szBrief;
+			if (frmBrief.ShowDialog(this) == DialogResult.OK) {
+				this.edtBrief.Text = frmBrief.szBrief;
 			}
-			f.Dispose();
+			frmBrief.Dispose();
 		}
 	}
 }

@@ -24,8 +24,8 @@ namespace TalvaVik
 		private static string c_RtfTab			= "\\tab";
 		private static string c_RtfLeftDblQuote	= "\\ldblquote";
 		private static string c_RtfRightDblQuote= "\\rdblquote";
-		private static string c_RtfBrankLeft	= "\\{";
-		private static string c_RtfBrankRight	= "\\}";
+		private static string c_RtfBraceLeft	= "\\{";
+		private static string c_RtfBraceRight	= "\\}";
 		private static string c_RtfEndUnderline = "\\ulnone";
 		private static string c_RtfParagraph	= "\\sl";
 		private static string c_RtfLine			= "\\line";
@@ -200,7 +200,7 @@ namespace TalvaVik
 
 			// Mono's Undo and Cut leave the last line without "\par"; the rich edit layout has one.
 			string szTail = szRtf.TrimEnd();
-			if( !szTail.EndsWith("}") || !szTail.Substring(0, szTail.Length - 1).TrimEnd().EndsWith(c_RtfEndLine) )
+			if( !szTail.EndsWith(c_RtfEndString) || !szTail.Substring(0, szTail.Length - 1).TrimEnd().EndsWith(c_RtfEndLine) )
 				szRtf = szRtf.Insert(szRtf.LastIndexOf('}'), c_RtfEndLine + "\n");
 			// The words that end the runs take the place of the last "\par", which Mono reads as one more line.
 			int iLast = szRtf.LastIndexOf(c_RtfEndLine, StringComparison.Ordinal);
@@ -299,7 +299,7 @@ namespace TalvaVik
 			foreach( string szPiece in SplitRtf(szRtf) )
 			{
 				if( IsRtfWord(szPiece) && GetRtfWordName(szPiece) == "cf" && GetRtfWordParam(szPiece) != "" )
-					sb.Append(@"\cf" + (int.Parse(GetRtfWordParam(szPiece)) + 1).ToString());
+					sb.Append(c_RtfColor + (int.Parse(GetRtfWordParam(szPiece)) + 1).ToString());
 				else
 					sb.Append(szPiece);
 			}
@@ -466,7 +466,7 @@ namespace TalvaVik
 
 						for(int jj=0; jj<szLineWordData.Length-2; jj++)
 						{
-							colorTable[jj] = GetColorTable(szLineWordData[jj+1]);
+							colorTable[jj] = GetColorTableEntry(szLineWordData[jj+1]);
 							
 							string szCompString;
 
@@ -511,7 +511,7 @@ namespace TalvaVik
 
 		}
 
-		private static Color GetColorTable(string szColor)
+		private static Color GetColorTableEntry(string szColor)
 		{
 			try
 			{
@@ -541,35 +541,35 @@ namespace TalvaVik
 		/// 스트링에서 한 문자열이 몇 라인에 있는지 알려준다.
 		/// </summary>
 		/// <param name="szWord">찾을 워드</param>
-		/// <param name="szStingData">찾을 Source</param>
+		/// <param name="szStringData">찾을 Source</param>
 		/// <returns>문자열이 찾을 배열, 못찾으면 null</returns>
-		private static int [] GetLineOfWordFromString(string szWord,string szStingData)
+		private static int [] GetLineOfWordFromString(string szWord,string szStringData)
 		{
-			StringReader sr = new StringReader(szStingData);
+			StringReader sr = new StringReader(szStringData);
 			string	szLine = "";
-			int		iTotalLine = 0;
+			int		iFoundLine = 0;
 			while((szLine=sr.ReadLine()) != null)
 			{
 				// The first pass counts the matching lines, so the array can be sized before the
 				// second pass fills it.
 				if( szLine.IndexOf(szWord) >= 0 )
-					iTotalLine++;
+					iFoundLine++;
 			}
 
-			sr = new StringReader(szStingData);
-			if( iTotalLine > 0 )
+			sr = new StringReader(szStringData);
+			if( iFoundLine > 0 )
 			{
-				int [] arrLineCnt = new int[iTotalLine];
+				int [] arrLineNo = new int[iFoundLine];
 				int		idx   = 0;
 				int		ii	  = 0;
 				while((szLine=sr.ReadLine()) != null)
 				{
 					if( szLine.IndexOf(szWord) >= 0 )  
-						arrLineCnt[idx++] = ii;
+						arrLineNo[idx++] = ii;
 
 					ii++;
 				}
-				return arrLineCnt;
+				return arrLineNo;
 			}
 			else
 				return null;
@@ -651,14 +651,14 @@ namespace TalvaVik
 							// This takes the visible link text only, without the separator in
 							// front of "ulnone". ConvertRtf2String then turns any Thai escapes in
 							// it into characters.
-							string szCipText = ConvertRtf2String(szData.Substring(0,i-1));
+							string szLinkText = ConvertRtf2String(szData.Substring(0,i-1));
 							szData = szData.Remove(0,i+6);
 
 							foreach(ClassJumpPage cj in ClassLib.szAryJumpPage)
-								if( szCipText == cj.szSelectedText ) cJ = cj;
+								if( szLinkText == cj.szSelectedText ) cJ = cj;
 							
 							szReturnStr.Append(cJ.szJumpPage);
-							szReturnStr.Append("\">" + szCipText);
+							szReturnStr.Append("\">" + szLinkText);
 							szReturnStr.Append("</j>");
 							szReturnStr.Append("</c>");
 							szReturnStr.Append("</u>");
@@ -712,14 +712,14 @@ namespace TalvaVik
 								totCnt ++;
 								i = i + ss.Length + 1;
 							}
-							string szCipText = ConvertRtf2String(szData.Substring(0,i-1));
+							string szLinkText = ConvertRtf2String(szData.Substring(0,i-1));
 							szData = szData.Remove(0,i+6);
 
-							foreach(ClassPopupWnd cm in ClassLib.szAryPopupText)
-								if( szCipText == cm.szSelectedText ) cPW = cm;
+							foreach(ClassPopupWnd cp in ClassLib.szAryPopupText)
+								if( szLinkText == cp.szSelectedText ) cPW = cp;
 
 							szReturnStr.Append(cPW.szPopupText);
-							szReturnStr.Append("\">" + szCipText);
+							szReturnStr.Append("\">" + szLinkText);
 							szReturnStr.Append("</p>");
 							szReturnStr.Append("</c>");
 							szReturnStr.Append("</u>");
@@ -773,14 +773,14 @@ namespace TalvaVik
 								totCnt ++;
 								i = i + ss.Length + 1;
 							}
-							string szCipText = ConvertRtf2String(szData.Substring(0,i-1));
+							string szLinkText = ConvertRtf2String(szData.Substring(0,i-1));
 							szData = szData.Remove(0,i+6);
 
 							foreach(ClassSoundText cm in ClassLib.szArySoundFile)
-								if( szCipText == cm.szSelectedText ) cST = cm;
+								if( szLinkText == cm.szSelectedText ) cST = cm;
 
 							szReturnStr.Append(cST.szSoundFileName);
-							szReturnStr.Append("\">" + szCipText);
+							szReturnStr.Append("\">" + szLinkText);
 							szReturnStr.Append("</m>");
 							szReturnStr.Append("</c>");
 							szReturnStr.Append("</u>");
@@ -929,18 +929,18 @@ namespace TalvaVik
 					bIsTags = true;
 				}			
 
-				if( szData.StartsWith(c_RtfBrankLeft) )
+				if( szData.StartsWith(c_RtfBraceLeft) )
 				{
 					szReturnStr.Append("{");
-					szData = szData.Remove(0,c_RtfBrankLeft.Length);
+					szData = szData.Remove(0,c_RtfBraceLeft.Length);
 					
 					bIsTags = true;
 				}	
 
-				if( szData.StartsWith(c_RtfBrankRight) )
+				if( szData.StartsWith(c_RtfBraceRight) )
 				{
 					szReturnStr.Append("}");
-					szData = szData.Remove(0,c_RtfBrankRight.Length);
+					szData = szData.Remove(0,c_RtfBraceRight.Length);
 					
 					bIsTags = true;
 				}	
@@ -1055,14 +1055,14 @@ namespace TalvaVik
 								i = i + ss.Length + 1;
 							}
 							
-							string szCipText = ConvertRtf2String(szData.Substring(0,i-1));
+							string szLinkText = ConvertRtf2String(szData.Substring(0,i-1));
 							szData = szData.Remove(0,i+6);
 
 							foreach(ClassJumpPage cj in ClassLib.szAryJumpPage)
-								if( szCipText == cj.szSelectedText ) cJ = cj;
+								if( szLinkText == cj.szSelectedText ) cJ = cj;
 							
 							szReturnStr += cJ.szJumpPage;
-							szReturnStr += "\">" + szCipText;
+							szReturnStr += "\">" + szLinkText;
 							szReturnStr += "</j>";
 							szReturnStr += "</c>";
 							szReturnStr += "</u>";
@@ -1116,14 +1116,14 @@ namespace TalvaVik
 								totCnt ++;
 								i = i + ss.Length + 1;
 							}
-							string szCipText = ConvertRtf2String(szData.Substring(0,i-1));
+							string szLinkText = ConvertRtf2String(szData.Substring(0,i-1));
 							szData = szData.Remove(0,i+6);
 
-							foreach(ClassPopupWnd cm in ClassLib.szAryPopupText)
-								if( szCipText == cm.szSelectedText ) cPW = cm;
+							foreach(ClassPopupWnd cp in ClassLib.szAryPopupText)
+								if( szLinkText == cp.szSelectedText ) cPW = cp;
 
 							szReturnStr += cPW.szPopupText;
-							szReturnStr += "\">" + szCipText;
+							szReturnStr += "\">" + szLinkText;
 							szReturnStr += "</p>";
 							szReturnStr += "</c>";
 							szReturnStr += "</u>";
@@ -1177,14 +1177,14 @@ namespace TalvaVik
 								totCnt ++;
 								i = i + ss.Length + 1;
 							}
-							string szCipText = ConvertRtf2String(szData.Substring(0,i-1));
+							string szLinkText = ConvertRtf2String(szData.Substring(0,i-1));
 							szData = szData.Remove(0,i+6);
 
 							foreach(ClassSoundText cm in ClassLib.szArySoundFile)
-								if( szCipText == cm.szSelectedText ) cST = cm;
+								if( szLinkText == cm.szSelectedText ) cST = cm;
 
 							szReturnStr += cST.szSoundFileName;
-							szReturnStr += "\">" + szCipText;
+							szReturnStr += "\">" + szLinkText;
 							szReturnStr += "</m>";
 							szReturnStr += "</c>";
 							szReturnStr += "</u>";
@@ -1313,18 +1313,18 @@ namespace TalvaVik
 					bIsTags = true;
 				}			
 
-				if( szData.StartsWith(c_RtfBrankLeft) )
+				if( szData.StartsWith(c_RtfBraceLeft) )
 				{
 					szReturnStr += "{";
-					szData = szData.Remove(0,c_RtfBrankLeft.Length);
+					szData = szData.Remove(0,c_RtfBraceLeft.Length);
 					
 					bIsTags = true;
 				}	
 
-				if( szData.StartsWith(c_RtfBrankRight) )
+				if( szData.StartsWith(c_RtfBraceRight) )
 				{
 					szReturnStr += "}";
-					szData = szData.Remove(0,c_RtfBrankRight.Length);
+					szData = szData.Remove(0,c_RtfBraceRight.Length);
 					
 					bIsTags = true;
 				}	
@@ -1457,7 +1457,7 @@ namespace TalvaVik
 			return szReturnStr.ToString();
 		}
 
-		// " 어쩌고저쩌고 \fs양词 어쩌고저쩌고" --> " 어쩌고저쩌고 \fs양词 어쩌고저쩌고"
+		// " 어쩌고저쩌고 \fs20 어쩌고저쩌고" --> " 어쩌고저쩌고 \fs24 어쩌고저쩌고" (iFontSize 12)
 		private static string ChangeFontSize(string szLine, int iFontSize)
 		{
 			StringBuilder szReturnStr = new StringBuilder();
@@ -1510,56 +1510,56 @@ namespace TalvaVik
 			return szReturnStr.ToString();
 		}
 
-		#region UnDo/ReDo관련 코드
+		#region 이미지 삭제 관련 코드
 		public static string DeleteAllImageFromRTF(string szText)
 		{
 			szText = ConvertMonoRtfToRichEditRtf(szText);
 			// Image가 아닌부분을 찾는다.
 			// 못찾으면 전체문장을 return 하면된다.
 			int idx;
-			StringBuilder	szReturnImage = new StringBuilder();
+			StringBuilder	szReturnStr = new StringBuilder();
 
 			// Each picture is removed from "{\pict\" up to and including the first "}" after it.
 			while( (idx = szText.IndexOf(c_RtfPicture) ) >= 0 )
 			{
-				szReturnImage.Append(szText.Substring(0,idx));	// RTF_Picture String전까지 Text
+				szReturnStr.Append(szText.Substring(0,idx));	// RTF_Picture String전까지 Text
 				szText = szText.Remove(0,idx);					// Image TEXT
 				idx = szText.IndexOf(c_RtfEndString);
 				szText = szText.Remove(0,idx+1);
 			}
-			szReturnImage.Append(szText.Substring(0));			// 나머지 text
+			szReturnStr.Append(szText.Substring(0));			// 나머지 text
 
-			return szReturnImage.ToString();
+			return szReturnStr.ToString();
 		}
 		public static string DeleteImageFromRTF(string szText, int iOrder)
 		{
 			szText = ConvertMonoRtfToRichEditRtf(szText);
 			// Image를 지우는 루틴
 			int idx;
-			StringBuilder	szReturnImage = new StringBuilder();
+			StringBuilder	szReturnStr = new StringBuilder();
 			int	iImageCnt = 0;
 
 			while( (idx = szText.IndexOf(c_RtfPicture) ) >= 0 )
 			{
-				szReturnImage.Append(szText.Substring(0,idx));	// RTF_Picture String전까지 Text
+				szReturnStr.Append(szText.Substring(0,idx));	// RTF_Picture String전까지 Text
 				szText = szText.Remove(0,idx);					// Image TEXT
 				idx = szText.IndexOf(c_RtfEndString);
 				// iOrder counts from zero. Only the picture at that position is dropped, and all
 				// other pictures are copied back unchanged.
 				if( iImageCnt != iOrder )
 				{
-					szReturnImage.Append(szText.Substring(0,idx+1));
+					szReturnStr.Append(szText.Substring(0,idx+1));
 					szText = szText.Remove(0,idx+1);
 				}
 				else
 					szText = szText.Remove(0,idx+1);
 				iImageCnt ++;
 			}
-			szReturnImage.Append(szText.Substring(0));			// 나머지 text
+			szReturnStr.Append(szText.Substring(0));			// 나머지 text
 
-			return szReturnImage.ToString();
+			return szReturnStr.ToString();
 		}
-		#endregion UnDo/ReDo관련 코드
+		#endregion 이미지 삭제 관련 코드
 
 		#region TagChange
 		public static string ChangeRtf_DelAllJumpPage(string szText)
@@ -1569,9 +1569,9 @@ namespace TalvaVik
 			string szDelLine2 = string.Format(c_Rtf_DelLine,idx_Color_JumpPage,1);
 			string szDelLine3 = string.Format(c_Rtf_DelLine,idx_Color_JumpPage,2);
 			// Each formatted run is replaced with a bare paragraph mark.
-			szTmp = szTmp.Replace(szDelLine1,@"\par");
-			szTmp = szTmp.Replace(szDelLine2,@"\par");
-			szTmp = szTmp.Replace(szDelLine3,@"\par");
+			szTmp = szTmp.Replace(szDelLine1,c_RtfEndLine);
+			szTmp = szTmp.Replace(szDelLine2,c_RtfEndLine);
+			szTmp = szTmp.Replace(szDelLine3,c_RtfEndLine);
 
 
 			return szTmp;

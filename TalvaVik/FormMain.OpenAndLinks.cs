@@ -47,11 +47,11 @@ namespace TalvaVik
 					eBook.arPageProp = new System.Collections.ArrayList();
 
 					System.IO.Stream stream = System.IO.File.Open(openEBookFileDlg.FileName, System.IO.FileMode.Open);
-					BinaryFormatter bFormatter = new BinaryFormatter();      
-					bFormatter.Binder = new EBookFileBinder();
+					BinaryFormatter formatter = new BinaryFormatter();      
+					formatter.Binder = new EBookFileBinder();
 					try
 					{
-						eBookFile = (EBookFileFormat)bFormatter.Deserialize(stream);
+						eBookFile = (EBookFileFormat)formatter.Deserialize(stream);
 					}
 					finally
 					{
@@ -177,8 +177,7 @@ namespace TalvaVik
 			// Update RTB code
 			this.rtbCode.Clear();
 
-			System.Drawing.Font cur_font = new System.Drawing.Font(cbxFontName.ComboBox.Text, float.Parse(cbxFontSize.ComboBox.Text), FontStyle.Regular);
-			this.rtbWord.Font = cur_font; // Save default font name, size 
+			this.rtbWord.Font = new System.Drawing.Font(cbxFontName.ComboBox.Text, float.Parse(cbxFontSize.ComboBox.Text), FontStyle.Regular); // Save default font name, size 
 			this.rtbWord.ForeColor = aryColor[ClassLib.iBookDefaultFontColor]; // Save default color
 
 			ClassPageProperty firstPage = (ClassPageProperty)eBookFile.aryPageProp[0];
@@ -241,8 +240,8 @@ namespace TalvaVik
 							RtfLib.szPictureFileName = openFileDlg.FileName;
 
 							Clipboard.SetDataObject(Environment.NewLine); // set first for keep clipboard is empty data
-							DataFormats.Format Forrmat_Text = DataFormats.GetFormat(DataFormats.Text);
-							if (rtbWord.CanPaste(Forrmat_Text)) rtbWord.Paste(Forrmat_Text); // first, set \r\n
+							DataFormats.Format fmtText = DataFormats.GetFormat(DataFormats.Text);
+							if (rtbWord.CanPaste(fmtText)) rtbWord.Paste(fmtText); // first, set \r\n
 							
 							Clipboard.SetDataObject(image);
 							DataFormats.Format fmt = DataFormats.GetFormat(DataFormats.Bitmap);
@@ -251,8 +250,8 @@ namespace TalvaVik
 							ClassImage imageFile = new ClassImage(openFileDlg.FileName);
 							ClassLib.szAryImageFile.Add(imageFile); // Store all image file to this list
 
-							ClassPageProperty eBook = (ClassPageProperty)(this.eBook.arPageProp[ClassLib.iCurrentPage-1]);
-							eBook.szAryImageFile = ClassLib.szAryImageFile; // Save to EBook object
+							ClassPageProperty pageProp = (ClassPageProperty)(this.eBook.arPageProp[ClassLib.iCurrentPage-1]);
+							pageProp.szAryImageFile = ClassLib.szAryImageFile; // Save to EBook object
 
 							this.rtbCode.Text = RtfLib.RtfFormatToTagEBookFormatString(rtbWord.Rtf);
 
@@ -301,29 +300,27 @@ namespace TalvaVik
 					int index = 0;
 					bool bFound = false;
 					ClassPageProperty pageProp = (ClassPageProperty)(this.eBook.arPageProp[ClassLib.iCurrentPage - 1]);
-					foreach (ClassJumpPage pageData in pageProp.szAryJumpPage)
+					foreach (ClassJumpPage jumpData in pageProp.szAryJumpPage)
 					{
-						if (pageData.szSelectedText == szSelectedText)
+						if (jumpData.szSelectedText == szSelectedText)
 						{
 							if (MessageBox.Show("Warning!...พบข้อความที่คุณเลือก มีการกำหนดการกระโดด (Jump) แล้ว.\t\r\nคุณต้องการเปลี่ยนหน้าการกระโดด แน่ใจหรือไม่ ?", 
 								"Warning Jump",  MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.No)
 								return;
 
 							bFound = true;
-							pageProp.szAryJumpPage.Remove(pageData);
-							ClassLib.szAryJumpPage.Remove(pageData);
+							pageProp.szAryJumpPage.Remove(jumpData);
+							ClassLib.szAryJumpPage.Remove(jumpData);
 							break;
 						}
 						index++; //ครบ loop หา index ที่จะ Insert ถ้ามี duplicated
 					}
 
-					int iPage = frmJump.iSelPageNo;
-					ClassJumpPage jumpPage = new ClassJumpPage(szSelectedText, GetPageTitle(iPage));
+					ClassJumpPage jumpPage = new ClassJumpPage(szSelectedText, GetPageTitle(frmJump.iSelPageNo));
 					if (!bFound)  ClassLib.szAryJumpPage.Add(jumpPage); // * Global Data
 					else ClassLib.szAryJumpPage.Insert(index, jumpPage);
 
-					ClassPageProperty eBook2 = (ClassPageProperty)(this.eBook.arPageProp[ClassLib.iCurrentPage - 1]);
-					eBook2.szAryJumpPage = ClassLib.szAryJumpPage;
+					pageProp.szAryJumpPage = ClassLib.szAryJumpPage;
 
 					// Change RTB color. A selection of mixed styles has no font of its own (null); the
 					// editor's font gives the name and size of the link then.
@@ -344,8 +341,7 @@ namespace TalvaVik
 
 		private string GetPageTitle(int iPage)
 		{
-			ClassPageProperty temp = (ClassPageProperty)eBook.arPageProp[iPage - 1];
-			return temp.szTitle;
+			return ((ClassPageProperty)eBook.arPageProp[iPage - 1]).szTitle;
 		}
 
 		private void ThsEBookEditor_Jump(object sender, AxSeldaVia._DThsEBookEvents_JumpEvent e)
@@ -387,18 +383,18 @@ namespace TalvaVik
 					// Check selected text duplicated
 					int index = 0;
 					bool bFound = false;
-					ClassPageProperty eBook = (ClassPageProperty)(this.eBook.arPageProp[ClassLib.iCurrentPage - 1]);
-					foreach (ClassPopupWnd pageData in eBook.szAryPopupText)
+					ClassPageProperty pageProp = (ClassPageProperty)(this.eBook.arPageProp[ClassLib.iCurrentPage - 1]);
+					foreach (ClassPopupWnd popupData in pageProp.szAryPopupText)
 					{
-						if (pageData.szSelectedText == szSelectedText)
+						if (popupData.szSelectedText == szSelectedText)
 						{
 							if (MessageBox.Show("Warning!...พบข้อความที่คุณเลือก มีการกำหนดข้อความอธิบาย (Popup) แล้ว.\t\r\nคุณต้องการเปลี่ยนข้อความอธิบายใหม่ แน่ใจหรือไม่ ?", 
 								"Warning Popup",  MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.No)
 								return;
 
 							bFound = true;
-							eBook.szAryPopupText.Remove(pageData);
-							ClassLib.szAryPopupText.Remove(pageData);
+							pageProp.szAryPopupText.Remove(popupData);
+							ClassLib.szAryPopupText.Remove(popupData);
 							break;
 						}
 						index++; //ครบ loop หา index ที่จะ Insert ถ้ามี duplicated
@@ -408,8 +404,7 @@ namespace TalvaVik
 					if (!bFound)  ClassLib.szAryPopupText.Add(popupWndInfo); // * Global Data
 					else ClassLib.szAryPopupText.Insert(index, popupWndInfo);
 
-					ClassPageProperty eBook2 = (ClassPageProperty)(this.eBook.arPageProp[ClassLib.iCurrentPage - 1]);
-					eBook2.szAryPopupText = ClassLib.szAryPopupText;
+					pageProp.szAryPopupText = ClassLib.szAryPopupText;
 
 					// Change RTB color
 					rtbWord.SelectionColor = RtfLib.color_PopupWnd;
@@ -451,18 +446,18 @@ namespace TalvaVik
 					// Check selected text duplicated
 					int index = 0;
 					bool bFound = false;
-					ClassPageProperty eBook = (ClassPageProperty)(this.eBook.arPageProp[ClassLib.iCurrentPage - 1]);
-					foreach (ClassSoundText pageData in eBook.szArySoundFile)
+					ClassPageProperty pageProp = (ClassPageProperty)(this.eBook.arPageProp[ClassLib.iCurrentPage - 1]);
+					foreach (ClassSoundText soundData in pageProp.szArySoundFile)
 					{
-						if (pageData.szSelectedText == szSelectedText)
+						if (soundData.szSelectedText == szSelectedText)
 						{
 							if (MessageBox.Show("Warning!...พบข้อความที่คุณเลือก มีการกำหนดเสียง (Sound) แล้ว.\t\r\nคุณต้องการเปลี่ยนเสียงใหม่ แน่ใจหรือไม่ ?", 
 								"Warning Sound",  MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.No)
 								return;
 
 							bFound = true;
-							eBook.szArySoundFile.Remove(pageData);
-							ClassLib.szArySoundFile.Remove(pageData);
+							pageProp.szArySoundFile.Remove(soundData);
+							ClassLib.szArySoundFile.Remove(soundData);
 							break;
 						}
 						index++; //ครบ loop หา index ที่จะ Insert ถ้ามี duplicated
@@ -472,8 +467,7 @@ namespace TalvaVik
 					if (!bFound)  ClassLib.szArySoundFile.Add(soundTextInfo); // * Global Data
 					else ClassLib.szArySoundFile.Insert(index, soundTextInfo);
 
-					ClassPageProperty eBook2 = (ClassPageProperty)(this.eBook.arPageProp[ClassLib.iCurrentPage - 1]);
-					eBook2.szArySoundFile = ClassLib.szArySoundFile;
+					pageProp.szArySoundFile = ClassLib.szArySoundFile;
 
 					// Change RTB color
 					rtbWord.SelectionColor = RtfLib.color_SoundText;
@@ -579,17 +573,17 @@ namespace TalvaVik
 				// Sound text node in page
 				if (p.szArySoundFile.Count != 0)
 				{
-					TreeNode sndnNode = new TreeNode("Sound Text (" + p.szArySoundFile.Count + ")", 7, 7);
-					pageNode.Nodes.Add(sndnNode);
+					TreeNode sndNode = new TreeNode("Sound Text (" + p.szArySoundFile.Count + ")", 7, 7);
+					pageNode.Nodes.Add(sndNode);
 
 					foreach (ClassSoundText data in p.szArySoundFile)
 					{
 						string s = "Text: " + data.szSelectedText + " (Sound file: " + System.IO.Path.GetFileName(data.szSoundFileName) + ")";
-						sndnNode.Nodes.Add(new TreeNode(s, 8, 8));
+						sndNode.Nodes.Add(new TreeNode(s, 8, 8));
 					}
 				}
 
-				// Popup Image node in page
+				// Image node in page
 				if (p.szAryImageFile.Count != 0)
 				{
 					TreeNode imgNode = new TreeNode("Image (" + p.szAryImageFile.Count + ")", 6, 6);

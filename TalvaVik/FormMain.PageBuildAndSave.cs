@@ -127,7 +127,7 @@ namespace TalvaVik
 
 		private void tvPage_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
 		{
-			int iSelNode = -1;
+			int iResourceType = -1;
 			TreeNode rootNode = tvPage.Nodes[0];
 
 			if (e.Node.Parent == null) return;
@@ -146,13 +146,13 @@ namespace TalvaVik
 			{
 				iPage = e.Node.Parent.Parent.Index;
 				if (e.Node.Parent.Text.StartsWith("Jump"))  
-					iSelNode = 0;
+					iResourceType = 0;
 				else if (e.Node.Parent.Text.StartsWith("Popup")) 
-					iSelNode = 1;
+					iResourceType = 1;
 				else if (e.Node.Parent.Text.StartsWith("Sound Text"))  
-					iSelNode = 2;
+					iResourceType = 2;
 				else 
-					iSelNode = -1;
+					iResourceType = -1;
 			}
 
 			if (ClassLib.iCurrentPage - 1 != iPage)
@@ -202,9 +202,9 @@ namespace TalvaVik
 			}
 
 			// select jump page
-			if (iSelNode != -1)
+			if (iResourceType != -1)
 			{
-				SelectResourceRichText(iSelNode, e.Node.Index);
+				SelectResourceRichText(iResourceType, e.Node.Index);
 			}
 
 			// play sound
@@ -291,7 +291,7 @@ namespace TalvaVik
 			}
 			catch (Exception)
 			{
-				saveFileDlg.InitialDirectory = saveFileDlg.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\My eBooks";
+				saveFileDlg.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\My eBooks";
 			}
 
 			try
@@ -350,16 +350,15 @@ namespace TalvaVik
 							EBookBuildLib.EBook_AddTail_Page();
 
 							// Add sound file
-							foreach (ClassSoundText sound in page.szArySoundFile)
+							foreach (ClassSoundText soundText in page.szArySoundFile)
 							{
-								EBookBuildLib.Add_Resource_Path(sound.szSoundFileName);
+								EBookBuildLib.Add_Resource_Path(soundText.szSoundFileName);
 							}
 
 							// add image files
 							foreach (ClassImage image in page.szAryImageFile)
 							{
-								bool bResult = EBookBuildLib.Add_Resource_Path(image.szImageFileName);
-								if (!bResult) 
+								if (!EBookBuildLib.Add_Resource_Path(image.szImageFileName)) 
 									MessageBox.Show("Error!...Add resource path.\r\nFile : " + image.szImageFileName, "< Error >", MessageBoxButtons.OK, MessageBoxIcon.Error);
 							}
 						}
@@ -396,9 +395,9 @@ namespace TalvaVik
 
 		private void PagePropertyPage()
 		{
-			FormPageProperty pageProperty = new FormPageProperty(eBook);
+			FormPageProperty frmPageProperty = new FormPageProperty(eBook);
 			
-			if (pageProperty.ShowDialog(this) == DialogResult.OK)
+			if (frmPageProperty.ShowDialog(this) == DialogResult.OK)
 			{
 				tvPage.BeginUpdate();
 
@@ -503,11 +502,11 @@ namespace TalvaVik
 
 			this.Text = szCaptionProgram + " - " + szFileName;
 
-			EBookFileFormat eBook2 = new EBookFileFormat(eBook.arPageProp);
-			eBook2.eBookProp = eBookProp;
-			eBook2.iTotalPage = tvPage.Nodes[0].Nodes.Count;
-			eBook2.szFontName = ClassLib.szBookFontName;
-			eBook2.iFontSize = ClassLib.iBookFontSize;
+			EBookFileFormat eBookFile = new EBookFileFormat(eBook.arPageProp);
+			eBookFile.eBookProp = eBookProp;
+			eBookFile.iTotalPage = tvPage.Nodes[0].Nodes.Count;
+			eBookFile.szFontName = ClassLib.szBookFontName;
+			eBookFile.iFontSize = ClassLib.iBookFontSize;
 
 			// create eBook file dir
 			string szFileDir = Path.GetDirectoryName(szFileName) + @"\" + Path.GetFileNameWithoutExtension(szFileName);
@@ -545,26 +544,26 @@ namespace TalvaVik
 				// image
 				if (page.szAryImageFile.Count > 0)
 				{
-					foreach (ClassImage ii in page.szAryImageFile)
+					foreach (ClassImage image in page.szAryImageFile)
 					{
-						if (ii.szImageFileName != Path.GetFileNameWithoutExtension(szFileName) + @"\" + Path.GetFileName(ii.szImageFileName))
+						if (image.szImageFileName != Path.GetFileNameWithoutExtension(szFileName) + @"\" + Path.GetFileName(image.szImageFileName))
 						{
-							if (ii.szImageFileName != Path.GetDirectoryName(szFileName) + @"\" + Path.GetFileNameWithoutExtension(szFileName) + @"\" + Path.GetFileName(ii.szImageFileName))
+							if (image.szImageFileName != Path.GetDirectoryName(szFileName) + @"\" + Path.GetFileNameWithoutExtension(szFileName) + @"\" + Path.GetFileName(image.szImageFileName))
 							{
 								try
 								{
 									// copy
-									File.Copy(ii.szImageFileName, szFileDir + @"\" + Path.GetFileName(ii.szImageFileName), true);
+									File.Copy(image.szImageFileName, szFileDir + @"\" + Path.GetFileName(image.szImageFileName), true);
 								}
 								catch (Exception ex)
 								{
-									MessageBox.Show("Error!...Cannot copy file '" + ii.szImageFileName + "'.\r\n\r\nError : " + ex.Message, "< Error >", MessageBoxButtons.OK, MessageBoxIcon.Error);
+									MessageBox.Show("Error!...Cannot copy file '" + image.szImageFileName + "'.\r\n\r\nError : " + ex.Message, "< Error >", MessageBoxButtons.OK, MessageBoxIcon.Error);
 								}
 							}
 						}
 
 						// keep
-						ii.szImageFileName = Path.GetFileNameWithoutExtension(szFileName) + @"\" + Path.GetFileName(ii.szImageFileName);
+						image.szImageFileName = Path.GetFileNameWithoutExtension(szFileName) + @"\" + Path.GetFileName(image.szImageFileName);
 					}
 				}
 				// sound page
@@ -604,7 +603,7 @@ namespace TalvaVik
 				// save to typography eBook
 				Stream pedFile = File.Open(szFileName, FileMode.Create, FileAccess.Write, FileShare.Write);
 				BinaryFormatter formatter = new BinaryFormatter();
-				formatter.Serialize(pedFile, eBook2);
+				formatter.Serialize(pedFile, eBookFile);
 				pedFile.Flush();
 				pedFile.Close();
 
@@ -649,7 +648,7 @@ namespace TalvaVik
 
 				this.Text = szCaptionProgram + " - " + szBookFileName;
 
-				EBookFileFormat ebook = null;
+				EBookFileFormat eBookFile = null;
 				eBook = new ClassEBookFile();
 				eBook.arPageProp = new ArrayList();
 
@@ -658,7 +657,7 @@ namespace TalvaVik
 				formatter.Binder = new EBookFileBinder();
 				try
 				{
-					ebook = (EBookFileFormat)formatter.Deserialize(pedFile);
+					eBookFile = (EBookFileFormat)formatter.Deserialize(pedFile);
 				}
 				finally
 				{
@@ -667,7 +666,7 @@ namespace TalvaVik
 
 				if (ClassLib.szFilePath != null) System.IO.Directory.SetCurrentDirectory(ClassLib.szFilePath);
 
-				LoadEBookFile(ebook);
+				LoadEBookFile(eBookFile);
 
 				PageUpdatePageProperty();
 				ShowBookProperty();

@@ -144,18 +144,18 @@ namespace TalvaVik
 
         private void InitialRichCodeEditor()
         {
-            this.RTBWrapper = new cRTBWrapper();
-            this.RTBWrapper.bind(this.rtbCode);
+            this.rtbWrapper = new cRTBWrapper();
+            this.rtbWrapper.bind(this.rtbCode);
 
             // Each pattern colours a tag whose letter follows "<" or "</". The x and c tags share
             // one colour.
-            this.RTBWrapper.rtfSyntax.add("<.?u.*>", true, true, Color.Red.ToArgb());
-            this.RTBWrapper.rtfSyntax.add("<.?i.*>", true, true, Color.Blue.ToArgb());
-            this.RTBWrapper.rtfSyntax.add("<.?b.*>", true, true, Color.Green.ToArgb());
-            this.RTBWrapper.rtfSyntax.add("<.?j.*>", true, true, Color.DarkMagenta.ToArgb());
-            this.RTBWrapper.rtfSyntax.add("<.?m.*>", true, true, Color.DarkGoldenrod.ToArgb());
-			this.RTBWrapper.rtfSyntax.add("<.?x.*>", true, true, Color.OrangeRed.ToArgb());
-			this.RTBWrapper.rtfSyntax.add("<.?c.*>", true, true, Color.OrangeRed.ToArgb());
+            this.rtbWrapper.rtfSyntax.add("<.?u.*>", true, true, Color.Red.ToArgb());
+            this.rtbWrapper.rtfSyntax.add("<.?i.*>", true, true, Color.Blue.ToArgb());
+            this.rtbWrapper.rtfSyntax.add("<.?b.*>", true, true, Color.Green.ToArgb());
+            this.rtbWrapper.rtfSyntax.add("<.?j.*>", true, true, Color.DarkMagenta.ToArgb());
+            this.rtbWrapper.rtfSyntax.add("<.?m.*>", true, true, Color.DarkGoldenrod.ToArgb());
+			this.rtbWrapper.rtfSyntax.add("<.?x.*>", true, true, Color.OrangeRed.ToArgb());
+			this.rtbWrapper.rtfSyntax.add("<.?c.*>", true, true, Color.OrangeRed.ToArgb());
         }
 
 		private void InitialWordEditorMenuBar()
@@ -367,10 +367,9 @@ namespace TalvaVik
 			this.cbxFontName.ComboBox.Text = this.eBookProp.szFontName;
 			this.cbxFontSize.ComboBox.Text = this.eBookProp.szFontSize;
 
-			// szFontSize must parse as a number here, and at 573 as an integer; otherwise Parse
-			// throws.
-			System.Drawing.Font fo = new Font(this.eBookProp.szFontName, float.Parse(this.eBookProp.szFontSize), FontStyle.Regular);
-			rtbWord.Font = fo;
+			// szFontSize must parse as a number here, and in cbxFontSize_SelectedIndexChanged as an
+			// integer; otherwise Parse throws.
+			rtbWord.Font = new Font(this.eBookProp.szFontName, float.Parse(this.eBookProp.szFontSize), FontStyle.Regular);
 			rtbWord.ForeColor = this.aryColor[ClassLib.iBookDefaultFontColor];
 		}
 		
@@ -599,10 +598,9 @@ namespace TalvaVik
 			// Paste does nothing when the clipboard holds no text.
 			if(iData.GetDataPresent(DataFormats.Text))
 			{
-				string strClip = iData.GetData(DataFormats.Text).ToString();
 				// The clipboard is overwritten with the plain-text form of its own content before
 				// Paste, so only unformatted text enters the page. Paste keeps its own formatting.
-				Clipboard.SetDataObject(strClip);
+				Clipboard.SetDataObject(iData.GetData(DataFormats.Text).ToString());
 				this.rtbWord.Paste();
 				this.ThsEBookEditor.Update();
 				this.ThsEBookEditor.Refresh();
@@ -623,9 +621,7 @@ namespace TalvaVik
 		{
 			TD.SandBar.FlatComboBox cbx = (TD.SandBar.FlatComboBox) sender;
 			ClassLib.szBookFontName = cbx.Text;
-			string strRtfData = RtfLib.ChangeRtfFontName(rtbWord.Rtf, cbx.Text);
-
-			this.rtbWord.Rtf = strRtfData;
+			this.rtbWord.Rtf = RtfLib.ChangeRtfFontName(rtbWord.Rtf, cbx.Text);
 			this.rtbWord_TextChanged(this.rtbWord, EventArgs.Empty);
 			this.rtbWord.Update();
 
@@ -637,8 +633,7 @@ namespace TalvaVik
 		private void cbxFontSize_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			TD.SandBar.FlatComboBox cbx = (TD.SandBar.FlatComboBox) sender;
-			string strRtfData = RtfLib.ChangeRtfFontSize(rtbWord.Rtf, int.Parse(cbx.Text));
-			this.rtbWord.Rtf = strRtfData;
+			this.rtbWord.Rtf = RtfLib.ChangeRtfFontSize(rtbWord.Rtf, int.Parse(cbx.Text));
 			this.rtbWord_TextChanged(this.rtbWord, EventArgs.Empty);
 			this.rtbWord.Update();
 		}
@@ -692,7 +687,7 @@ namespace TalvaVik
 
 		#endregion
 
-		#region How to use
+		#region Session Page Delete
 		private void btnPageDelPage_Activate(object sender, System.EventArgs e)
 		{
 			this.PageDeletePage();

@@ -316,12 +316,7 @@ namespace TalvaVik
 		/// </summary>
 		private ClassEBookFile eBook	= null;
 		private EBookProperty eBookProp	= null;
-		/// <summary>
-		/// This field has the same name as the RTBWrapper namespace. Inside the class, a plain
-		/// "RTBWrapper." resolves to this field, not the namespace, so namespace types must be
-		/// written another way.
-		/// </summary>
-		private RTBWrapper.cRTBWrapper	RTBWrapper = null;
+		private RTBWrapper.cRTBWrapper	rtbWrapper = null;
 
 		#endregion
 
@@ -377,10 +372,9 @@ namespace TalvaVik
 		private bool		bChange = false;
 		private string		szFindText = "";
 		/// <summary>
-		/// Zero is RichTextBoxFinds.None: searches ignore case, match inside words and run forward
-		/// until other flags are set.
+		/// Searches ignore case, match inside words and run forward until other flags are set.
 		/// </summary>
-		private RichTextBoxFinds option = 0;
+		private RichTextBoxFinds option = RichTextBoxFinds.None;
 
 		/// <summary>
 		/// Stay null until a dictionary database is assigned to them.

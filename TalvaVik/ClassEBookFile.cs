@@ -29,9 +29,9 @@ namespace TalvaVik
 		public ArrayList arPageProp;
 
 		/// <summary>
-		/// Holds a Font object despite the name. The size is kept separately in eBookFontSize.
+		/// The book's font. The size is kept separately in eBookFontSize.
 		/// </summary>
-		public Font eBookFontName;				//ชืั่อ Font
+		public Font eBookFont;					//Font
 		public int eBookFontSize;				//ขนาด Font
 
 		public ClassEBookFile()

@@ -65,15 +65,15 @@ namespace TalvaVik
 		/// </summary>
 		public static string ConvertPageDataToRelativePath(string szData, string szPath)
 		{
-			string szOld = "", szTemp = "";
+			string szResult = "", szTemp = "";
 
-			int iPos = 0, iPos2 = 0;
+			int iPos = 0;
 			while ((iPos = szData.IndexOf(@"<m""")) >= 0)
 			{
 				// Copies everything up to and including the opening quote. Searching then
 				// continues only in the remaining text, so a rewritten marker is never matched
 				// twice.
-				szOld += szData.Substring(0, iPos + 3);
+				szResult += szData.Substring(0, iPos + 3);
 				szData = szData.Remove(0, iPos + 3);
 
 				// Each opening marker must have a closing "> after it. Otherwise iPos is -1 and
@@ -81,31 +81,31 @@ namespace TalvaVik
 				iPos = szData.IndexOf(@""">");
 				szTemp = szData.Substring(0, iPos);
 				szTemp = szPath + "\\" + System.IO.Path.GetFileName(szTemp);
-				szOld += szTemp;
+				szResult += szTemp;
 				// The closing "> stays in szData, so the next round copies it along with the text
 				// that follows.
 				szData = szData.Remove(0, iPos);
 			}
-			szOld += szData;
+			szResult += szData;
 
 			// The second pass runs over the output of the first.
-			szData = szOld;
-			szOld = "";
+			szData = szResult;
+			szResult = "";
 
 			while ((iPos = szData.IndexOf(@"<x""")) >= 0)
 			{
-				szOld += szData.Substring(0, iPos + 3);
+				szResult += szData.Substring(0, iPos + 3);
 				szData = szData.Remove(0, iPos + 3);
 
 				iPos = szData.IndexOf(@""">");
 				szTemp = szData.Substring(0, iPos);
 				szTemp = szPath + "\\" + System.IO.Path.GetFileName(szTemp);
-				szOld += szTemp;
+				szResult += szTemp;
 				szData = szData.Remove(0, iPos);
 			}
-			szOld += szData;
+			szResult += szData;
 
-			return szOld;
+			return szResult;
 		}
 
 		/// <summary>

@@ -20,7 +20,6 @@ namespace TalvaVik
             {
                 bChange = true;
 
-                int iRow = rtbWord.GetCharIndexFromPosition(rtbWord.GetPositionFromCharIndex(rtbWord.SelectionStart));
                 // EM_LINEINDEX with -1 returns the character index where the caret's line starts.
                 int iStartLine = Win32.SendMessage(rtbWord.Handle, Win32.EM_LINEINDEX, -1, 0);
                 // The two steps cancel out, so iTotalLength equals SelectionStart. With the caret
@@ -111,9 +110,9 @@ namespace TalvaVik
             // held entries before.
             if (iStart == -1)
             {
-                int n = ClassLib.szAryImageFile.Count;
+                int iImageCount = ClassLib.szAryImageFile.Count;
                 ClassLib.szAryImageFile.Clear();
-                if (n != 0)
+                if (iImageCount != 0)
                     PageUpdatePageProperty();
             }
             else
@@ -140,8 +139,7 @@ namespace TalvaVik
 
                     foreach (string s in szAryTmpImage)
                     {
-                        ClassImage objImage = new ClassImage(s);
-                        ClassLib.szAryImageFile.Add(objImage);
+                        ClassLib.szAryImageFile.Add(new ClassImage(s));
                     }
 
                     // iCurrentPage is 1-based, hence the -1.
@@ -481,8 +479,8 @@ namespace TalvaVik
                 // Pages are reordered by inserting a second reference at the drop index and then
                 // removing the original. Which index the original ends up at depends on the
                 // direction of the move.
-                ClassPageProperty arMovePage = (ClassPageProperty)eBook.arPageProp[iPageYouMove];
-                eBook.arPageProp.Insert(iPageDrop, arMovePage);
+                ClassPageProperty pageMoving = (ClassPageProperty)eBook.arPageProp[iPageYouMove];
+                eBook.arPageProp.Insert(iPageDrop, pageMoving);
 
                 // Moving down, the original stays at iPageYouMove and the moved page ends one
                 // place before the drop index. With pages 0 to 4, moving 1 onto 3 first gives
@@ -498,17 +496,17 @@ namespace TalvaVik
                     // gives 0,3,1,2,3,4; removing index 4 leaves the page at index 1, the drop
                     // index itself.
                     eBook.arPageProp.RemoveAt(iPageYouMove + 1);
-                    arMovePage = (ClassPageProperty)eBook.arPageProp[dropTargetNode.Index];
+                    pageMoving = (ClassPageProperty)eBook.arPageProp[dropTargetNode.Index];
                     
                     // In this direction the moved page is loaded into the shared ClassLib lists
                     // and both editors, so they show the page now sitting at the drop index.
-                    ClassLib.szAryJumpPage = arMovePage.szAryJumpPage;
-                    ClassLib.szAryPopupText = arMovePage.szAryPopupText;
-                    ClassLib.szArySoundFile = arMovePage.szArySoundFile;
-                    ClassLib.szAryImageFile = arMovePage.szAryImageFile;
+                    ClassLib.szAryJumpPage = pageMoving.szAryJumpPage;
+                    ClassLib.szAryPopupText = pageMoving.szAryPopupText;
+                    ClassLib.szArySoundFile = pageMoving.szArySoundFile;
+                    ClassLib.szAryImageFile = pageMoving.szAryImageFile;
 
-                    rtbCode.Text = arMovePage.szPageData;
-                    rtbWord.Rtf = RtfLib.ConvertMonoRtfToRichEditRtf(arMovePage.szPageRtf);
+                    rtbCode.Text = pageMoving.szPageData;
+                    rtbWord.Rtf = RtfLib.ConvertMonoRtfToRichEditRtf(pageMoving.szPageRtf);
                     rtbWord_TextChanged(rtbWord, EventArgs.Empty);
 
                     tvPage.SelectedNode = tvPage.Nodes[0].Nodes[dropTargetNode.Index];
@@ -611,32 +609,32 @@ namespace TalvaVik
         {
             // The second argument runs 0 to 5 from the largest named size to the smallest; the
             // point-size items pass -1 instead.
-            ChangePreviewFontSize(16, 0);
+            ChangePreviewFontSize((int)eFontSize.eBiggest, 0);
         }
 
         private void mnuTextSizeBigger_Activate(object sender, System.EventArgs e)
         {
-            ChangePreviewFontSize(14, 1);
+            ChangePreviewFontSize((int)eFontSize.eBigger, 1);
         }
 
         private void mnuTextSizeBig_Activate(object sender, System.EventArgs e)
         {
-            ChangePreviewFontSize(12, 2);
+            ChangePreviewFontSize((int)eFontSize.eBig, 2);
         }
 
         private void mnuTextSizeNormal_Activate(object sender, System.EventArgs e)
         {
-            ChangePreviewFontSize(10, 3);
+            ChangePreviewFontSize((int)eFontSize.eNormal, 3);
         }
 
         private void mnuTextSizeSmall_Activate(object sender, System.EventArgs e)
         {
-            ChangePreviewFontSize(9, 4);
+            ChangePreviewFontSize((int)eFontSize.eSmaller, 4);
         }
 
         private void mnuTextSizeSmallest_Activate(object sender, System.EventArgs e)
         {
-            ChangePreviewFontSize(8, 5);
+            ChangePreviewFontSize((int)eFontSize.eSmallest, 5);
         }
 
         private void mnuViewPageProperty_Activate(object sender, System.EventArgs e)
@@ -771,12 +769,12 @@ namespace TalvaVik
         {
             MenuButtonItem button = sender as MenuButtonItem;
             // The menu item's text is the full path of the book.
-            string sz = button.Text;
+            string szFileName = button.Text;
 
-            if (System.IO.File.Exists(sz))
-                FileOpenEBook_Action(sz);
+            if (System.IO.File.Exists(szFileName))
+                FileOpenEBook_Action(szFileName);
             else
-                MessageBox.Show("Warning!...ไม่พบไฟล์หนังสือ '" + sz + "'\r\nโปรดตรวจสอบไฟล์ใหม่อีกครั้ง.", "Error open file", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                MessageBox.Show("Warning!...ไม่พบไฟล์หนังสือ '" + szFileName + "'\r\nโปรดตรวจสอบไฟล์ใหม่อีกครั้ง.", "Error open file", MessageBoxButtons.OK, MessageBoxIcon.Stop);
         }
 
         private void mnuShowBookmark_Activate(object sender, System.EventArgs e)

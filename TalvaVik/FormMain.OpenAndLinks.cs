@@ -72,27 +72,27 @@ namespace TalvaVik
 					this.ThsEBookEditor.Update();
 					this.ThsEBookEditor.Refresh();
 			
-					if (ClassLib.iBookFontSize <= 8)
+					if (ClassLib.iBookFontSize <= (int)eFontSize.eSmallest)
 					{
 						this.mnuTextSizeSmallest.Checked = true;
 						this.mnuTextSizeBiggest.Checked = this.mnuTextSizeBigger.Checked = this.mnuTextSizeBig.Checked = this.mnuTextSizeNormal.Checked = this.mnuTextSizeSmall.Checked = false;
 					}
-					else if (ClassLib.iBookFontSize <= 9)
+					else if (ClassLib.iBookFontSize <= (int)eFontSize.eSmaller)
 					{
 						this.mnuTextSizeSmall.Checked = true;
 						this.mnuTextSizeBiggest.Checked = this.mnuTextSizeBigger.Checked = this.mnuTextSizeBig.Checked = this.mnuTextSizeNormal.Checked = this.mnuTextSizeSmallest.Checked = false;
 					}
-					else if (ClassLib.iBookFontSize <= 10)
+					else if (ClassLib.iBookFontSize <= (int)eFontSize.eNormal)
 					{
 						this.mnuTextSizeNormal.Checked = true;
 						this.mnuTextSizeBiggest.Checked = this.mnuTextSizeBigger.Checked = this.mnuTextSizeBig.Checked = this.mnuTextSizeSmall.Checked = this.mnuTextSizeSmallest.Checked = false;
 					}
-					else if (ClassLib.iBookFontSize <= 12)
+					else if (ClassLib.iBookFontSize <= (int)eFontSize.eBig)
 					{
 						this.mnuTextSizeBig.Checked = true;
 						this.mnuTextSizeBiggest.Checked = this.mnuTextSizeBigger.Checked = this.mnuTextSizeNormal.Checked = this.mnuTextSizeSmall.Checked = this.mnuTextSizeSmallest.Checked = false;
 					}
-					else if (ClassLib.iBookFontSize <= 14)
+					else if (ClassLib.iBookFontSize <= (int)eFontSize.eBigger)
 					{
 						this.mnuTextSizeBigger.Checked = true;
 						this.mnuTextSizeBiggest.Checked = this.mnuTextSizeBig.Checked = this.mnuTextSizeNormal.Checked = this.mnuTextSizeSmall.Checked = this.mnuTextSizeSmallest.Checked = false;

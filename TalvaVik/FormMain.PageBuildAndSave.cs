@@ -681,27 +681,27 @@ namespace TalvaVik
 				ThsEBookEditor.Refresh();
 
 				// set radio font size
-				if (ClassLib.iBookFontSize <= 8)
+				if (ClassLib.iBookFontSize <= (int)eFontSize.eSmallest)
 				{
 					mnuTextSizeSmallest.Checked = true;
 					mnuTextSizeBiggest.Checked = mnuTextSizeBigger.Checked = mnuTextSizeBig.Checked = mnuTextSizeNormal.Checked = mnuTextSizeSmall.Checked = false;
 				}
-				else if (ClassLib.iBookFontSize <= 9)
+				else if (ClassLib.iBookFontSize <= (int)eFontSize.eSmaller)
 				{
 					mnuTextSizeSmall.Checked = true;
 					mnuTextSizeBiggest.Checked = mnuTextSizeBigger.Checked = mnuTextSizeBig.Checked = mnuTextSizeNormal.Checked = mnuTextSizeSmallest.Checked = false;
 				}
-				else if (ClassLib.iBookFontSize <= 10)
+				else if (ClassLib.iBookFontSize <= (int)eFontSize.eNormal)
 				{
 					mnuTextSizeNormal.Checked = true;
 					mnuTextSizeBiggest.Checked = mnuTextSizeBigger.Checked = mnuTextSizeBig.Checked = mnuTextSizeSmall.Checked = mnuTextSizeSmallest.Checked = false;
 				}
-				else if (ClassLib.iBookFontSize <= 12)
+				else if (ClassLib.iBookFontSize <= (int)eFontSize.eBig)
 				{
 					mnuTextSizeBig.Checked = true;
 					mnuTextSizeBiggest.Checked = mnuTextSizeBigger.Checked = mnuTextSizeNormal.Checked = mnuTextSizeSmall.Checked = mnuTextSizeSmallest.Checked = false;
 				}
-				else if (ClassLib.iBookFontSize <= 14)
+				else if (ClassLib.iBookFontSize <= (int)eFontSize.eBigger)
 				{
 					mnuTextSizeBigger.Checked = true;
 					mnuTextSizeBiggest.Checked = mnuTextSizeBig.Checked = mnuTextSizeNormal.Checked = mnuTextSizeSmall.Checked = mnuTextSizeSmallest.Checked = false;

@@ -279,14 +279,13 @@ namespace TalvaVik
 			// The selected entry's tree position doubles as its index in the page list, so tree
 			// order and list order must match.
 			int iPos=tvPage.SelectedNode.Index;
-			ClassJumpPage szJumpPage=(ClassJumpPage)pageProp.szAryJumpPage[iPos];
+			ClassJumpPage oJumpPage=(ClassJumpPage)pageProp.szAryJumpPage[iPos];
 
-			FormJumpPage oFormJP=new FormJumpPage(szJumpPage.szSelectedText,eBook,szJumpPage.szJumpPage);
+			FormJumpPage oFormJP=new FormJumpPage(oJumpPage.szSelectedText,eBook,oJumpPage.szJumpPage);
 			if (oFormJP.ShowDialog(this)==System.Windows.Forms.DialogResult.OK)
 			{
 				bChange=true;
-				int iPageNo=oFormJP.iSelPageNo;
-				szJumpPage.szJumpPage=GetPageTitle(iPageNo);
+				oJumpPage.szJumpPage=GetPageTitle(oFormJP.iSelPageNo);
 				// ClassLib keeps a reference to the page's list, which PageUpdatePageProperty
 				// presumably reads from.
 				ClassLib.szAryJumpPage=pageProp.szAryJumpPage;
@@ -302,11 +301,11 @@ namespace TalvaVik
 		{
 			ClassPageProperty pageProp=(ClassPageProperty)eBook.arPageProp[ClassLib.iCurrentPage-1];
 			int iPos=tvPage.SelectedNode.Index;
-			ClassJumpPage szJumpPage=(ClassJumpPage)pageProp.szAryJumpPage[iPos];
+			ClassJumpPage oJumpPage=(ClassJumpPage)pageProp.szAryJumpPage[iPos];
 
 			if (MessageBox.Show("คำเตือน!...คุณเลือกลบรายการของ\t\r\n\r\n" + 
-				"Text : " + szJumpPage.szSelectedText + "\r\n" +
-				"Jump page : " + szJumpPage.szJumpPage + "\r\n\r\n" +
+				"Text : " + oJumpPage.szSelectedText + "\r\n" +
+				"Jump page : " + oJumpPage.szJumpPage + "\r\n\r\n" +
 				"คุณต้องการลบรายการนี้ แน่ใจหรือไม่ ?",
 				"< Warning delete jump page >",MessageBoxButtons.YesNo,MessageBoxIcon.Information) == DialogResult.Yes )
 			{
@@ -617,69 +616,69 @@ namespace TalvaVik
 			// again does not add duplicates.
 			lvBook.Items.Clear();
 
-			ListViewItem itemTitle=new ListViewItem("Title");
-			itemTitle.SubItems.Add(eBookProp.szTitle);
-			lvBook.Items.Add(itemTitle);
+			ListViewItem item=new ListViewItem("Title");
+			item.SubItems.Add(eBookProp.szTitle);
+			lvBook.Items.Add(item);
 
-			itemTitle=new ListViewItem("Category1");
-			itemTitle.SubItems.Add(eBookProp.szCategory1);
-			lvBook.Items.Add(itemTitle);
+			item=new ListViewItem("Category1");
+			item.SubItems.Add(eBookProp.szCategory1);
+			lvBook.Items.Add(item);
 
-			itemTitle=new ListViewItem("Category2");
-			itemTitle.SubItems.Add(eBookProp.szCategory2);
-			lvBook.Items.Add(itemTitle);
+			item=new ListViewItem("Category2");
+			item.SubItems.Add(eBookProp.szCategory2);
+			lvBook.Items.Add(item);
 
-			itemTitle=new ListViewItem("Author");
-			itemTitle.SubItems.Add(eBookProp.szAuthor);
-			lvBook.Items.Add(itemTitle);
+			item=new ListViewItem("Author");
+			item.SubItems.Add(eBookProp.szAuthor);
+			lvBook.Items.Add(item);
 
-			itemTitle=new ListViewItem("ISDN");
-			itemTitle.SubItems.Add(eBookProp.szISDN);
-			lvBook.Items.Add(itemTitle);
+			item=new ListViewItem("ISDN");
+			item.SubItems.Add(eBookProp.szISDN);
+			lvBook.Items.Add(item);
 
-			itemTitle=new ListViewItem("EISDN");
-			itemTitle.SubItems.Add(eBookProp.szEISDN);
-			lvBook.Items.Add(itemTitle);
+			item=new ListViewItem("EISDN");
+			item.SubItems.Add(eBookProp.szEISDN);
+			lvBook.Items.Add(item);
 
-			itemTitle=new ListViewItem("Copyright");
-			itemTitle.SubItems.Add(eBookProp.szCopyRight);
-			lvBook.Items.Add(itemTitle);
+			item=new ListViewItem("Copyright");
+			item.SubItems.Add(eBookProp.szCopyRight);
+			lvBook.Items.Add(item);
 
-			itemTitle=new ListViewItem("Award");
-			itemTitle.SubItems.Add(eBookProp.szAward);
-			lvBook.Items.Add(itemTitle);
+			item=new ListViewItem("Award");
+			item.SubItems.Add(eBookProp.szAward);
+			lvBook.Items.Add(item);
 
-			itemTitle=new ListViewItem("Publisher");
-			itemTitle.SubItems.Add(eBookProp.szPublisher);
-			lvBook.Items.Add(itemTitle);
+			item=new ListViewItem("Publisher");
+			item.SubItems.Add(eBookProp.szPublisher);
+			lvBook.Items.Add(item);
 
-			itemTitle=new ListViewItem("Year");
-			itemTitle.SubItems.Add(eBookProp.szCreateYear);
-			lvBook.Items.Add(itemTitle);
+			item=new ListViewItem("Year");
+			item.SubItems.Add(eBookProp.szCreateYear);
+			lvBook.Items.Add(item);
 
-			itemTitle=new ListViewItem("Translator");
-			itemTitle.SubItems.Add(eBookProp.szTranslator);
-			lvBook.Items.Add(itemTitle);
+			item=new ListViewItem("Translator");
+			item.SubItems.Add(eBookProp.szTranslator);
+			lvBook.Items.Add(item);
 
-			itemTitle=new ListViewItem("Key");
-			itemTitle.SubItems.Add(eBookProp.szKey);
-			lvBook.Items.Add(itemTitle);
+			item=new ListViewItem("Key");
+			item.SubItems.Add(eBookProp.szKey);
+			lvBook.Items.Add(item);
 
-			itemTitle=new ListViewItem("Brief");
-			itemTitle.SubItems.Add(eBookProp.szBrief);
-			lvBook.Items.Add(itemTitle);
+			item=new ListViewItem("Brief");
+			item.SubItems.Add(eBookProp.szBrief);
+			lvBook.Items.Add(item);
 
-			itemTitle=new ListViewItem("FileName");
-			itemTitle.SubItems.Add(eBookProp.szFileName);
-			lvBook.Items.Add(itemTitle);
+			item=new ListViewItem("FileName");
+			item.SubItems.Add(eBookProp.szFileName);
+			lvBook.Items.Add(item);
 
-			itemTitle=new ListViewItem("Font Name");
-			itemTitle.SubItems.Add(eBookProp.szFontName);
-			lvBook.Items.Add(itemTitle);
+			item=new ListViewItem("Font Name");
+			item.SubItems.Add(eBookProp.szFontName);
+			lvBook.Items.Add(item);
 
-			itemTitle=new ListViewItem("Font Size");
-			itemTitle.SubItems.Add(eBookProp.szFontSize);
-			lvBook.Items.Add(itemTitle);
+			item=new ListViewItem("Font Size");
+			item.SubItems.Add(eBookProp.szFontSize);
+			lvBook.Items.Add(item);
 		}
 
 		private void mnuFileBookProperty_Activate(object sender, System.EventArgs e)
@@ -705,8 +704,7 @@ namespace TalvaVik
 				ShowBookProperty();
 
 				// Book title on root node
-				TreeNode treeNodBookTItle=tvPage.Nodes[0];
-				treeNodBookTItle.Text=eBookProp.szTitle;
+				tvPage.Nodes[0].Text=eBookProp.szTitle;
 				// The combo boxes are set only when the value differs, which avoids firing their
 				// change handlers without need.
 				if(eBookProp.szFontName!=cbxFontName.ComboBox.Text)
@@ -757,8 +755,7 @@ namespace TalvaVik
 			cbxFontSize.ComboBox.Text=iFontSize.ToString();
 			// The whole RTF is rewritten, so the size applies to the entire page and not only to
 			// the selection.
-			string szRtf=RtfLib.ChangeRtfFontSize(rtbWord.Rtf,iFontSize);
-			rtbWord.Rtf=szRtf;
+			rtbWord.Rtf=RtfLib.ChangeRtfFontSize(rtbWord.Rtf,iFontSize);
 			rtbWord_TextChanged(rtbWord, EventArgs.Empty);
 			rtbWord.Update();
 		}

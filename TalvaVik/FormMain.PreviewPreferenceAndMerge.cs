@@ -152,9 +152,9 @@ namespace TalvaVik
         // Make the Setting Preference options
         private void SettingPreference()
         {
-            FormPreference frm5 = new FormPreference();
+            FormPreference frmPreference = new FormPreference();
 
-            if (frm5.ShowDialog(this) == DialogResult.OK)
+            if (frmPreference.ShowDialog(this) == DialogResult.OK)
             {
                 // Colours are read back from ClassLib only when the dialog returns OK.
                 tvPage.BackColor = ClassLib.clBkPageProperty;
@@ -184,7 +184,7 @@ namespace TalvaVik
                     rk.Close();
                 }
             }
-            frm5.Dispose();
+            frmPreference.Dispose();
         }
         #endregion
 
@@ -207,13 +207,13 @@ namespace TalvaVik
         private void Action_Dictionary()
         {
             // The selection may be empty when no text is selected.
-            FormDictionary frm6 = new FormDictionary(rtbWord.SelectedText);
+            FormDictionary frmDictionary = new FormDictionary(rtbWord.SelectedText);
             // The main form's open dictionaries are handed over.
-            frm6.dbEngDict = dbEngDict;
-            frm6.dbThaiDict = dbThaiDict;
+            frmDictionary.dbEngDict = dbEngDict;
+            frmDictionary.dbThaiDict = dbThaiDict;
 
-            frm6.ShowDialog(this);
-            frm6.Dispose();
+            frmDictionary.ShowDialog(this);
+            frmDictionary.Dispose();
         }
 
         #endregion
@@ -231,13 +231,13 @@ namespace TalvaVik
 
         private void Action_MergeBookFile()
         {
-            FormMergeBookFile frm8 = new FormMergeBookFile();
-            if (frm8.ShowDialog(this) == DialogResult.OK)
+            FormMergeBookFile frmMergeBook = new FormMergeBookFile();
+            if (frmMergeBook.ShowDialog(this) == DialogResult.OK)
             {
                 // Merging goes through the normal open path with the chosen file.
-                FileOpenEBook_Action(frm8.szMergeFile);
+                FileOpenEBook_Action(frmMergeBook.szMergeFile);
             }
-            frm8.Dispose();
+            frmMergeBook.Dispose();
         }
         #endregion
     }

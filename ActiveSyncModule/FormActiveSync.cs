@@ -45,7 +45,7 @@ namespace ActiveSyncModule
 		private PinkieControls.ButtonXP btnBrowsePath;
 		private System.Windows.Forms.GroupBox grpPPCFile;
 		private OpenNETCF.Desktop.Communication.RAPI m_rapi;
-		private System.Drawing.Bitmap SyncActive, SyncInactive, bmpConnect, bmpDisconnect;
+		private System.Drawing.Bitmap bmpSyncActive, bmpSyncInactive, bmpConnect, bmpDisconnect;
 		private System.Windows.Forms.OpenFileDialog openFileDlg;
 		private System.Windows.Forms.Label label4;
 		private System.Windows.Forms.Label label5;
@@ -610,8 +610,8 @@ namespace ActiveSyncModule
 			txtPocketPC.ForeColor=System.Drawing.Color.Gray;
 			// Bitmap(Type, string) reads embedded resources named under this form's namespace.
 			// Renaming or moving the form breaks these lookups.
-			SyncActive = new System.Drawing.Bitmap(this.GetType(),"ActiveSync_Active.bmp");
-			SyncInactive = new System.Drawing.Bitmap(this.GetType(),"ActiveSync_Inactive.bmp");
+			bmpSyncActive = new System.Drawing.Bitmap(this.GetType(),"ActiveSync_Active.bmp");
+			bmpSyncInactive = new System.Drawing.Bitmap(this.GetType(),"ActiveSync_Inactive.bmp");
 			bmpConnect = new System.Drawing.Bitmap(this.GetType(),"Connect.png");
 			bmpDisconnect = new System.Drawing.Bitmap(this.GetType(),"Disconnect.png");
 			// The saved folder choice must be loaded before ActiveSync_Active, because connecting
@@ -660,7 +660,7 @@ namespace ActiveSyncModule
 		{
 			txtStatusActiveSync.Text="Connected";
 			txtPocketPC.ForeColor=Color.DarkGreen;
-			picActiveSyncStatus.Image = SyncActive;
+			picActiveSyncStatus.Image = bmpSyncActive;
 			btnConnectPPC.Enabled=true;
 			// Connection errors are ignored. The Connect button was already enabled above, so the
 			// user can retry by hand.
@@ -677,7 +677,7 @@ namespace ActiveSyncModule
 		{
 			txtStatusActiveSync.Text="Disconnected";
 			txtPocketPC.ForeColor=Color.Gray;
-			picActiveSyncStatus.Image = SyncInactive;
+			picActiveSyncStatus.Image = bmpSyncInactive;
 			picConnectStatus.Image = bmpDisconnect;
 			// DisconnectPPC re-enables Connect, so it is disabled again here because there is no
 			// sync link.
@@ -693,7 +693,7 @@ namespace ActiveSyncModule
 		{
 			txtStatusActiveSync.Text="Not connected";
 			txtPocketPC.ForeColor=Color.Gray;
-			picActiveSyncStatus.Image = SyncInactive;
+			picActiveSyncStatus.Image = bmpSyncInactive;
 			// Drops any open device session while the sync link is not up.
 			m_rapi.Disconnect();
 			btnConnectPPC.Enabled=btnDisconnectPPC.Enabled=false;
@@ -703,7 +703,7 @@ namespace ActiveSyncModule
 		{
 			txtStatusActiveSync.Text="Connecting...";
 			txtPocketPC.ForeColor=Color.Yellow;
-			picActiveSyncStatus.Image = SyncInactive;
+			picActiveSyncStatus.Image = bmpSyncInactive;
 			m_rapi.Disconnect();
 			btnConnectPPC.Enabled=btnDisconnectPPC.Enabled=false;
 		}
@@ -944,9 +944,9 @@ namespace ActiveSyncModule
 			// Recovers the file name from the button text. This only works while the text keeps
 			// the exact "Run eBook Reader  (name)" form, with two spaces, that the copy and
 			// list-click handlers write.
-			string szText=btnRunEBook.Text.Replace("Run eBook Reader  (","");
-			szText=szText.Replace(")","");
-			m_rapi.CreateProcess( szEBookExec, szText);
+			string szFileName=btnRunEBook.Text.Replace("Run eBook Reader  (","");
+			szFileName=szFileName.Replace(")","");
+			m_rapi.CreateProcess( szEBookExec, szFileName);
 		}
 
 		private void lvFile_Click(object sender, System.EventArgs e)

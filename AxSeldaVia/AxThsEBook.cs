@@ -215,7 +215,7 @@ namespace AxSeldaVia {
         }
         
         /// <summary>
-        /// oleColor is in 0x00BBGGRR form. Convert a Color with GetOleColorFromColor before passing
+        /// oleColor is in 0x00BBGGRR form. Convert a Color with ColorTranslator.ToOle before passing
         /// it.
         /// </summary>
         public virtual void ChangeFont(string bstrFont, uint oleColor) {

@@ -8,9 +8,9 @@ namespace FMOD
     public class VERSION
     {
         /// <summary>
-        /// Read with that layout, this is major 00, minor 04, dev 03, test 04.
+        /// Read with that layout, this is major 4, minor 03, dev 04.
         /// </summary>
-        public const int    number = 0x00040304; //0xaarrggbb 0xaa = major, 0xrr = minor, 0xgg = dev, 0xbb = test version.
+        public const int    number = 0x00040304; //0xaaaabbcc 0xaaaa = major, 0xbb = minor, 0xcc = dev version.
         public const string        dll    = "fmodex.dll";
     }
 }

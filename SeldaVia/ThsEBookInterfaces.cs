@@ -8,7 +8,7 @@ namespace SeldaVia
     /// by the DispId numbers below, and those numbers must stay in step with the control rather
     /// than with member order or names.
     /// </summary>
-    [ComImport, Guid("C4B05EA9-36CA-4EF3-891F-0FDFA6B24639"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(4096)]
+    [ComImport, Guid("C4B05EA9-36CA-4EF3-891F-0FDFA6B24639"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable)]
     public interface _DThsEBookEvents
     {
         /// <summary>
@@ -73,7 +73,7 @@ namespace SeldaVia
     /// Dispatch-only control interface, where calls bind by DispId. The properties take 1, 14, 18
     /// to 20 and 22 among the methods' numbers, so a new member must not take a number by counting.
     /// </summary>
-    [ComImport, Guid("7D463939-C5F6-45B5-994F-207441AEE7E6"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(4096)]
+    [ComImport, Guid("7D463939-C5F6-45B5-994F-207441AEE7E6"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable)]
     public interface _DThsEBook
     {
         /// <summary>
@@ -179,7 +179,7 @@ namespace SeldaVia
     /// The control's events as .NET events; the event provider connects each handler to the
     /// control's connection point.
     /// </summary>
-    [ComEventInterface(typeof(_DThsEBookEvents), typeof(_DThsEBookEvents_EventProvider)), ComVisible(false), TypeLibType(16)]
+    [ComEventInterface(typeof(_DThsEBookEvents), typeof(_DThsEBookEvents_EventProvider)), ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
     public interface _DThsEBookEvents_Event
     {
         event _DThsEBookEvents_BeforeBuildEventHandler BeforeBuild;

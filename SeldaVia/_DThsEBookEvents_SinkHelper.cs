@@ -43,28 +43,28 @@ namespace SeldaVia
                 m_EventExitDelegate();
         }
 
-        public void ClickText(string text)
+        public void ClickText(string bstrText)
         {
             if (m_ClickTextDelegate != null)
-                m_ClickTextDelegate(text);
+                m_ClickTextDelegate(bstrText);
         }
 
-        public void Sound(string sound)
+        public void Sound(string bstrSound)
         {
             if (m_SoundDelegate != null)
-                m_SoundDelegate(sound);
+                m_SoundDelegate(bstrSound);
         }
 
-        public void Popup(string popup)
+        public void Popup(string bstrPopup)
         {
             if (m_PopupDelegate != null)
-                m_PopupDelegate(popup);
+                m_PopupDelegate(bstrPopup);
         }
 
-        public void Jump(string jump)
+        public void Jump(string bstrJump)
         {
             if (m_JumpDelegate != null)
-                m_JumpDelegate(jump);
+                m_JumpDelegate(bstrJump);
         }
 
         public void AfterBuildBack()
@@ -77,10 +77,10 @@ namespace SeldaVia
         /// The flag is passed by reference, so a handler that sets it passes that value back to the
         /// control when the event returns.
         /// </summary>
-        public void BeforeBuildBack(ref bool cancel)
+        public void BeforeBuildBack(ref bool bWillBack)
         {
             if (m_BeforeBuildBackDelegate != null)
-                m_BeforeBuildBackDelegate(ref cancel);
+                m_BeforeBuildBackDelegate(ref bWillBack);
         }
 
         public void AfterBuild()
@@ -92,10 +92,10 @@ namespace SeldaVia
         /// <summary>
         /// With no handler set, the flag returns exactly as the control sent it.
         /// </summary>
-        public void BeforeBuild(ref bool cancel)
+        public void BeforeBuild(ref bool bWillBuild)
         {
             if (m_BeforeBuildDelegate != null)
-                m_BeforeBuildDelegate(ref cancel);
+                m_BeforeBuildDelegate(ref bWillBuild);
         }
 
     }

@@ -533,19 +533,19 @@ namespace TalvaVik
 		{
 			try
 			{
-				EBookFileFormat o = null;
+				EBookFileFormat eBookFile = null;
 				Stream objStream = File.Open(szFileName,FileMode.Open);
-				BinaryFormatter bFormatter = new BinaryFormatter();
-				bFormatter.Binder = new EBookFileBinder();
+				BinaryFormatter formatter = new BinaryFormatter();
+				formatter.Binder = new EBookFileBinder();
 				try
 				{
-					o = (EBookFileFormat)bFormatter.Deserialize(objStream);
+					eBookFile = (EBookFileFormat)formatter.Deserialize(objStream);
 				}
 				finally
 				{
 					objStream.Close();
 				}
-				return o.iTotalPage;
+				return eBookFile.iTotalPage;
 			}
 			catch (Exception)
 			{
@@ -563,7 +563,7 @@ namespace TalvaVik
 		private void Action_DelFile()
 		{
 			if(lvBook.SelectedItems.Count == 0) return;
-			foreach(ListViewItem l in lvBook.SelectedItems) ((ListViewItem)l).Remove();
+			foreach(ListViewItem li in lvBook.SelectedItems) li.Remove();
 			for(int k=1;k <= lvBook.Items.Count;k++) lvBook.Items[(k-1)].Text = k.ToString();
 			this.btnMergeFile.Enabled = (lvBook.Items.Count == 0	? false : true);
 		}
@@ -623,9 +623,9 @@ namespace TalvaVik
 		private void PopupMenu_Popup(object sender, System.EventArgs e)
 		{
 			this.mnuMergeFile.Enabled = (lvBook.Items.Count == 0	? false : true);
-			bool b = ( lvBook.SelectedItems.Count	== 0 ? false : true );
-			this.mnuDelFile.Enabled = b;
-			this.mnuMoveUp.Enabled = this.mnuMoveDown.Enabled = b;
+			bool bHasSelection = ( lvBook.SelectedItems.Count	== 0 ? false : true );
+			this.mnuDelFile.Enabled = bHasSelection;
+			this.mnuMoveUp.Enabled = this.mnuMoveDown.Enabled = bHasSelection;
 		}
 
 		private void mnuAddFile_Click(object sender, System.EventArgs e)
@@ -682,7 +682,6 @@ namespace TalvaVik
 
 		private bool MergeBookFile(string szMergeFile)
 		{
-			ClassEBookFile obj = new ClassEBookFile();
 			try
 			{
 				ClassLib.szAryImageFile.Clear();
@@ -690,11 +689,8 @@ namespace TalvaVik
 				ClassLib.szAryPopupText.Clear();
 				ClassLib.szArySoundFile.Clear();
 				
-				EBookFileFormat o = null;
-				ArrayList originalArray = new ArrayList();
-
-				obj = new ClassEBookFile();
-				obj.arPageProp = new System.Collections.ArrayList(); 
+				EBookFileFormat eBookFile = null;
+				ArrayList arMergePageProp = new ArrayList();
 
 				string szMergeFileDir = Path.GetDirectoryName(szMergeFile) + "\\" + 
 					Path.GetFileNameWithoutExtension(szMergeFile);
@@ -711,26 +707,26 @@ namespace TalvaVik
 					this.pbMerge.Refresh();
 
 					Stream objStream = File.Open(lvBook.Items[i].SubItems[3].Text,FileMode.Open);
-					BinaryFormatter bFormatter1 = new BinaryFormatter();
-					bFormatter1.Binder = new EBookFileBinder();
+					BinaryFormatter formatter = new BinaryFormatter();
+					formatter.Binder = new EBookFileBinder();
 					try
 					{
-						o = (EBookFileFormat)bFormatter1.Deserialize(objStream);
+						eBookFile = (EBookFileFormat)formatter.Deserialize(objStream);
 					}
 					finally
 					{
 						objStream.Close();
 					}
-					foreach(ClassPageProperty eObj in o.aryPageProp)
+					foreach(ClassPageProperty pageProp in eBookFile.aryPageProp)
 					{
-						originalArray.Add(eObj);
+						arMergePageProp.Add(pageProp);
 					}
 
-					foreach(ClassPageProperty c in originalArray)
+					foreach(ClassPageProperty pageProp in arMergePageProp)
 					{
-						if(c.szArySoundFile.Count > 0) 
+						if(pageProp.szArySoundFile.Count > 0) 
 						{
-							foreach(ClassSoundText clsSnd in c.szArySoundFile)
+							foreach(ClassSoundText clsSnd in pageProp.szArySoundFile)
 							{
 								if(clsSnd.szSoundFileName != 
 									Path.GetFileNameWithoutExtension(szMergeFile) + "\\" + Path.GetFileName(clsSnd.szSoundFileName))
@@ -754,9 +750,9 @@ namespace TalvaVik
 									Path.GetFileName(clsSnd.szSoundFileName);
 							}
 						}
-						if(c.szAryImageFile.Count > 0)
+						if(pageProp.szAryImageFile.Count > 0)
 						{
-							foreach(ClassImage clsImg in c.szAryImageFile)
+							foreach(ClassImage clsImg in pageProp.szAryImageFile)
 							{
 								if(clsImg.szImageFileName != 
 									Path.GetFileNameWithoutExtension(szMergeFile) + "\\" + Path.GetFileName(clsImg.szImageFileName))
@@ -781,29 +777,29 @@ namespace TalvaVik
 									Path.GetFileName(clsImg.szImageFileName);
 							}
 						}
-						if(c.szSoundFileName != null && c.szSoundFileName != "")
+						if(pageProp.szSoundFileName != null && pageProp.szSoundFileName != "")
 						{
-							if(c.szSoundFileName != Path.GetFileNameWithoutExtension(szMergeFile) + "\\" +
-								Path.GetFileName(c.szSoundFileName))
+							if(pageProp.szSoundFileName != Path.GetFileNameWithoutExtension(szMergeFile) + "\\" +
+								Path.GetFileName(pageProp.szSoundFileName))
 							{
-								if(c.szSoundFileName != Path.GetDirectoryName(szMergeFile) + "\\" +
+								if(pageProp.szSoundFileName != Path.GetDirectoryName(szMergeFile) + "\\" +
 									Path.GetFileNameWithoutExtension(szMergeFile) + "\\" +
-									Path.GetFileName(c.szSoundFileName))
+									Path.GetFileName(pageProp.szSoundFileName))
 								{
 									try
 									{
-										File.Copy(c.szSoundFileName,
-											szMergeFileDir+"\\"+Path.GetFileName(c.szSoundFileName),true);
+										File.Copy(pageProp.szSoundFileName,
+											szMergeFileDir+"\\"+Path.GetFileName(pageProp.szSoundFileName),true);
 									}
 									catch (Exception ex)
 									{
-										MessageBox.Show("Error!...Cannot copy file '"+c.szSoundFileName+"'.\r\n\r\nError : "+ex.Message,"< Error >",MessageBoxButtons.OK,MessageBoxIcon.Error);
+										MessageBox.Show("Error!...Cannot copy file '"+pageProp.szSoundFileName+"'.\r\n\r\nError : "+ex.Message,"< Error >",MessageBoxButtons.OK,MessageBoxIcon.Error);
 									}
 								}
 							}
-							c.szSoundFileName = 
+							pageProp.szSoundFileName = 
 								Path.GetFileNameWithoutExtension(szMergeFile) + "\\" +
-								Path.GetFileName(c.szSoundFileName);
+								Path.GetFileName(pageProp.szSoundFileName);
 						}
 					}
 				}
@@ -827,9 +823,9 @@ namespace TalvaVik
 				eBookProp.szTranslator = "";
 				eBookProp.szCreateYear = "";
 
-				EBookFileFormat mergeBook = new EBookFileFormat(originalArray);
+				EBookFileFormat mergeBook = new EBookFileFormat(arMergePageProp);
 				mergeBook.eBookProp = eBookProp;
-				mergeBook.iTotalPage = originalArray.Count;
+				mergeBook.iTotalPage = arMergePageProp.Count;
 				mergeBook.szFontName = "Tahoma";
 				mergeBook.iFontSize = 10;
 				try

@@ -395,7 +395,7 @@ namespace TalvaVik
   {
     // Icon coordinates are relative to the tab page, so the header height and 24 are added before
     // conversion; picWordEditor gives (204, 248).
-    Point pt = new Point(picWordEditor.Left + ((int)picWordEditor.Width/2),picWordEditor.Top + picWordEditor.Height + panelHeader.Height + 24);
+    Point pt = new Point(picWordEditor.Left + (picWordEditor.Width/2),picWordEditor.Top + picWordEditor.Height + panelHeader.Height + 24);
     pt = PointToScreen(pt);    
     ColorPaletteDialog cpDlg = new ColorPaletteDialog(pt.X,pt.Y);
     // Any result other than OK keeps the current colour.
@@ -408,7 +408,7 @@ namespace TalvaVik
 
   private void picPageProp_Click(object sender, System.EventArgs e)
   {
-    Point pt = new Point(picPageProp.Left + ((int)picPageProp.Width/2),picPageProp.Top + picPageProp.Height + panelHeader.Height + 24);
+    Point pt = new Point(picPageProp.Left + (picPageProp.Width/2),picPageProp.Top + picPageProp.Height + panelHeader.Height + 24);
     pt = PointToScreen(pt);    
     ColorPaletteDialog cpDlg = new ColorPaletteDialog(pt.X,pt.Y);
     if(cpDlg.ShowDialog() == DialogResult.OK)
@@ -420,7 +420,7 @@ namespace TalvaVik
 
   private void picBookProp_Click(object sender, System.EventArgs e)
   {
-    Point pt = new Point(picBookProp.Left + ((int)picBookProp.Width/2),picBookProp.Top + picBookProp.Height+ panelHeader.Height + 24);
+    Point pt = new Point(picBookProp.Left + (picBookProp.Width/2),picBookProp.Top + picBookProp.Height+ panelHeader.Height + 24);
     pt = PointToScreen(pt);    
     ColorPaletteDialog cpDlg = new ColorPaletteDialog(pt.X,pt.Y);
     if(cpDlg.ShowDialog() == DialogResult.OK)
